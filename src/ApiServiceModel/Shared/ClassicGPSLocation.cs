@@ -1,0 +1,9 @@
+namespace ApiServiceModel.Shared
+{
+    /// <summary>
+    /// Has no members, so serialising it yields an empty JSON object.
+    /// </summary>
+    public class ClassicGPSLocation
+    {
+    }
+}
