@@ -51,8 +51,10 @@ namespace ApiServiceModel.Shared
 		public string StateName { get; set; }
 		public string DepartingId { get; set; }
 		public string DepartingName { get; set; }
+		public string DepartingCountry { get; set; }
 		public string DestinationId { get; set; }
 		public string DestinationName { get; set; }
+		public string DestinationCountry { get; set; }
 		public string Phone1 { get; set; }
 		public string Phone2 { get; set; }
 		public List<string> GoogleDestination_Addresses { get; set; } = new List<string>();

@@ -20,7 +20,6 @@ using Android.App;
 using DialogBox.Droid;
 using System.Runtime.Serialization.Json;
 using Model.Droid;
-using AppRunningMethods.Droid;
 namespace ApiServices.Droid
 {
     public class ProvideMainBookingDetails
@@ -1860,7 +1859,7 @@ namespace ApiServices.Droid
             }
             return null;
         }
-        public async Task<GetGoogleMapState> GoogleApiMapApiUrlDirectionLevelsLevelsState(string Url, HttpMethod _HttpMethod, int TaskDuration)
+        public async Task<GetGoogleMapState> GoogleApiMapApiUrlDirectionLevelsLevelsState(string Url, HttpMethod _HttpMethod, int TaskDuration = 0)
         {
 
             try
@@ -2313,7 +2312,7 @@ namespace ApiServices.Droid
             }
             return false;
         }
-        public async Task<object> SaveNewUserProfile(string Url, ClassisRegCustomer RegCustomer, HttpMethod _HttpMethod, int TaskDuration)
+        public async Task<object> SaveNewUserProfile(string Url, ClassisRegCustomer RegCustomer, HttpMethod _HttpMethod, int TaskDuration = 0)
         {
             try
             {
@@ -2376,7 +2375,7 @@ namespace ApiServices.Droid
             }
             return false;
         }
-        public async Task<object> UpdatePassword(string Url, string Password, string phone, string CustomerID, HttpMethod _HttpMethod, int TaskDuration)
+        public async Task<object> UpdatePassword(string Url, string Password, string phone, string CustomerID, HttpMethod _HttpMethod, int TaskDuration = 0)
         {
             try
             {
@@ -2443,7 +2442,7 @@ namespace ApiServices.Droid
         }
 
 
-        public async Task<object> UpdatePassword1(string Url, string Password, string phone, string CustomerID, HttpMethod _HttpMethod, int TaskDuration)
+        public async Task<object> UpdatePassword1(string Url, string Password, string phone, string CustomerID, HttpMethod _HttpMethod, int TaskDuration = 0)
         {
             try
             {

@@ -51,7 +51,7 @@ namespace DialogBox.Droid
         /// <summary>
         /// Line is the caption on the single button. Icon is accepted but not used in the layout.
         /// </summary>
-        public void Propertices(string Title, string Message, string Line, Android.Graphics.Drawables.Drawable Icon)
+        public void Propertices(string Title, string Message, string Line, Android.Graphics.Drawables.Drawable Icon = null)
         {
             try
             {

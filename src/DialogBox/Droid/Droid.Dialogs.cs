@@ -7,10 +7,8 @@ using Android.OS;
 using Android.Runtime;
 using Android.Views;
 using Android.Widget;
-using DeviceInterface.Cross;
 using DeviceInterface.Droid;
 using InterfaceCreator.Cross;
-using InterfaceCreator.Cross.Droid;
 using InterfaceCreator.Droid;
 using Validation.Droid;
 
@@ -227,7 +225,7 @@ namespace DialogBox.Droid
         public event EventHandler CancelRight;
         public event EventHandler CloseLeft;
 
-        public void Propertices(string Title, string Message, string LeftBtn, string RightBtn, Drawable Icon)
+        public void Propertices(string Title, string Message, string LeftBtn, string RightBtn, Drawable Icon = null)
         {
             try
             {

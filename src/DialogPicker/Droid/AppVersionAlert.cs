@@ -151,6 +151,16 @@ namespace DialogPicker.Droid
 
         }
 
+        /// <summary>
+        /// SmartAppVersion's names. The dialog has one button, the right one, so CancelLeftText
+        /// takes Message's place and is not shown; AppImageResource, a drawable id, stands for
+        /// the unused Icon.
+        /// </summary>
+        public void Propertices(string AlertDialogTitle, string CancelLeftText, string CancelRightText, int? AppImageResource, List<string> DescriptionList)
+        {
+            Propertices(Title: AlertDialogTitle, Message: CancelLeftText, Line: CancelRightText, Icon: null, DescriptionList: DescriptionList);
+        }
+
         public void PresentClassicDoubleAlert()
         {
             try

@@ -66,7 +66,7 @@ namespace DialogPicker.Droid
 			}
 		}
 
-		public void Propertices (String Title, String Message, String NewRegistraion, String ExitingRegistraion, Drawable Icon)
+		public void Propertices (String Title, String Message, String NewRegistraion, String ExitingRegistraion, Drawable Icon = null)
 		{	
 			try
 			{

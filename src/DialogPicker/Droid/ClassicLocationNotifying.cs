@@ -13,12 +13,8 @@ using Android.Telephony;
 using ApiServiceModel.Shared;
 using Android.Graphics.Drawables;
 using Java.Lang;
-using Intelligence;
 using Newtonsoft.Json;
-using ProjectResources;
 using Android.Preferences;
-using Lofty;
-using AndroSwitch;
 namespace DialogPicker.Droid
 {
     public partial class ClassicLocationNotifying

@@ -14,13 +14,10 @@ using Android.Widget;
 
 using ApiServiceModel.Shared;
 
-using AppResource.Shared;
 
-using DialogPicker.Droid.Unification;
 
 using ObjectEvents.Droid;
 
-using ObjectExercises.Droid;
 
 namespace DialogPicker.Droid
 {

@@ -52,7 +52,7 @@ namespace DialogPicker.Droid
         /// AvaSeats.BusAvailableSeat: blocked first, then available, and anything else is drawn as
         /// sold. The wrapper is returned without a parent, and null is returned if any step throws.
         /// </summary>
-        public LinearLayout MapHiaceSeats(double ScreenW, double ScreenH, BusAvailableDetails AvaSeats, string[] SoildSeats, string[] BlockedSeats, bool IsSprinterOrHiace)
+        public LinearLayout MapHiaceSeats(double ScreenW, double ScreenH, BusAvailableDetails AvaSeats, string[] SoildSeats, string[] BlockedSeats, bool IsSprinterOrHiace = false)
         {
             // Everything from the wrapper to the last seat sits in this one try. Any exception in
             // any row yields null instead of a half-filled wrapper.

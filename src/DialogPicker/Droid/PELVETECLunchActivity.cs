@@ -42,5 +42,9 @@ namespace DialogPicker.Droid
         /// This value holds spaces, so it must be matched exactly as written.
         /// </summary>
         public static string AppClosestTerminals = @"App Closest Terminals";
+        public static string appPassengerReference = @"appPassengerReference";
+        public static string appSelectedDate = @"appSelectedDate";
+        public static string appDestinationTitle = @"appDestinationTitle";
+        public static string appOriginTitle = @"appOriginTitle";
     }
 }

@@ -75,6 +75,80 @@ namespace InterfaceCreator.Droid
             return null;
         }
 
+        // The overloads below take other screens' parameter names. Where one would otherwise take
+        // the types of the method above, its text size and stroke width are float, so the plain
+        // positional calls keep binding to the method above.
+
+        /// <summary>
+        /// The same button with no background image. OptionMenu.4 names the id, margins, padding
+        /// and text SubChildLayoutID, Margin, Padding and TextMessage.
+        /// </summary>
+        public Button CreateSubStandardButton(object button, int SubChildLayoutID, int width, int height, int[] Margin, int[] Padding, string TextMessage, int TextSize,
+            Color TextColor, Color BackGdColor)
+        {
+            return CreateSubStandardButton(button, SubChildLayoutID, width, height, Margin, Padding, TextMessage, TextSize, TextColor, BackGdColor, ImageResource: null);
+        }
+
+        /// <summary>
+        /// BookingStatusActivity's names. Right is a drawable shown at the right of the text; null
+        /// or 0 shows none.
+        /// </summary>
+        public Button CreateSubStandardButton(object button, int Resource_Id, int Width, int Height, int[] Margins, int[] Padding, string Text, float Textsize,
+            Color TextColor, Color BackGroundColor, int? Right)
+        {
+            var m_button = CreateSubStandardButton(button, Resource_Id, Width, Height, Margins, Padding, Text, (int)Textsize, TextColor, BackGroundColor, ImageResource: null);
+            if (m_button != null && Right != null && Right != 0)
+            {
+                m_button.SetCompoundDrawablesWithIntrinsicBounds(0, 0, Right.Value, 0);
+            }
+            return m_button;
+        }
+
+        /// <summary>
+        /// SummaryActivity's form: the text keeps its colour, and the background is a BackColor
+        /// shape with a StrokeWidth-pixel StrokeColor border.
+        /// </summary>
+        public Button CreateSubStandardButton(object button, int id, int width, int height, int[] Margins, int[] Padding, string Text, float TextSize,
+            Color BackColor, Color StrokeColor, float StrokeWidth)
+        {
+            var m_button = button as Button;
+            if (m_button == null)
+            {
+                return null;
+            }
+            m_button = CreateSubStandardButton(m_button, id, width, height, Margins, Padding, Text, (int)TextSize, new Color(m_button.CurrentTextColor), BackColor, ImageResource: null);
+            if (m_button != null)
+            {
+                var shape = new Android.Graphics.Drawables.GradientDrawable();
+                shape.SetColor(BackColor);
+                shape.SetStroke((int)StrokeWidth, StrokeColor);
+                m_button.Background = shape;
+            }
+            return m_button;
+        }
+
+        /// <summary>
+        /// ResettingAccountActivity's names. FONT_ADJUSTVALUE is added to FONT_SIZE; no margins
+        /// means none.
+        /// </summary>
+        public Button CreateSubStandardButton(object button, int id, int TARGET_WIDTH, int TARGET_HEIGHT, int[] TARGET_PADDING, string TEXT, int FONT_SIZE,
+            Color TEXT_COLOR, Color BACK_COLOR, int FONT_ADJUSTVALUE, int[] TARGET_MARGIN = null)
+        {
+            return CreateSubStandardButton(button, id, TARGET_WIDTH, TARGET_HEIGHT, TARGET_MARGIN ?? new int[4], TARGET_PADDING, TEXT, FONT_SIZE + FONT_ADJUSTVALUE,
+                TEXT_COLOR, BACK_COLOR, ImageResource: null);
+        }
+
+        /// <summary>
+        /// ResettingAccountActivity's form without a size: the button spans the row's width and
+        /// wraps its text's height.
+        /// </summary>
+        public Button CreateSubStandardButton(object button, int id, int[] TARGET_MARGIN, int[] TARGET_PADDING, string TEXT, int FONT_SIZE,
+            Color TEXT_COLOR, Color BACK_COLOR, int FONT_ADJUSTVALUE)
+        {
+            return CreateSubStandardButton(button, id, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, TARGET_PADDING, TEXT, FONT_SIZE,
+                TEXT_COLOR, BACK_COLOR, FONT_ADJUSTVALUE, TARGET_MARGIN);
+        }
+
         #region Sub Classic Layout
 
         /// <summary>
@@ -250,6 +324,15 @@ namespace InterfaceCreator.Droid
             catch (Exception)
             { }
             return null;
+        }
+
+        /// <summary>
+        /// BookingStatusActivity's names: no background image, and resourceID is the image shown.
+        /// </summary>
+        public ImageButton CreateSubStandardImageButton(object button, int Resource_Id, int Width, int Height, int[] Margins, int[] Padding, string Text, int Textsize,
+               Color TextColor, Color BackGroundColor, int resourceID)
+        {
+            return CreateSubStandardImageButton(button, Resource_Id, Width, Height, Margins, Padding, Text, Textsize, TextColor, BackGroundColor, null, resourceID);
         }
 
         public ImageButton CreateSubStandardImageButtonV1(object button, int id, int width, int height, int[] Margins, int[] Padding, string Text, int TextSize,

@@ -83,6 +83,59 @@ namespace InterfaceCreator.Droid
             }
         }
         /// <summary>
+        /// BookingStatusActivity's names, with no background image.
+        /// </summary>
+        public TextView SetSubStandardTextView(object TextView, int Resource_Id, int Width, int Height, int[] Margins, int[] Padding, Color TextColor, int? Textsize,
+            Color backcolor, string Text, TextAlignment TextAlignment, PaintFlags Paint, GravityFlags Gravity)
+        {
+            return SetSubStandardTextView(TextView, Resource_Id, Width, Height, Margins, Padding, TextColor, Textsize, backcolor, null, Text, TextAlignment, Paint, Gravity);
+        }
+        /// <summary>
+        /// SummaryActivity's names. A StrokeWidth above 0 draws a border of that many pixels in
+        /// the text colour around the BackColor background.
+        /// </summary>
+        public TextView SetSubStandardTextView(object TextView, int Id, int viewWidth, int ViewHeight, int[] ViewMargins, int[] ViewPadding, string Text,
+            Color Textcolor, int? TextSize, Color BackColor, int StrokeWidth, TextAlignment Align, PaintFlags Flags, GravityFlags gravityFlags)
+        {
+            var _TextView = SetSubStandardTextView(TextView, Id, viewWidth, ViewHeight, ViewMargins, ViewPadding, Textcolor, TextSize, BackColor, null, Text, Align, Flags, gravityFlags);
+            if (_TextView != null && StrokeWidth > 0)
+            {
+                var shape = new Android.Graphics.Drawables.GradientDrawable();
+                shape.SetColor(BackColor);
+                shape.SetStroke(StrokeWidth, Textcolor);
+                _TextView.Background = shape;
+            }
+            return _TextView;
+        }
+        /// <summary>
+        /// UpComingTripActivity's names. Weight, when given, is the view's share of its parent
+        /// LinearLayout's spare room; it is float? so the plain positional calls keep binding to
+        /// the method above.
+        /// </summary>
+        public TextView SetSubStandardTextView(object TextView, int Id, int viewWidth, int ViewHeight, int[] ViewMargins, int[] ViewPadding,
+            Color Textcolor, int? TextSize, Color color, float? Weight, string Txt, TextAlignment TextAlignment,
+            PaintFlags paint, GravityFlags gravity)
+        {
+            var _TextView = SetSubStandardTextView(TextView, Id, viewWidth, ViewHeight, ViewMargins, ViewPadding, Textcolor, TextSize, color, 0, Txt, TextAlignment, paint, gravity);
+            if (_TextView != null && Weight != null)
+            {
+                ((LinearLayout.LayoutParams)_TextView.LayoutParameters).Weight = Weight.Value;
+            }
+            return _TextView;
+        }
+        /// <summary>
+        /// ResettingAccountActivity's form: a full-width line of text with no padding or background
+        /// of its own, in the FONT_STYLE (a TypefaceStyle value) of the usual font.
+        /// </summary>
+        public TextView SetSubStandardTextView(object TextView, int Id, string TEXT, int TEXT_SIZE, Color TEXT_COLOR, int FONT_STYLE, TextAlignment TEXT_ALIGMENT,
+            PaintFlags PAINT_FLAGS, GravityFlags TEXT_GRAVITY, int[] TARGET_MARGIN)
+        {
+            var _TextView = SetSubStandardTextView(TextView, Id, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, TARGET_MARGIN, new int[4],
+                TEXT_COLOR, TEXT_SIZE, Color.Transparent, null, TEXT, TEXT_ALIGMENT, PAINT_FLAGS, TEXT_GRAVITY);
+            _TextView?.SetTypeface(Typeface.CreateFromAsset(_Activity.Assets, "fonts/Roboto-Regular.ttf"), (TypefaceStyle)FONT_STYLE);
+            return _TextView;
+        }
+        /// <summary>
         /// This version takes its width from GlobalLayout's first element while keeping the height
         /// as given, and it ignores the right-align flag.
         /// </summary>

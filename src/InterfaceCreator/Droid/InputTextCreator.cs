@@ -22,8 +22,8 @@ namespace InterfaceCreator.Droid
         /// </summary>
         public EditText SetInputText(object edittxt, int id, int[] widthAndheight, int[] margin, string txt, TextAlignment _TextAlignment,
             Color txtcolor, int txtsize, int[] padding, int[] normalWidthAndHeight, bool Focusable, Color bkcolor, int normaltxtsize,
-            string placeholder, Color placeholderColor, int SetMaxLines, int SetEms, Color ShadowLayer, TypefaceStyle _TypefaceStyle,
-            Color PaintColor, Color _Color_ShadowLayer)
+            string placeholder, Color placeholderColor, int SetMaxLines, int SetEms, Color ShadowLayer, TypefaceStyle _TypefaceStyle = TypefaceStyle.Normal,
+            Color PaintColor = default, Color _Color_ShadowLayer = default)
         {
             var _EditTextBox = edittxt as EditText;
             try
@@ -57,6 +57,51 @@ namespace InterfaceCreator.Droid
                 // This text shadow is separate from the shape's shadow, which uses
                 // _Color_ShadowLayer.
                 _EditTextBox.SetShadowLayer(1.5f, 5f, 5f, ShadowLayer);
+                return _EditTextBox;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+        /// <summary>
+        /// The same list under UpComingTripActivity's names, passed on in order (MinLines lands on
+        /// SetEms, where the other screens pass the same 14). Fsize, like txtsize, is unused; it is
+        /// float only to tell the two lists apart.
+        /// </summary>
+        public EditText SetInputText(object edittxt, int id, int[] widthAndheight, int[] margin, string txt, TextAlignment _TextAlignment,
+            Color Textcolor, float Fsize, int[] padding, int[] normalWidthAndHeight, bool Focusable, Color color, int TextSize,
+            string Hint, Color HintTextColor, int MaxLines, int MinLines, Color BackGroundColor, TypefaceStyle Style,
+            Color SecondaryColor, Color BackIconColor)
+        {
+            return SetInputText(edittxt, id, widthAndheight, margin, txt, _TextAlignment, Textcolor, (int)Fsize, padding, normalWidthAndHeight, Focusable, color,
+                TextSize, Hint, HintTextColor, MaxLines, MinLines, BackGroundColor, Style, SecondaryColor, BackIconColor);
+        }
+        /// <summary>
+        /// ResettingAccountActivity's names; only what they name is set. TEXT_SIZE, like txtsize,
+        /// is unused: FONT_SIZE sets the size in pixels. ENABLED turns input on or off.
+        /// </summary>
+        public EditText SetInputText(object edittxt, int id, int[] TARGET_DIMENSION, int[] TARGET_MARGIN, string HINT_TEXT, TextAlignment INPUT_GRAVITY,
+            Color TEXT_COLOR, int TEXT_SIZE, int[] TARGET_PDDING, bool ENABLED, Color BACK_COLOR, Color HINT_COLOR_TEXT, int FONT_SIZE)
+        {
+            var _EditTextBox = edittxt as EditText;
+            try
+            {
+                var _padding = new ClassicGlobalLayout().GlobalDirectMarginPx(_content, TARGET_PDDING);
+                var _margin = new ClassicGlobalLayout().GlobalDirectMarginPx(_content, TARGET_MARGIN);
+
+                var LayoutParams = new LinearLayout.LayoutParams(TARGET_DIMENSION[0], TARGET_DIMENSION[1]);
+                LayoutParams.SetMargins(_margin[0], _margin[1], _margin[2], _margin[3]);
+                _EditTextBox.LayoutParameters = LayoutParams;
+                _EditTextBox.Id = id;
+                _EditTextBox.TextAlignment = INPUT_GRAVITY;
+                _EditTextBox.SetTextColor(TEXT_COLOR);
+                _EditTextBox.SetPadding(_padding[0], _padding[1], _padding[2], _padding[3]);
+                _EditTextBox.Enabled = ENABLED;
+                _EditTextBox.SetBackgroundColor(BACK_COLOR);
+                _EditTextBox.SetTextSize(Android.Util.ComplexUnitType.Px, FONT_SIZE);
+                _EditTextBox.Hint = HINT_TEXT;
+                _EditTextBox.SetHintTextColor(HINT_COLOR_TEXT);
                 return _EditTextBox;
             }
             catch (Exception)

@@ -25,7 +25,7 @@ namespace InterfaceCreator.Droid
         /// <summary>
         /// Width and height are used exactly as given; only margins and padding are converted.
         /// </summary>
-        public LinearLayout CreateStandardLinearLayout(object LinearLayout, Orientation Orientation, int viewId, int viewWidth, int ViewHeight, int[] ViewMargins, int[] ViewPadding, Color ViewColor, int BackgroundImage) 
+        public LinearLayout CreateStandardLinearLayout(object LinearLayout, Orientation Orientation, int viewId, int viewWidth, int ViewHeight, int[] ViewMargins, int[] ViewPadding, Color ViewColor, int BackgroundImage = 0) 
         {
             try
             {
@@ -52,6 +52,42 @@ namespace InterfaceCreator.Droid
             {
                 return null;
             }
+        }
+        /// <summary>
+        /// BookingStatusActivity's form: the layout keeps its own id, and weight is its share of
+        /// the parent LinearLayout's spare room.
+        /// </summary>
+        public LinearLayout CreateStandardLinearLayout(object Layout, Orientation Orientation, float weight, int Width, int Height, int[] Margin, int[] Padding, Color Backgroundcolor,
+            int Resourceid)
+        {
+            return SetWeight(CreateStandardLinearLayout(Layout, Orientation, (Layout as LinearLayout)?.Id ?? 0, Width, Height, Margin, Padding, Backgroundcolor, Resourceid), weight);
+        }
+        /// <summary>
+        /// UpComingTripActivity's names, with weight as the layout's share of its parent's spare
+        /// room.
+        /// </summary>
+        public LinearLayout CreateStandardLinearLayout(object Layout, Orientation orientation, int id, int width, int height, int[] margin, int[] padding, Color color, float weight)
+        {
+            return SetWeight(CreateStandardLinearLayout(Layout, orientation, id, width, height, margin, padding, color, 0), weight);
+        }
+        /// <summary>
+        /// ResettingAccountActivity's form: a full-width layout, TARGET_ORIENTATION being
+        /// LinearLayout.Vertical or Horizontal. Without TARGET_ID it keeps its own id; without
+        /// margins or padding it has none.
+        /// </summary>
+        public LinearLayout CreateStandardLinearLayout(object Layout, int TARGET_ORIENTATION, int TARGET_HEIGHT, Color BACK_COLOR, int? TARGET_ID = null,
+            int[] TARGET_MARGIN = null, int[] TARGET_PADDING = null)
+        {
+            return CreateStandardLinearLayout(Layout, (Orientation)TARGET_ORIENTATION, TARGET_ID ?? (Layout as LinearLayout)?.Id ?? 0, ViewGroup.LayoutParams.MatchParent, TARGET_HEIGHT,
+                TARGET_MARGIN ?? new int[4], TARGET_PADDING ?? new int[4], BACK_COLOR);
+        }
+        static LinearLayout SetWeight(LinearLayout _LinearLayout, float weight)
+        {
+            if (_LinearLayout != null)
+            {
+                ((LinearLayout.LayoutParams)_LinearLayout.LayoutParameters).Weight = weight;
+            }
+            return _LinearLayout;
         }
         /// <summary>
         /// Only the width comes from GlobalLayout; the height stays exactly as given.

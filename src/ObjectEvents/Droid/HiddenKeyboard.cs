@@ -22,7 +22,7 @@ namespace ObjectEvents.Droid
         /// Throws into the catch and returns false when nothing has focus, because CurrentFocus is
         /// then null.
         /// </summary>
-        public bool HideKeybyActivity(HideSoftInputFlags _HideSoftInputFlags)
+        public bool HideKeybyActivity(HideSoftInputFlags _HideSoftInputFlags = HideSoftInputFlags.NotAlways)
         {
             try
             {

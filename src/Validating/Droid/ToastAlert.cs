@@ -48,7 +48,7 @@ namespace Validating.Droid
         /// <summary>
         /// Returns true whether or not the toast was shown, because every exception is swallowed.
         /// </summary>
-        public static bool Load(Activity _context, string Message, ToastLength Type, Boolean HasImage, int ImageType)
+        public static bool Load(Activity _context, string Message, ToastLength Type, Boolean HasImage, int ImageType = 0)
         {
             try
             {
@@ -61,6 +61,14 @@ namespace Validating.Droid
 
             }
             return true;
+        }
+        /// <summary>
+        /// ResettingAccountActivity's names: isSucces shows the Icon drawable beside the message,
+        /// as HasImage does; a null Icon shows none.
+        /// </summary>
+        public static bool Load(Activity _context, string Message, ToastLength Type, Boolean isSucces, int? Icon)
+        {
+            return Load(_context, Message, Type, isSucces && Icon != null, Icon ?? 0);
         }
         private static View CreateTostView(Activity _context, string Text, Boolean HasImage, int ImageType)
         {

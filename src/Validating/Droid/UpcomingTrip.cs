@@ -13,5 +13,6 @@ namespace Validating.Droid
         public static string Departure { get; set; }
         public static string Destination { get; set; }
         public static string Date { get; set; }
+        public static string Time { get; set; }
     }
 }

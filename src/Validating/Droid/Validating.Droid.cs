@@ -100,7 +100,7 @@ namespace Validating.Droid
     {
         private readonly double ChildNum;
         public readonly List<ApiServiceModel.Shared.BusAvailableDetails> AvailableBuses;
-        private readonly ReturnTripBusesActivity _content;
+        private readonly Activity _content;
         private LinearLayout HolderContainer;
         /// <summary>
         /// Counts rows actually added. A bus whose binding throws is skipped and never counted.
@@ -109,7 +109,7 @@ namespace Validating.Droid
         /// <summary>
         /// ChildNum defaults to 0, which means no child price is shown.
         /// </summary>
-        public ReturnBusBinderAdapter(List<ApiServiceModel.Shared.BusAvailableDetails> AvailableBuses, ReturnTripBusesActivity _content, LinearLayout HolderContainer, double ChildNum = 0)
+        public ReturnBusBinderAdapter(List<ApiServiceModel.Shared.BusAvailableDetails> AvailableBuses, Activity _content, LinearLayout HolderContainer, double ChildNum = 0)
         {
             this.ChildNum = ChildNum;
             this.AvailableBuses = AvailableBuses;
@@ -284,9 +284,9 @@ namespace Validating.Droid
                         CCGoButton.ContentDescription = Newtonsoft.Json.JsonConvert.SerializeObject(bus);
 
                         //VIEW CLICK
-                        MainView.Click += this._content.AvailableBusFrame;
+                        MainView.Click += ((IAvailableBusHost)this._content).AvailableBusFrame;
                         // The row and the button are wired to separate activity handlers.
-                        CCGoButton.Click += this._content.AvailableBusGoButton;
+                        CCGoButton.Click += ((IAvailableBusHost)this._content).AvailableBusGoButton;
 
                         //SET MODEL
                         this.HolderContainer.AddView(MainView);

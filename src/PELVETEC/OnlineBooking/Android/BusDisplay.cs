@@ -31,7 +31,7 @@ using Java.Util;
 namespace PELVETEC.OnlineBooking.Android
 {
     [Activity(ScreenOrientation = ScreenOrientation.Portrait, ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Locale | global::Android.Content.PM.ConfigChanges.Keyboard | global::Android.Content.PM.ConfigChanges.KeyboardHidden | global::Android.Content.PM.ConfigChanges.Navigation | global::Android.Content.PM.ConfigChanges.Orientation | global::Android.Content.PM.ConfigChanges.ScreenSize, Icon = "@drawable/Icon", Theme = "@style/Themes_ActionBarResizexxxx")]
-    public class BusDisplay : Activity
+    public class BusDisplay : Activity, IAvailableBusHost
     {
         LinearLayout ListItems;
         global::Android.Graphics.Color Linecolor = global::Android.Graphics.Color.ParseColor("#efefef");

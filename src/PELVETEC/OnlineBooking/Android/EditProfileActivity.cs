@@ -5,12 +5,10 @@ using Android.Content;
 using Android.Content.PM;
 using Android.OS;
 using Android.Widget;
-using Model.Shared;
 using Model.Droid;
 using ApiServiceModel.Shared;
 using static Android.Views.View;
 using Android.Text;
-using Validation.Shared;
 
 namespace PELVETEC.OnlineBooking.Android
 {
@@ -105,7 +103,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                 // Started after the content is set. Any exception anywhere in this method is
                 // swallowed, so a failed build leaves a partly filled screen with no message.
-                _ = new Validation.Droid.ClassUITouchReminder(this, DateTime.Now, 920000, 0, 0, true).StartAnimation();
+                new Validation.Droid.ClassUITouchReminder(this, DateTime.Now, 920000, 0, 0, true).StartAnimation();
             }
             catch (Exception)
             { }

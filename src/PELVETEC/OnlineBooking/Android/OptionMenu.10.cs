@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using ApiServiceCalls.Droid;
 using ApiServiceModel.Shared;
 using Android.App;
 using Android.Content;
@@ -19,18 +18,15 @@ using Android.Views;
 using Android.Webkit;
 using Android.Widget;
 using ApiServices.Droid;
-using Encryptions.Droid;
 using InterfaceCreator.Droid;
 using Java.Lang;
 using Model.Droid;
 using Newtonsoft.Json;
 using Validating.Droid;
 using Validation.Droid;
-using Model.JsonSettings;
 using Newtonsoft.Json.Linq;
 using NetworkConnections.Droid;
 using Model;
-using PELVETEC.OnlineBooking.Driver.Android;
 
 namespace PELVETEC.OnlineBooking.Android
 {

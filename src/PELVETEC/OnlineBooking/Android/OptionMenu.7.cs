@@ -10,23 +10,18 @@ using Android.Widget;
 using ApiServiceModel.Shared;
 using Model.Droid;
 using ApiServices.Droid;
-using static Validation.Droid.ClassicPromptMessageStatic;
 using Android.Views;
 using DialogPicker.Droid;
 using Validation.Droid;
 using Android.Util;
 using Android.Preferences;
-using ApiServiceModel.Login;
-using PELVETEC.Shared.PickLibraryDroid;
 using Newtonsoft.Json;
 using static Validation.Droid.ClassicGEOLocationMeasure;
 using Android.Graphics;
-using PELVETEC.OnlineBooking.Common;
 using System.Net.Http;
 using Android.Content.PM;
 using Android.Support.V4.Widget;
 using Android.Support.V7.App;
-using static Validation.Droid.ClassicAlertModalDialog;
 using Android.Gms.Maps.Model;
 
 namespace PELVETEC.OnlineBooking.Android

@@ -18,9 +18,6 @@ using Android.Util;
 using Android.Text;
 using Android.Views.Animations;
 using Java.Text;
-using ClassicGoogleMapServices.Droid;
-using PELVETEC.OnlineBooking.Android.Restore;
-using PELVETEC.OnlineBooking.Android.Booking_Recurrent;
 
 namespace PELVETEC.OnlineBooking.Android
 {

@@ -25,8 +25,6 @@ using Newtonsoft.Json;
 
 using ApiServiceModel.Droid;
 using ApiServiceModel.Shared;
-using PELVETEC.BookingServiceModel.Model.Request;
-using PELVETEC.BookingServiceModel.Model.Response;
 using Validating.Droid;
 using Validation.Droid;
 

@@ -15,7 +15,6 @@ using DialogPicker.Droid;
 
 using Validation.Droid;
 
-using StandardGPS.ServiceModel;
 
 using Validating.Droid;
 
@@ -38,7 +37,7 @@ namespace PELVETEC.OnlineBooking.Android
 		ConfigurationChanges = global::Android.Content.PM.ConfigChanges.Orientation | global::Android.Content.PM.ConfigChanges.KeyboardHidden | global::Android.Content.PM.ConfigChanges.ScreenSize | global::Android.Content.PM.ConfigChanges.Keyboard | global::Android.Content.PM.ConfigChanges.Navigation | global::Android.Content.PM.ConfigChanges.Locale, ScreenOrientation = global::Android.Content.PM.ScreenOrientation.Portrait,
         Theme = "@style/Themes_ActionBarResizexxxx",
 		Icon = "@drawable/Icon")]
-	public class ReturnTripBusesActivity : Activity
+	public class ReturnTripBusesActivity : Activity, IAvailableBusHost
 	{
         LinearLayout ListItems;
 

@@ -16,11 +16,7 @@ using Android.Graphics;
 using Validation.Droid;
 using DeviceInterface.Droid;
 using DialogBox.Droid;
-using PELVETEC.OnlineBooking.Shared.AppCenterAppAction;
 using InterfaceCreator.Droid;
-using GlobalLayoutModel;
-using BitmapProcess.Droid;
-using Translucent.Droid;
 using Image = Android.Widget.ImageView;
 using System.Net.Http.Headers;
 

@@ -9,7 +9,6 @@ using Android.Gms.Maps.Model;
 using Android.OS;
 using Android.Widget;
 using DeviceInterface.Droid;
-using DeviceModel.Shared;
 using System.Threading;
 using System.Net.Http;
 using Android.Runtime;

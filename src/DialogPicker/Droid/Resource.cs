@@ -1,0 +1,9 @@
+namespace DialogPicker.Droid
+{
+    /// <summary>
+    /// The app's resource ids under the name these dialogs use (Resource.Drawable.X, Resource.Mipmap.X).
+    /// </summary>
+    public class Resource : PELVETEC.OnlineBooking.Android.Resource
+    {
+    }
+}

@@ -1,0 +1,67 @@
+// Stand-in for the Android host (Mono.Android): Android.Locations — the device's location service.
+using System.Collections.Generic;
+
+namespace Android.Locations
+{
+    public class Location : Java.Lang.Object
+    {
+        public Location(string provider) { Provider = provider; }
+
+        public string Provider { get; }
+        public double Latitude { get; set; }
+        public double Longitude { get; set; }
+    }
+
+    public class Address : Java.Lang.Object { }
+
+    public interface ILocationListener
+    {
+        void OnLocationChanged(Location location);
+    }
+
+    /// <summary>
+    /// The device's location providers (both on until the host turns one off) and the listeners asking
+    /// for their fixes; the host reports a new position with <see cref="PerformLocationChanged"/>.
+    /// </summary>
+    public class LocationManager : Java.Lang.Object
+    {
+        public const string GpsProvider = "gps";
+        public const string NetworkProvider = "network";
+
+        readonly List<(string Provider, ILocationListener Listener)> _requests = new List<(string, ILocationListener)>();
+
+        /// <summary>Whether each provider is on, by name.</summary>
+        public Dictionary<string, bool> Providers { get; } = new Dictionary<string, bool>
+        {
+            [GpsProvider] = true,
+            [NetworkProvider] = true
+        };
+
+        public bool IsProviderEnabled(string provider) => Providers.TryGetValue(provider, out var on) && on;
+
+        /// <summary>Registers the listener for the provider's fixes; asking again renews the same request.</summary>
+        public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
+        {
+            lock (_requests)
+                if (!_requests.Contains((provider, listener))) _requests.Add((provider, listener));
+        }
+
+        /// <summary>
+        /// A new fix from each enabled provider: every listener of those providers gets it, on the UI thread
+        /// when the host has set one.
+        /// </summary>
+        public void PerformLocationChanged(double latitude, double longitude)
+        {
+            List<(string Provider, ILocationListener Listener)> requests;
+            lock (_requests) requests = new List<(string, ILocationListener)>(_requests);
+            foreach (var (provider, listener) in requests)
+            {
+                if (!IsProviderEnabled(provider)) continue;
+                var location = new Location(provider) { Latitude = latitude, Longitude = longitude };
+                var ui = Android.App.Activity.UiThread;
+                if (ui == null) listener.OnLocationChanged(location);
+                else ui.Post(_ => listener.OnLocationChanged(location), null);
+            }
+        }
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in for the Android host (Mono.Android): Android.Runtime — binding attributes and helpers the app names.
+using System;
+
+namespace Android.Runtime
+{
+    /// <summary>Marks a parameter whose int the binding turned into an enum; inert.</summary>
+    [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
+    public sealed class GeneratedEnumAttribute : Attribute { }
+
+    /// <summary>Xamarin's Java-cast helpers; the app only names the class in an alias.</summary>
+    public static class Extensions { }
+}
