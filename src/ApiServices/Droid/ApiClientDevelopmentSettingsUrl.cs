@@ -43,14 +43,14 @@ namespace ApiServices.Droid
         {
 			// State names are added without URL encoding, so spaces or "&" inside them break the
 			// query.
-			return $"https://maps.google.com/maps/api/directions/json?origin=" + TerminalState + "&destination=" + DestinationState + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + TerminalState + "&destination=" + DestinationState + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		public string TerminalsUrl = BaseUrl + @"index.php?format=json&method=getLoadindOfffices";
 		public string TermsAndConditionUrl = BaseUrl + @"index.php?format=json&method=getTermsAndConditions";
 		public string PostBookingUrl = BaseUrl + @"index.php?format=json&method=saveMobileOrderForm";
 		public string CustomerHistoryUrl = BaseUrl + @"index.php?format=json&method=getCustomerHistory&Phone=";
 		public string CurrentOnlinePaymentStatusUrl = BaseUrl + @"index.php?format=json&method=getBookingStatus";
-		public string InterSwitchUrl = @"https://webpay.interswitchng.com/paydirect/pay";
+		public string InterSwitchUrl = ServiceAddresses.Get("ONLINEBOOKING_INTERSWITCH_URL", @"https://webpay.interswitchng.com/paydirect/pay");
 		public string GeneralSettingUri = BaseUrl + @"index.php?format=json&method=getGeneralSetting";
 		public string PostChaterBusUrl = @"https://coach-booking.example/sendmail.php?type=charter";
 		public string AllTerminalAndRoutesUri = BaseUrl + @"index.php?format=json&method=getAllRouteDetails";
@@ -89,16 +89,16 @@ namespace ApiServices.Droid
 		{
 			// Doubles are turned into text with the current culture; where the decimal separator
 			// is a comma, 6.47 becomes "6,47" and splits the coordinate.
-			return $"https://maps.google.com/maps/api/distancematrix/json?origins=" + lat1 + "," + lon1 + "&destinations=" + lat2 + "," + lon2 + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/distancematrix/json?origins=" + lat1 + "," + lon1 + "&destinations=" + lat2 + "," + lon2 + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		public string GoogleApiMapApiUrlDirectionLevel(double lat1, double lon1, double lat2, double lon2)
 		{
-			return $"https://maps.google.com/maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		
 		public string GoogleApiMapApiUrlDirectionLevel1(double lat1, double lon1, double lat2, double lon2)
 		{
-			return $"https://maps.google.com/maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		/// <summary>
 		/// Unlike the other map URLs this one has no key and asks for alternative routes.
@@ -106,7 +106,7 @@ namespace ApiServices.Droid
 		public string MakeURL(double sourcelat, double sourcelog, double destlat, double destlog)
 		{
 			var urlDirections = new StringBuilder();
-			urlDirections.Append(@"https://maps.googleapis.com/maps/api/directions/json");
+			urlDirections.Append(ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.googleapis.com/") + @"maps/api/directions/json");
 			urlDirections.Append(@"?origin=");// from
 			urlDirections.Append(sourcelat);
 			urlDirections.Append(",");
@@ -122,16 +122,16 @@ namespace ApiServices.Droid
 		public string GoogleApiMapApiUrlDirectionLevelsLevel27(double lat, double lng)
 		{
 			// Reverse geocode: coordinates to address.
-			return $"https://maps.google.com/maps/api/geocode/json?latlng=" + lat + "," + lng + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/geocode/json?latlng=" + lat + "," + lng + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		public string GoogleApiMapApiUrlDirectionLevelsLevel27(string Origin)
 		{
 			// Forward geocode: address to coordinates; the address is not encoded.
-			return $"https://maps.google.com/maps/api/geocode/json?address=" + Origin + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/geocode/json?address=" + Origin + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		public string GoogleApiMapApiUrlLevelAdrress(string terminal, string destonation)
 		{
-			return $"https://maps.google.com/maps/api/distancematrix/json?origins=" + terminal + "&destinations=" + destonation + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/distancematrix/json?origins=" + terminal + "&destinations=" + destonation + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 	}
 }

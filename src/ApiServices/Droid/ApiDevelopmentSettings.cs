@@ -24,7 +24,7 @@ namespace ApiServices.Droid
 			get
 			{
 				// The v2 live address is not picked here.
-				return SandBox ? PELVETECSandBoxNewDemo : PELVETECSandBoxLive1;
+				return SandBox ? PELVETECSandBoxNewDemo : ServiceAddresses.Get("ONLINEBOOKING_API_URL", PELVETECSandBoxLive1);
 			}
 		}
 		public string BaseUrl
@@ -45,7 +45,7 @@ namespace ApiServices.Droid
             get
             {
 				var app = new ApiDevelopmentSettings();
-				return app.SandBox == true ? PayStackDemoTransactionStatusUri : PayStackLiveTransactionStatusUri;
+				return app.SandBox == true ? PayStackDemoTransactionStatusUri : ServiceAddresses.Get("ONLINEBOOKING_PAY_RETURN_URL", PayStackLiveTransactionStatusUri);
 			}
 		}
 		/// <summary>

@@ -2128,7 +2128,7 @@ namespace ApiServices.Droid
             // The size is built from the double values as written, e.g. 200 and 200 give
             // "200x200", while 150.5 gives "150.5x…". The "!" is appended to the reference inside
             // the data parameter, so it is encoded into the QR image.
-            string uri = "http://api.qrserver.com/v1/create-qr-code/?data=" + Refcode + "!&size=" + Width + "x" + Height;
+            string uri = ServiceAddresses.Get("ONLINEBOOKING_QR_URL", "http://api.qrserver.com/") + "v1/create-qr-code/?data=" + Refcode + "!&size=" + Width + "x" + Height;
             try
             {
                 var imageUri = new Uri(uri);

@@ -214,7 +214,7 @@ namespace NetworkConnections.Droid
             try
             {
                 Ping ping = new Ping();
-                if (ping.Send("www.facebook.com").Status == IPStatus.Success)
+                if (ping.Send(ApiServices.Droid.ServiceAddresses.Get("ONLINEBOOKING_CHECK_HOST", "www.facebook.com")).Status == IPStatus.Success)
                 {
                     blnConnected = true;
                 }

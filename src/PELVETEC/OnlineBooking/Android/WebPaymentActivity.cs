@@ -43,7 +43,7 @@ namespace PELVETEC.OnlineBooking.Android {
 		private DeviceScreen _DeviceInterface;
 		private WebView localWebView;
 
-		public string SiteReturnPage = "https://coach-operator.example/index.php";
+		public string SiteReturnPage = ApiServices.Droid.ServiceAddresses.Get("ONLINEBOOKING_PAY_RETURN_URL", "https://coach-operator.example/index.php");
 		public bool IsOnPayment;
 
 		public override void OnLowMemory () {
