@@ -29,14 +29,14 @@ namespace Android.App
 
     public class Activity : ContextThemeWrapper
     {
-        /// <summary>The UI thread's context, set by the host; RunOnUiThread posts to it.</summary>
+        /// <summary>The UI thread's context, set by Device.Start; RunOnUiThread posts to it.</summary>
         public static SynchronizationContext UiThread { get; set; }
 
         Window _window;
         FragmentManager _fragmentManager;
 
         public Intent Intent { get; set; }
-        public bool IsFinishing { get; private set; }
+        public bool IsFinishing { get; internal set; }
         /// <summary>The view tree given to SetContentView (null before).</summary>
         public View ContentView { get; private set; }
         /// <summary>The view that has the focus in this activity's tree, or null.</summary>
@@ -47,12 +47,20 @@ namespace Android.App
         public FragmentManager FragmentManager => _fragmentManager ??= new FragmentManager(this);
         /// <summary>The last transition given to OverridePendingTransition (enter, exit animation ids).</summary>
         public (int Enter, int Exit) PendingTransition { get; private set; }
-        /// <summary>Raised when the activity asks to be finished; the host removes it from the back stack.</summary>
-        public static event EventHandler Finishing;
-        /// <summary>Raised by FinishAffinity before this activity finishes; the host finishes the ones below.</summary>
-        public static event EventHandler FinishAffinityRequested;
+
+        /// <summary>Where the activity is in its lifecycle; the device moves it.</summary>
+        internal enum Stage { Created, Resumed, Paused, Destroyed }
+
+        internal Stage State { get; set; }
+
+        internal void PerformCreate() => OnCreate(null);
+        internal void PerformStart() => OnStart();
+        internal void PerformResume() => OnResume();
+        internal void PerformPause() => OnPause();
+        internal void PerformDestroy() => OnDestroy();
 
         protected virtual void OnCreate(Bundle savedInstanceState) { }
+        protected virtual void OnStart() { }
         protected virtual void OnResume() { }
         protected virtual void OnPause() { }
         protected virtual void OnDestroy() { }
@@ -63,19 +71,16 @@ namespace Android.App
         /// <summary>The back key: finishes the activity.</summary>
         public virtual void OnBackPressed() => Finish();
 
+        /// <summary>Asks the device to take the activity off the stack once the current callback returns.</summary>
         public virtual void Finish()
         {
             if (IsFinishing) return;
             IsFinishing = true;
-            Finishing?.Invoke(this, EventArgs.Empty);
+            Device.Current.Finish(this);
         }
 
         /// <summary>Finishes this activity and the ones below it in the task.</summary>
-        public void FinishAffinity()
-        {
-            FinishAffinityRequested?.Invoke(this, EventArgs.Empty);
-            Finish();
-        }
+        public void FinishAffinity() => Device.Current.FinishAffinity(this);
 
         public void SetContentView(View view) { ContentView = view; }
 
@@ -163,6 +168,14 @@ namespace Android.App
 
         /// <summary>Takes the dialog off the screen; as on Android it stays showing (IsShowing) until dismissed.</summary>
         public void Hide() { IsHidden = true; }
+
+        /// <summary>The owner activity was destroyed: the dialog's window goes with it, no listener is told.</summary>
+        internal void RemoveWindow()
+        {
+            IsShowing = false;
+            IsHidden = false;
+            lock (Shown) Shown.Remove(this);
+        }
 
         public void Dismiss()
         {
@@ -354,13 +367,16 @@ namespace Android.App
 
         public virtual Dialog OnCreateDialog(Bundle savedInstanceState) => new Dialog(Activity);
 
-        /// <summary>Adds the fragment to the manager, builds its dialog and shows it.</summary>
+        /// <summary>Adds the fragment to the manager; once the caller's callback returns, builds its dialog and shows it.</summary>
         public void Show(FragmentManager manager, string tag)
         {
             manager.Add(this, 0, tag);
-            Dialog = OnCreateDialog(null);
-            OnStart();
-            Dialog?.Show();
+            Device.Current.Post(() =>
+            {
+                Dialog = OnCreateDialog(null);
+                OnStart();
+                Dialog?.Show();
+            });
         }
     }
 
@@ -415,12 +431,32 @@ namespace Android.App
 
     public class NotificationManager : Java.Lang.Object
     {
+        readonly List<Notification> _posted = new List<Notification>();
+
         /// <summary>Notifications posted and not cancelled, by id.</summary>
         public Dictionary<int, Notification> Active { get; } = new Dictionary<int, Notification>();
 
+        /// <summary>Every notification posted, oldest first.</summary>
+        public IReadOnlyList<Notification> Posted
+        {
+            get { lock (Active) return _posted.ToArray(); }
+        }
+
         public void Notify(int id, Notification notification)
         {
-            lock (Active) Active[id] = notification;
+            lock (Active)
+            {
+                Active[id] = notification;
+                _posted.Add(notification);
+            }
+        }
+
+        /// <summary>Takes the notification off the status bar (the user tapped an auto-cancel one).</summary>
+        internal void Remove(Notification notification)
+        {
+            lock (Active)
+                foreach (var id in new List<int>(Active.Keys))
+                    if (Active[id] == notification) Active.Remove(id);
         }
     }
 

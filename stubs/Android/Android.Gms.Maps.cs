@@ -1,11 +1,12 @@
 // Stand-in for the Android host (Google Play Services maps): Android.Gms.Maps. The map draws
-// nothing; it keeps its markers, lines, camera and settings, and raises its events when the host
-// plays a tap or a location fix.
+// nothing; it keeps its markers, lines, camera and settings, follows the device's location while its
+// my-location layer is on, and raises its events when the host plays a tap.
 using System;
 using System.Collections.Generic;
 using System.Threading;
 using Android.Content;
 using Android.Gms.Maps.Model;
+using Android.Locations;
 using Android.Views;
 
 namespace Android.Gms.Maps
@@ -26,8 +27,10 @@ namespace Android.Gms.Maps
         readonly List<GroundOverlay> groundOverlays = new List<GroundOverlay>();
         IInfoWindowAdapter infoWindowAdapter;
         IOnInfoWindowClickListener infoWindowClickListener;
+        readonly MapFragment fragment;
+        bool myLocationEnabled;
 
-        internal GoogleMap() { }
+        internal GoogleMap(MapFragment fragment) { this.fragment = fragment; }
 
         public IReadOnlyList<Marker> Markers => markers;
         public IReadOnlyList<Polyline> Polylines => polylines;
@@ -36,7 +39,27 @@ namespace Android.Gms.Maps
 
         public CameraPosition CameraPosition { get; private set; } = new CameraPosition(new LatLng(0, 0), 2, 0, 0);
         public int MapType { get; set; } = MapTypeNormal;
-        public bool MyLocationEnabled { get; set; }
+
+        /// <summary>The marker whose info window is open, or null.</summary>
+        public Marker InfoWindowMarker { get; private set; }
+
+        /// <summary>The my-location layer. While it is on, the map follows the device's location: each fix
+        /// raises MyLocationChange, the first being the last known position, if any, once the layer is on.</summary>
+        public bool MyLocationEnabled
+        {
+            get => myLocationEnabled;
+            set
+            {
+                if (value == myLocationEnabled) return;
+                myLocationEnabled = value;
+                var device = (LocationManager)Device.Current.GetSystemService(Context.LocationService);
+                if (!value) { device.LocationSet -= OnLocationSet; return; }
+                device.LocationSet += OnLocationSet;
+                global::Android.Locations.Location last = device.LastKnownLocation;
+                if (last != null) Post(() => OnLocationSet(device, last));
+            }
+        }
+
         public bool BuildingsEnabled { get; set; } = true;
         public bool IsIndoorEnabled { get; private set; } = true;
         public UiSettings UiSettings { get; } = new UiSettings();
@@ -92,17 +115,16 @@ namespace Android.Gms.Maps
         public void SetInfoWindowAdapter(IInfoWindowAdapter adapter) => infoWindowAdapter = adapter;
         public void SetOnInfoWindowClickListener(IOnInfoWindowClickListener listener) => infoWindowClickListener = listener;
 
-        /// <summary>The view shown as the marker's info window: the adapter's window, else its
-        /// contents, else null for the default window (title and snippet).</summary>
-        public View GetInfoWindowView(Marker marker) => infoWindowAdapter?.GetInfoWindow(marker) ?? infoWindowAdapter?.GetInfoContents(marker);
-
-        /// <summary>A tap on a marker. Unless a handler marks it handled, the camera centres on the marker.</summary>
+        /// <summary>A tap on a marker. Unless a handler marks it handled, the camera centres on the marker
+        /// and its info window opens.</summary>
         public bool PerformMarkerClick(Marker marker)
         {
             var args = new MarkerClickEventArgs(false, marker);
             MarkerClick?.Invoke(this, args);
-            if (!args.Handled) CameraPosition = new CameraPosition(marker.Position, CameraPosition.Zoom, CameraPosition.Tilt, CameraPosition.Bearing);
-            return args.Handled;
+            if (args.Handled) return true;
+            CameraPosition = new CameraPosition(marker.Position, CameraPosition.Zoom, CameraPosition.Tilt, CameraPosition.Bearing);
+            InfoWindowMarker = marker;
+            return false;
         }
 
         /// <summary>A tap on a marker's info window. As in the binding, handlers of the event take the
@@ -113,16 +135,6 @@ namespace Android.Gms.Maps
             else infoWindowClickListener?.OnInfoWindowClick(marker);
         }
 
-        /// <summary>A drag of a draggable marker to a new position.</summary>
-        public void PerformMarkerDrag(Marker marker, LatLng position)
-        {
-            if (!marker.Draggable) return;
-            MarkerDragStart?.Invoke(this, new MarkerDragStartEventArgs(marker));
-            marker.Position = position;
-            MarkerDrag?.Invoke(this, new MarkerDragEventArgs(marker));
-            MarkerDragEnd?.Invoke(this, new MarkerDragEndEventArgs(marker));
-        }
-
         public bool PerformMyLocationButtonClick()
         {
             if (!MyLocationEnabled) return false;
@@ -131,11 +143,19 @@ namespace Android.Gms.Maps
             return args.Handled;
         }
 
-        /// <summary>A new fix of the device's location; the map reports it only while its
-        /// my-location layer is on.</summary>
-        public void RaiseMyLocationChange(global::Android.Locations.Location location)
+        // A fix of the device's location; a map whose activity has finished stops following the device.
+        void OnLocationSet(object sender, global::Android.Locations.Location location)
         {
-            if (MyLocationEnabled) MyLocationChange?.Invoke(this, new MyLocationChangeEventArgs(location));
+            if (fragment.Activity?.IsFinishing == true) ((LocationManager)sender).LocationSet -= OnLocationSet;
+            else if (myLocationEnabled) MyLocationChange?.Invoke(this, new MyLocationChangeEventArgs(location));
+        }
+
+        /// <summary>Runs the action later from the UI thread's queue, or at once when there is none.</summary>
+        internal static void Post(Action action)
+        {
+            SynchronizationContext ui = Android.App.Activity.UiThread ?? SynchronizationContext.Current;
+            if (ui != null) ui.Post(_ => action(), null);
+            else action();
         }
 
         public interface IInfoWindowAdapter
@@ -245,7 +265,9 @@ namespace Android.Gms.Maps
     /// thread's queue, after the caller of GetMapAsync has returned.</summary>
     public class MapFragment : Android.App.Fragment
     {
-        readonly GoogleMap map = new GoogleMap();
+        readonly GoogleMap map;
+
+        public MapFragment() { map = new GoogleMap(this); }
 
         /// <summary>The fragment's map, the one GetMapAsync hands over.</summary>
         public GoogleMap Map => map;
@@ -253,9 +275,7 @@ namespace Android.Gms.Maps
         public void GetMapAsync(IOnMapReadyCallback callback)
         {
             if (callback == null) throw new ArgumentNullException(nameof(callback));
-            SynchronizationContext context = SynchronizationContext.Current;
-            if (context != null) context.Post(_ => callback.OnMapReady(map), null);
-            else callback.OnMapReady(map);
+            GoogleMap.Post(() => callback.OnMapReady(map));
         }
     }
 

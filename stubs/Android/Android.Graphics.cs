@@ -153,12 +153,15 @@ namespace Android.Graphics
         public override string ToString() => FamilyName ?? AssetPath;
     }
 
-    /// <summary>An image kept as the encoded bytes it was decoded from; nothing is rendered.</summary>
+    /// <summary>An image kept as the encoded bytes it was decoded from, with the size they give; nothing is rendered.</summary>
     public sealed class Bitmap : Java.Lang.Object
     {
         readonly byte[] data;
 
-        internal Bitmap(byte[] data) { this.data = data; }
+        internal Bitmap(byte[] data, int width, int height) { this.data = data; Width = width; Height = height; }
+
+        public int Width { get; }
+        public int Height { get; }
 
         /// <summary>Writes the image to the stream. The stand-in keeps the bytes as they came,
         /// whatever format and quality are asked for.</summary>
@@ -182,15 +185,34 @@ namespace Android.Graphics
 
     public class BitmapFactory : Java.Lang.Object
     {
-        /// <summary>Returns the image held in data[offset..offset+length], or null when that range is empty.</summary>
+        /// <summary>The PNG, JPEG or GIF image held in data[offset..offset+length], sized from its header;
+        /// null when those bytes are no such image, as Android returns for bytes it cannot decode.</summary>
         public static Bitmap DecodeByteArray(byte[] data, int offset, int length)
         {
             if (data == null) throw new ArgumentNullException(nameof(data));
             if (offset < 0 || length < 0 || offset + length > data.Length) throw new ArgumentOutOfRangeException(nameof(length));
-            if (length == 0) return null;
-            byte[] copy = new byte[length];
-            Array.Copy(data, offset, copy, 0, length);
-            return new Bitmap(copy);
+            byte[] image = new byte[length];
+            Array.Copy(data, offset, image, 0, length);
+            (int width, int height) = Size(image);
+            return width > 0 && height > 0 ? new Bitmap(image, width, height) : null;
+        }
+
+        static int Big(byte[] b, int at, int bytes) { int v = 0; for (int i = 0; i < bytes; i++) v = v << 8 | b[at + i]; return v; }
+
+        static (int Width, int Height) Size(byte[] b)
+        {
+            if (b.Length >= 24 && Big(b, 0, 4) == unchecked((int)0x89504E47) && Big(b, 12, 4) == 0x49484452)   // PNG: its IHDR chunk
+                return (Big(b, 16, 4), Big(b, 20, 4));
+            if (b.Length >= 10 && b[0] == 'G' && b[1] == 'I' && b[2] == 'F')                                   // GIF: screen size, little-endian
+                return (b[6] | b[7] << 8, b[8] | b[9] << 8);
+            if (b.Length < 4 || b[0] != 0xFF || b[1] != 0xD8) return (0, 0);
+            for (int at = 2; at + 9 < b.Length && b[at] == 0xFF; at += 2 + Big(b, at + 2, 2))                 // JPEG: the frame header
+            {
+                int marker = b[at + 1];
+                if (marker >= 0xC0 && marker <= 0xCF && marker != 0xC4 && marker != 0xC8 && marker != 0xCC)
+                    return (Big(b, at + 7, 2), Big(b, at + 5, 2));
+            }
+            return (0, 0);
         }
     }
 }

@@ -1,4 +1,5 @@
 // Stand-in for the Android host (Mono.Android): Android.Locations — the device's location service.
+using System;
 using System.Collections.Generic;
 
 namespace Android.Locations
@@ -46,21 +47,29 @@ namespace Android.Locations
                 if (!_requests.Contains((provider, listener))) _requests.Add((provider, listener));
         }
 
+        /// <summary>The last position the device was given (null until the host sets one).</summary>
+        public Location LastKnownLocation { get; private set; }
+
+        /// <summary>Raised on the UI thread each time the device is given a position (the map's my-location layer listens).</summary>
+        public event EventHandler<Location> LocationSet;
+
         /// <summary>
         /// A new fix from each enabled provider: every listener of those providers gets it, on the UI thread
-        /// when the host has set one.
+        /// when the phone has started.
         /// </summary>
         public void PerformLocationChanged(double latitude, double longitude)
         {
+            var device = Android.Content.Device.Current;
+            var fix = new Location(GpsProvider) { Latitude = latitude, Longitude = longitude };
+            LastKnownLocation = fix;
+            device.Post(() => LocationSet?.Invoke(this, fix));
             List<(string Provider, ILocationListener Listener)> requests;
             lock (_requests) requests = new List<(string, ILocationListener)>(_requests);
             foreach (var (provider, listener) in requests)
             {
                 if (!IsProviderEnabled(provider)) continue;
                 var location = new Location(provider) { Latitude = latitude, Longitude = longitude };
-                var ui = Android.App.Activity.UiThread;
-                if (ui == null) listener.OnLocationChanged(location);
-                else ui.Post(_ => listener.OnLocationChanged(location), null);
+                device.Post(() => listener.OnLocationChanged(location));
             }
         }
     }

@@ -1,5 +1,6 @@
 // Stand-in for the Android host (Mono.Android): Android.Views — the view tree (View, ViewGroup, layout
-// parameters), LayoutInflater, Window/Display and the view enums, with only the members the app calls.
+// parameters), Window/Display and the view enums, with only the members the app calls (LayoutInflater is in
+// Android.Views.LayoutInflater.cs).
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -109,13 +110,21 @@ namespace Android.Views
         public GravityFlags ForegroundGravity { get; private set; }
         public bool HasFocus { get; private set; }
 
-        public event EventHandler Click;
+        /// <summary>Whether a tap on the view is its own (a click) rather than its parent's; a Click handler makes it so.</summary>
+        public bool Clickable { get; set; }
+
+        private EventHandler click;
+        public event EventHandler Click
+        {
+            add { click += value; Clickable = true; }
+            remove { click -= value; }
+        }
         public event EventHandler<FocusChangeEventArgs> FocusChange;
         public event EventHandler<TouchEventArgs> Touch;
 
         public virtual bool PerformClick()
         {
-            var handler = Click;
+            var handler = click;
             if (handler == null) return false;
             handler(this, EventArgs.Empty);
             return true;
@@ -128,6 +137,54 @@ namespace Android.Views
             HasFocus = hasFocus;
             FocusChange?.Invoke(this, new FocusChangeEventArgs(hasFocus));
         }
+
+        /// <summary>
+        /// A finger tap on this view, delivered as Android does: from the view up through its parents, the first
+        /// one that takes it. An enabled view with Touch handlers gets a Down then an Up event (a handled Down ends
+        /// the tap, no click); a clickable view takes the tap: nothing when disabled, else it takes the focus if
+        /// focusable in touch mode (EditText: FocusChange) and is clicked (PerformClick); a row of a list raises the
+        /// list's ItemClick. Returns false when no view took the tap.
+        /// </summary>
+        public bool PerformTap()
+        {
+            for (var view = this; view != null; view = view.Parent)
+            {
+                if (view.Enabled && view.Touch != null)
+                {
+                    if (view.PerformTouch(new MotionEvent(MotionEventActions.Down)))
+                    {
+                        view.PerformTouch(new MotionEvent(MotionEventActions.Up));
+                        return true;
+                    }
+                    if (view.Clickable && view.PerformTouch(new MotionEvent(MotionEventActions.Up))) return true;
+                }
+                if (view.Clickable)
+                {
+                    if (!view.Enabled) return true;
+                    if (view.FocusableInTouchMode) view.TakeFocus();
+                    view.PerformClick();
+                    return true;
+                }
+                if (view.Parent != null && view.Parent.OnChildTapped(view)) return true;
+            }
+            return false;
+        }
+
+        /// <summary>Gives this view the focus of its window: the view that had it loses it (FocusChange on both).</summary>
+        internal void TakeFocus()
+        {
+            if (HasFocus) return;
+            var root = this;
+            while (root.Parent != null) root = root.Parent;
+            root.FindFocused()?.PerformFocusChange(false);
+            PerformFocusChange(true);
+        }
+
+        internal virtual View FindFocused() => HasFocus ? this : null;
+
+        /// <summary>Offers a key to the view tree before the activity gets it; true if a view used it
+        /// (an open DrawerLayout closes on Back).</summary>
+        public virtual bool DispatchKeyEvent(KeyEvent e) => false;
 
         /// <summary>Raises Touch; returns whether a handler marked it handled.</summary>
         public bool PerformTouch(MotionEvent e)
@@ -226,6 +283,31 @@ namespace Android.Views
         protected virtual LayoutParams GenerateDefaultLayoutParams() =>
             new LayoutParams(LayoutParams.WrapContent, LayoutParams.WrapContent);
 
+        /// <summary>The layout parameters a layout file's android:layout_* attributes give a child of this group.</summary>
+        internal virtual LayoutParams GenerateLayoutParams(int width, int height, float weight, GravityFlags? gravity) =>
+            new MarginLayoutParams(width, height);
+
+        /// <summary>A tap that no view of the child's subtree took; a list takes it as a row tap.</summary>
+        internal virtual bool OnChildTapped(View child) => false;
+
+        public override bool DispatchKeyEvent(KeyEvent e)
+        {
+            foreach (var child in children.ToArray())
+                if (child.DispatchKeyEvent(e)) return true;
+            return false;
+        }
+
+        internal override View FindFocused()
+        {
+            if (HasFocus) return this;
+            foreach (var child in children)
+            {
+                var found = child.FindFocused();
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         internal override View FindViewTraversal(int id)
         {
             if (Id == id) return this;
@@ -264,36 +346,6 @@ namespace Android.Views
             {
                 LeftMargin = left; TopMargin = top; RightMargin = right; BottomMargin = bottom;
             }
-        }
-    }
-
-    /// <summary>
-    /// Builds views from layout resources. The layout loading itself belongs to the host: it sets
-    /// <see cref="LayoutLoader"/> (context, layout id, parent) → the new view tree.
-    /// </summary>
-    public class LayoutInflater : Java.Lang.Object
-    {
-        public static Func<Context, int, ViewGroup, View> LayoutLoader { get; set; }
-
-        public LayoutInflater(Context context) { Context = context; }
-
-        public Context Context { get; }
-
-        public static LayoutInflater From(Context context) => new LayoutInflater(context);
-
-        public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
-
-        public View Inflate(int resource, ViewGroup root, bool attachToRoot)
-        {
-            var loader = LayoutLoader
-                ?? throw new InvalidOperationException("No layout loader is set for layout resource " + resource + ".");
-            var view = loader(Context, resource, root);
-            if (root != null && attachToRoot)
-            {
-                root.AddView(view);
-                return root;
-            }
-            return view;
         }
     }
 

@@ -64,6 +64,13 @@ namespace Android.Widget
                 ? new LayoutParams(ViewGroup.LayoutParams.WrapContent, ViewGroup.LayoutParams.WrapContent)
                 : new LayoutParams(ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent);
 
+        internal override ViewGroup.LayoutParams GenerateLayoutParams(int width, int height, float weight, GravityFlags? gravity)
+        {
+            var layoutParams = new LayoutParams(width, height, weight);
+            if (gravity != null) layoutParams.Gravity = gravity.Value;
+            return layoutParams;
+        }
+
         public new class LayoutParams : MarginLayoutParams
         {
             public LayoutParams(int width, int height) : base(width, height) { }
@@ -125,6 +132,20 @@ namespace Android.Widget
         public float ShadowDy { get; private set; }
         public Color ShadowColor { get; private set; }
 
+        /// <summary>The text as a person sees it: through the TransformationMethod (password dots) if one is set.</summary>
+        public string DisplayedText => TransformationMethod?.GetTransformation(Text) ?? Text;
+
+        /// <summary>
+        /// Types text as a person with the keyboard would: the view takes the focus (FocusChange), its text is
+        /// cleared, then the characters go in one at a time (TextChanged and AfterTextChanged for each).
+        /// </summary>
+        public void TypeText(string text)
+        {
+            TakeFocus();
+            if (Text.Length > 0) Text = "";
+            foreach (var c in text ?? "") Text += c;
+        }
+
         public event EventHandler<TextChangedEventArgs> TextChanged;
         public event EventHandler<AfterTextChangedEventArgs> AfterTextChanged;
         public event EventHandler<EditorActionEventArgs> EditorAction;
@@ -176,12 +197,12 @@ namespace Android.Widget
 
     public class EditText : TextView
     {
-        public EditText(Context context) : base(context) { Focusable = true; FocusableInTouchMode = true; }
+        public EditText(Context context) : base(context) { Focusable = true; FocusableInTouchMode = true; Clickable = true; }
     }
 
     public class Button : TextView
     {
-        public Button(Context context) : base(context) { Focusable = true; }
+        public Button(Context context) : base(context) { Focusable = true; Clickable = true; }
     }
 
     public class CompoundButton : Button
@@ -236,7 +257,7 @@ namespace Android.Widget
 
     public class ImageButton : ImageView
     {
-        public ImageButton(Context context) : base(context) { Focusable = true; }
+        public ImageButton(Context context) : base(context) { Focusable = true; Clickable = true; }
     }
 
     public class ProgressBar : View
@@ -349,49 +370,96 @@ namespace Android.Widget
         }
     }
 
+    /// <summary>A list whose rows, its children, come from its adapter's GetView (row i is GetChildAt(i)).</summary>
     public class ListView : AbsListView
     {
+        private IListAdapter adapter;
+
         public ListView(Context context) : base(context) { }
 
-        public IListAdapter Adapter { get; set; }
+        /// <summary>Setting the adapter builds the rows.</summary>
+        public IListAdapter Adapter
+        {
+            get => adapter;
+            set { adapter = value; RefreshRows(); }
+        }
+
+        /// <summary>Builds the rows again through Adapter.GetView(i, null, this), as a layout pass does.</summary>
+        public void RefreshRows()
+        {
+            RemoveAllViews();
+            for (var i = 0; adapter != null && i < adapter.Count; i++)
+                AddView(adapter.GetView(i, null, this) ?? throw new InvalidOperationException("The adapter returned no view for row " + i + "."));
+        }
+
+        /// <summary>A tap on row N: raises ItemClick with the row, N and the adapter's item id; false if there is no such row.</summary>
+        public bool PickRow(int position)
+        {
+            var row = GetChildAt(position);
+            if (row == null) return false;
+            if (ChoiceMode == ChoiceMode.Single) SetItemChecked(position, true);
+            PerformItemClick(row, position, adapter.GetItemId(position));
+            return true;
+        }
+
+        internal override bool OnChildTapped(View child) => PickRow(IndexOfChild(child));
+
         public int DividerHeight { get; set; } = 1;
         public bool FooterDividersEnabled { get; private set; } = true;
 
         public void SetFooterDividersEnabled(bool footerDividersEnabled) { FooterDividersEnabled = footerDividersEnabled; }
     }
 
+    /// <summary>A menu shown over its anchor; while shown it is <see cref="Open"/>, the one the host chooses from.</summary>
     public class PopupMenu : Java.Lang.Object
     {
+        private readonly List<IMenuItem> items = new List<IMenuItem>();
+
         public PopupMenu(Context context, View anchor) { Context = context; Anchor = anchor; }
 
         public Context Context { get; }
         public View Anchor { get; }
-        /// <summary>The menu resource given to Inflate (the host reads its items).</summary>
-        public int MenuResource { get; private set; }
-        public bool Showing { get; private set; }
+        /// <summary>The items read from the menu XML given to Inflate, in order.</summary>
+        public IList<IMenuItem> Items => items;
+        public bool Showing => Open == this;
+
+        /// <summary>The popup menu on screen, or null.</summary>
+        public static PopupMenu Open { get; private set; }
 
         public event EventHandler<MenuItemClickEventArgs> MenuItemClick;
 
-        /// <summary>Raised when any popup menu is shown, with the menu as sender (for the host).</summary>
-        public static event EventHandler Shown;
-
-        public void Inflate(int menuRes) { MenuResource = menuRes; }
-
-        public void Show()
+        /// <summary>Adds the items of a menu resource, or of a layout resource whose root is &lt;menu&gt;.</summary>
+        public void Inflate(int menuRes)
         {
-            Showing = true;
-            Shown?.Invoke(this, EventArgs.Empty);
+            foreach (var title in LayoutInflater.MenuTitles(Context, menuRes)) items.Add(new MenuItem(title));
         }
 
-        public void Dismiss() { Showing = false; }
+        public void Show() { Open = this; }
+
+        public void Dismiss() { if (Open == this) Open = null; }
+
+        /// <summary>Chooses the item with that title (see PerformMenuItemClick); false if there is none.</summary>
+        public bool Choose(string title)
+        {
+            var item = items.Find(i => i.TitleFormatted.ToString() == title);
+            if (item == null) return false;
+            PerformMenuItemClick(item);
+            return true;
+        }
 
         /// <summary>Chooses an item: the menu closes and MenuItemClick is raised.</summary>
         public bool PerformMenuItemClick(IMenuItem item)
         {
-            Showing = false;
+            Dismiss();
             var args = new MenuItemClickEventArgs(true, item);
             MenuItemClick?.Invoke(this, args);
             return args.Handled;
+        }
+
+        private sealed class MenuItem : Java.Lang.Object, IMenuItem
+        {
+            public MenuItem(string title) { TitleFormatted = new Java.Lang.String(title); }
+            public Java.Lang.ICharSequence TitleFormatted { get; }
         }
 
         public class MenuItemClickEventArgs : EventArgs
@@ -415,15 +483,40 @@ namespace Android.Widget
         public int YOffset { get; private set; }
         public bool Cancelled { get; private set; }
 
-        /// <summary>Raised when any toast is shown, with the toast as sender (for the host).</summary>
-        public static event EventHandler Shown;
+        private static readonly List<string> shown = new List<string>();
 
         public static Toast MakeText(Context context, string text, ToastLength duration) =>
             new Toast(context) { Text = text, Duration = duration };
 
         public void SetGravity(GravityFlags gravity, int xOffset, int yOffset) { Gravity = gravity; XOffset = xOffset; YOffset = yOffset; }
 
-        public void Show() { Cancelled = false; Shown?.Invoke(this, EventArgs.Empty); }
+        /// <summary>Shows the toast: its text (for a custom view, the texts of its TextViews) joins the record.</summary>
+        public void Show()
+        {
+            Cancelled = false;
+            var text = View == null ? Text : string.Join(" ", Texts(View));
+            lock (shown) shown.Add(text);
+        }
+
+        /// <summary>The texts of the toasts shown since the last call.</summary>
+        public static IList<string> TakeShown()
+        {
+            lock (shown)
+            {
+                var taken = shown.ToArray();
+                shown.Clear();
+                return taken;
+            }
+        }
+
+        private static IEnumerable<string> Texts(View view)
+        {
+            if (view.Visibility != ViewStates.Visible) yield break;
+            if (view is TextView textView && textView.Text.Length > 0) yield return textView.Text;
+            if (view is ViewGroup group)
+                for (var i = 0; i < group.ChildCount; i++)
+                    foreach (var text in Texts(group.GetChildAt(i))) yield return text;
+        }
 
         public void Cancel() { Cancelled = true; }
     }

@@ -1,0 +1,53 @@
+using System.Diagnostics;
+using System.Net;
+using System.Net.Sockets;
+
+namespace OnlineBooking.Tests
+{
+    /// <summary>
+    /// Plays the phone through the console host (stubs/AndroidHost, built into the test output): starts it as a child
+    /// process on a free port with a fresh data folder, pipes the typed commands in and returns all it printed.
+    /// </summary>
+    static class Phone
+    {
+        public static string Run(string commands, params string[] hostArgs)
+        {
+            string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));
+            var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
+            {
+                RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
+            };
+            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "AndroidHost.dll"), "--data", data, "--port", FreePort().ToString() }.Concat(hostArgs))
+                start.ArgumentList.Add(arg);
+            // The host points the app at its own stand-ins; settings left over from other tests must not override them.
+            foreach (var name in start.Environment.Keys.Where(k => k.StartsWith("ONLINEBOOKING_")).ToList()) start.Environment.Remove(name);
+            try
+            {
+                using var host = Process.Start(start);
+                var output = host.StandardOutput.ReadToEndAsync();
+                var errors = host.StandardError.ReadToEndAsync();
+                host.StandardInput.Write(commands.Trim() + "\nquit\n");
+                host.StandardInput.Close();
+                if (!host.WaitForExit(TimeSpan.FromMinutes(2)))
+                {
+                    host.Kill(true);
+                    throw new TimeoutException("The host did not quit; it printed:\n" + output.Result);
+                }
+                return output.Result + errors.Result;
+            }
+            finally
+            {
+                if (Directory.Exists(data)) Directory.Delete(data, true);
+            }
+        }
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+    }
+}
