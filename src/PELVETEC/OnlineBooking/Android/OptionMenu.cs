@@ -254,9 +254,9 @@ namespace PELVETEC.OnlineBooking.Android
             try
             {
                 // The reference and date are refilled from the launching intent on every call,
-                // which overwrites anything typed since.
-                RefrenceCode.Text = this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.appPassengerReference);
-                Datepicker.Text = (this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.appSelectedDate));
+                // which overwrites anything typed since; the route panel may not have built them yet.
+                RefrenceCode?.Text = this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.appPassengerReference);
+                Datepicker?.Text = (this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.appSelectedDate));
                 string destinationtitle = this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.appDestinationTitle);
                 string Originatetitle = this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.appOriginTitle);
                 this.IsAllowPush = false;
