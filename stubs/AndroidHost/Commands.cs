@@ -136,7 +136,8 @@ namespace AndroidHost
             return OnUi(() =>
             {
                 var field = Windows().SelectMany(Shown).OfType<EditText>().FirstOrDefault(e => LayoutInflater.IdName(e.Id) == id)
-                    ?? Windows().SelectMany(Shown).OfType<EditText>().FirstOrDefault(e => string.Equals(e.Hint, id, StringComparison.OrdinalIgnoreCase));
+                    ?? Windows().SelectMany(Shown).OfType<EditText>().Where(e => string.Equals(e.Hint, id, StringComparison.OrdinalIgnoreCase))
+                        .OrderBy(e => e.Text.Length > 0).FirstOrDefault(); // a repeated hint: the first field still showing it (empty)
                 if (field == null) return "no shown text field " + Screen.Quote(id);
                 if (!field.Enabled) return Screen.Quote(id) + " is disabled";
                 field.TypeText(Unquote(text));
