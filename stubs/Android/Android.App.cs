@@ -140,8 +140,10 @@ namespace Android.App
         public Dialog(Context context) { Context = context; }
 
         public Context Context { get; }
-        public bool IsShowing { get; private set; }
-        /// <summary>Hidden by Hide(): still showing for the app, but not on the screen.</summary>
+        bool showing;
+        /// <summary>On the screen: as Android's isShowing() (the window's visibility), false after Hide() until shown again.</summary>
+        public bool IsShowing => showing && !IsHidden;
+        /// <summary>Hidden by Hide(): not on the screen, but not dismissed either.</summary>
         public bool IsHidden { get; private set; }
         public bool Cancelable { get; private set; } = true;
         public View ContentView { get; private set; }
@@ -161,26 +163,26 @@ namespace Android.App
         public void Show()
         {
             IsHidden = false;
-            if (IsShowing) return;
-            IsShowing = true;
+            if (showing) return;
+            showing = true;
             lock (Shown) Shown.Add(this);
         }
 
-        /// <summary>Takes the dialog off the screen; as on Android it stays showing (IsShowing) until dismissed.</summary>
+        /// <summary>Takes the dialog off the screen; as on Android it stays undismissed (Show brings it back).</summary>
         public void Hide() { IsHidden = true; }
 
         /// <summary>The owner activity was destroyed: the dialog's window goes with it, no listener is told.</summary>
         internal void RemoveWindow()
         {
-            IsShowing = false;
+            showing = false;
             IsHidden = false;
             lock (Shown) Shown.Remove(this);
         }
 
         public void Dismiss()
         {
-            if (!IsShowing) return;
-            IsShowing = false;
+            if (!showing) return;
+            showing = false;
             IsHidden = false;
             lock (Shown) Shown.Remove(this);
             DismissEvent?.Invoke(this, EventArgs.Empty);

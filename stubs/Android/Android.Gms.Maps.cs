@@ -27,10 +27,10 @@ namespace Android.Gms.Maps
         readonly List<GroundOverlay> groundOverlays = new List<GroundOverlay>();
         IInfoWindowAdapter infoWindowAdapter;
         IOnInfoWindowClickListener infoWindowClickListener;
-        readonly MapFragment fragment;
+        readonly Func<Android.App.Activity> owner;
         bool myLocationEnabled;
 
-        internal GoogleMap(MapFragment fragment) { this.fragment = fragment; }
+        internal GoogleMap(Func<Android.App.Activity> owner) { this.owner = owner; }
 
         public IReadOnlyList<Marker> Markers => markers;
         public IReadOnlyList<Polyline> Polylines => polylines;
@@ -146,7 +146,7 @@ namespace Android.Gms.Maps
         // A fix of the device's location; a map whose activity has finished stops following the device.
         void OnLocationSet(object sender, global::Android.Locations.Location location)
         {
-            if (fragment.Activity?.IsFinishing == true) ((LocationManager)sender).LocationSet -= OnLocationSet;
+            if (owner()?.IsFinishing == true) ((LocationManager)sender).LocationSet -= OnLocationSet;
             else if (myLocationEnabled) MyLocationChange?.Invoke(this, new MyLocationChangeEventArgs(location));
         }
 
@@ -267,7 +267,7 @@ namespace Android.Gms.Maps
     {
         readonly GoogleMap map;
 
-        public MapFragment() { map = new GoogleMap(this); }
+        public MapFragment() { map = new GoogleMap(() => Activity); }
 
         /// <summary>The fragment's map, the one GetMapAsync hands over.</summary>
         public GoogleMap Map => map;
@@ -281,10 +281,23 @@ namespace Android.Gms.Maps
 
     public class MapView : Android.Widget.FrameLayout
     {
-        public MapView(Context context) : base(context) { }
+        readonly GoogleMap map;
+
+        public MapView(Context context) : base(context) { map = new GoogleMap(() => context as Android.App.Activity); }
+
+        /// <summary>The view's map, the one GetMapAsync hands over.</summary>
+        public GoogleMap Map => map;
+
+        public void GetMapAsync(IOnMapReadyCallback callback)
+        {
+            if (callback == null) throw new ArgumentNullException(nameof(callback));
+            GoogleMap.Post(() => callback.OnMapReady(map));
+        }
 
         /// <summary>Where the activity's lifecycle, which the view must be told of, has got to.</summary>
-        public string LifecycleState { get; private set; } = "created";
+        public string LifecycleState { get; private set; } = "new";
+
+        public void OnCreate(Android.OS.Bundle savedInstanceState) => LifecycleState = "created";
 
         public void OnResume() => LifecycleState = "resumed";
         public void OnPause() => LifecycleState = "paused";

@@ -44,7 +44,14 @@ namespace Android.Locations
         public void RequestLocationUpdates(string provider, long minTime, float minDistance, ILocationListener listener)
         {
             lock (_requests)
-                if (!_requests.Contains((provider, listener))) _requests.Add((provider, listener));
+            {
+                if (_requests.Contains((provider, listener))) return;
+                _requests.Add((provider, listener));
+            }
+            // A device that already has a position reports it to a new listener as its next fix.
+            var known = LastKnownLocation;
+            if (known != null && IsProviderEnabled(provider))
+                Android.Content.Device.Current.Post(() => listener.OnLocationChanged(new Location(provider) { Latitude = known.Latitude, Longitude = known.Longitude }));
         }
 
         /// <summary>The last position the device was given (null until the host sets one).</summary>

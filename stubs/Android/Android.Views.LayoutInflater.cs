@@ -27,6 +27,9 @@ namespace Android.Views
         /// <summary>The app's Resource.Id field name for an id, else null (ids set in code have none).</summary>
         public static string IdName(int id) => AppResources.For(null).Name("Id", id);
 
+        /// <summary>The app's Resource.Drawable field name for an id, else null (an icon a person sees but no text names).</summary>
+        public static string DrawableName(int id) => AppResources.For(null).Name("Drawable", id);
+
         public View Inflate(int resource, ViewGroup root) => Inflate(resource, root, root != null);
 
         /// <summary>Builds the layout's views. With a root, the new root view gets the root's layout parameters and,

@@ -4,6 +4,7 @@ using System.Globalization;
 using Android.App;
 using Android.Content;
 using Android.Gms.Maps;
+using Android.Support.V4.Widget;
 using Android.Views;
 using Android.Webkit;
 using Android.Widget;
@@ -41,9 +42,11 @@ namespace AndroidHost
                     : PopupMenu.Open.Choose(Unquote(rest)) ? null : "the menu has no item " + Screen.Quote(Unquote(rest))),
                 "back" => Back(),
                 "gps" => Gps(rest),
+                "wait" => Wait(rest),
+                "clock" => Clock(rest),
                 "url" => OnUi(() => Web() is { } web ? Do(() => web.Navigate(Unquote(rest))) : "no web page is shown"),
                 "marker" => OnUi(() => Marker(Unquote(rest))),
-                _ => "unknown command; commands: screen, type ID TEXT, tap TARGET, pick [LIST] N, date YYYY-MM-DD, menu TITLE, back, gps LAT LNG, url ADDRESS, marker TITLE, quit"
+                _ => "unknown command; commands: screen, type ID TEXT, tap TARGET, pick [LIST] N, date YYYY-MM-DD, menu TITLE, back, gps LAT LNG|off|on, wait SECONDS, clock +MINUTES, url ADDRESS, marker TITLE, quit"
             };
             if (answer != null) output.WriteLine("host: " + answer);
         }
@@ -111,10 +114,13 @@ namespace AndroidHost
             return view.PerformTap() ? null : "nothing took the tap on " + Screen.Quote(target);
         }
 
-        /// <summary>The shown view whose id name is the target, else the first shown view whose text (or hint) is it.</summary>
+        /// <summary>The shown view whose id name is the target, else the icon named "@drawable" (no id), else the first shown view whose text (or hint) is it,
+        /// else the first shown view of that type with no id and no text (e.g. a bare CheckBox).</summary>
         static View Find(View root, string target) =>
             Shown(root).FirstOrDefault(v => LayoutInflater.IdName(v.Id) == target)
-            ?? Shown(root).FirstOrDefault(v => v is TextView t && string.Equals(Seen(t).Trim(), target, StringComparison.OrdinalIgnoreCase));
+            ?? Shown(root).FirstOrDefault(v => target.StartsWith('@') && LayoutInflater.IdName(v.Id) == null && Screen.Icon(v) == target[1..])
+            ?? Shown(root).FirstOrDefault(v => v is TextView t && string.Equals(Seen(t).Trim(), target, StringComparison.OrdinalIgnoreCase))
+            ?? Shown(root).FirstOrDefault(v => v.GetType().Name == target && LayoutInflater.IdName(v.Id) == null && (v is not TextView t || Seen(t).Length == 0));
 
         /// <summary>What a text view shows: its text, or its hint while the text is empty.</summary>
         static string Seen(TextView view) => view.DisplayedText.Length > 0 ? view.DisplayedText : view.Hint ?? "";
@@ -126,17 +132,22 @@ namespace AndroidHost
             yield return view;
             if (view is ViewGroup group)
                 for (int i = 0; i < group.ChildCount; i++)
-                    foreach (var child in Shown(group.GetChildAt(i))) yield return child;
+                    if (!Covered(group, group.GetChildAt(i)))
+                        foreach (var child in Shown(group.GetChildAt(i))) yield return child;
         }
+
+        /// <summary>Content under an open drawer: on Android the scrim over it takes the touch (and closes the drawer).</summary>
+        static bool Covered(ViewGroup parent, View child) =>
+            parent is DrawerLayout { IsDrawerOpen: true } && child.LayoutParameters is not DrawerLayout.LayoutParams { Gravity: not GravityFlags.NoGravity };
 
         string Type(string rest)
         {
             var (id, text) = First(rest);
-            if (id.Length == 0) return "type ID TEXT";
+            if (rest.Length == 0) return "type ID TEXT";
             return OnUi(() =>
             {
                 var field = Windows().SelectMany(Shown).OfType<EditText>().FirstOrDefault(e => LayoutInflater.IdName(e.Id) == id)
-                    ?? Windows().SelectMany(Shown).OfType<EditText>().Where(e => string.Equals(e.Hint, id, StringComparison.OrdinalIgnoreCase))
+                    ?? Windows().SelectMany(Shown).OfType<EditText>().Where(e => string.Equals(e.Hint ?? "", id, StringComparison.OrdinalIgnoreCase))
                         .OrderBy(e => e.Text.Length > 0).FirstOrDefault(); // a repeated hint: the first field still showing it (empty)
                 if (field == null) return "no shown text field " + Screen.Quote(id);
                 if (!field.Enabled) return Screen.Quote(id) + " is disabled";
@@ -176,11 +187,47 @@ namespace AndroidHost
 
         string Gps(string rest)
         {
+            if (rest is "off" or "on")
+            {
+                var manager = (Android.Locations.LocationManager)device.GetSystemService(Context.LocationService);
+                foreach (var provider in manager.Providers.Keys.ToList()) manager.Providers[provider] = rest == "on";
+                return null;
+            }
             var parts = rest.Split(' ', StringSplitOptions.RemoveEmptyEntries);
             if (parts.Length != 2 || !double.TryParse(parts[0], CultureInfo.InvariantCulture, out var lat)
-                || !double.TryParse(parts[1], CultureInfo.InvariantCulture, out var lng)) return "gps LAT LNG";
+                || !double.TryParse(parts[1], CultureInfo.InvariantCulture, out var lng)) return "gps LAT LNG|off|on";
             device.SetLocation(lat, lng);
             return null;
+        }
+
+        /// <summary>A person waiting: the app's own timers (System.Timers) run on, unseen by the quiet check.</summary>
+        string Wait(string rest)
+        {
+            if (!double.TryParse(rest, CultureInfo.InvariantCulture, out var seconds) || seconds < 0) return "wait SECONDS";
+            Thread.Sleep(TimeSpan.FromSeconds(seconds));
+            return null;
+        }
+
+        /// <summary>Sets the phone's clock MINUTES ahead (or back), as a person does in the phone's date and time settings:
+        /// the process's local time zone moves, so DateTime.Now does; running timers keep their own pace.</summary>
+        static string Clock(string rest)
+        {
+            if (!int.TryParse(rest, NumberStyles.AllowLeadingSign, CultureInfo.InvariantCulture, out var minutes)) return "clock +MINUTES";
+            var offset = TimeZoneInfo.Local.GetUtcOffset(DateTime.UtcNow) + TimeSpan.FromMinutes(minutes);
+            if (offset.Duration() > TimeSpan.FromHours(14)) return "the clock can be at most 14 hours from UTC";
+            // A time zone file (TZif: no transitions, one local time type) with that offset, named by TZ and read once.
+            string file = Path.Combine(Path.GetTempPath(), "onlinebooking-clock-" + Guid.NewGuid().ToString("N"));
+            using (var w = new BinaryWriter(File.Create(file)))
+            {
+                w.Write("TZif"u8); w.Write(new byte[16]);
+                foreach (int n in new[] { 0, 0, 0, 0, 1, 4, (int)offset.TotalSeconds }) w.Write(System.Buffers.Binary.BinaryPrimitives.ReverseEndianness(n));
+                w.Write(new byte[2]); w.Write("PHN\0"u8);
+            }
+            Environment.SetEnvironmentVariable("TZ", file);
+            TimeZoneInfo.ClearCachedData();
+            bool moved = TimeZoneInfo.Local.BaseUtcOffset == offset;
+            File.Delete(file);
+            return moved ? null : "the clock did not move";
         }
 
         /// <summary>The shown WebView of the top activity.</summary>
@@ -215,7 +262,7 @@ namespace AndroidHost
     static class Maps
     {
         /// <summary>The map shown in a view: a layout's map fragment, whose placeholder frame in the tree has the fragment's id.</summary>
-        public static GoogleMap Of(Activity activity, View view) =>
+        public static GoogleMap Of(Activity activity, View view) => view is MapView mapView ? mapView.Map :
             view.Id != View.NoId && activity?.FragmentManager.FindFragmentById(view.Id) is MapFragment fragment ? fragment.Map : null;
     }
 }

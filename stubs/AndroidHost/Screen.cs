@@ -40,6 +40,8 @@ namespace AndroidHost
             sb.Append(' ', depth * 2).Append(view.GetType().Name);
             string id = LayoutInflater.IdName(view.Id);
             if (id != null) sb.Append(" #").Append(id);
+            else if (Icon(view) is { } icon) sb.Append(" @").Append(icon);
+            if (view is ImageView { ImageBitmap: { } bitmap }) sb.Append($" [image {bitmap.Width}x{bitmap.Height}]");
             if (view is TextView text)
             {
                 if (text.DisplayedText.Length > 0) sb.Append(' ').Append(Quote(text.DisplayedText));
@@ -61,10 +63,17 @@ namespace AndroidHost
             {
                 foreach (var marker in map.Markers) sb.Append(' ', depth * 2 + 2).AppendLine("marker " + Marker(marker));
                 if (map.InfoWindowMarker != null) sb.Append(' ', depth * 2 + 2).AppendLine("info window " + Marker(map.InfoWindowMarker));
+                var points = map.Polylines.SelectMany(line => line.Points).ToList();
+                if (points.Count > 0)
+                    sb.Append(' ', depth * 2 + 2).AppendLine(FormattableString.Invariant($"route {points[0].Latitude:0.####},{points[0].Longitude:0.####} to {points[^1].Latitude:0.####},{points[^1].Longitude:0.####} ({map.Polylines.Count} lines)"));
             }
             if (view is ViewGroup group)
                 for (int i = 0; i < group.ChildCount; i++) Tree(sb, activity, group.GetChildAt(i), depth + 1);
         }
+
+        /// <summary>The drawable name of an image without id or text (an icon a person taps): its image, else its background; else null.</summary>
+        public static string Icon(View view) => view is ImageView image && (image.ImageResource != 0 ? image.ImageResource : image.BackgroundResource) is var icon && icon != 0
+            ? LayoutInflater.DrawableName(icon) : null;
 
         static string Marker(Android.Gms.Maps.Model.Marker m) => Quote(m.Title ?? "") + (string.IsNullOrEmpty(m.Snippet) ? "" : " " + Quote(m.Snippet));
 

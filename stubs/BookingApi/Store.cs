@@ -53,6 +53,9 @@ public class Store
 
     public Seed Seed => seed;
 
+    /// <summary>Raised with (phone, text) for each text message the server sends: the password reset code.</summary>
+    public event Action<string, string> TextSent;
+
     static object Ok(object data) => new { code = 200, status = 1, data };
     static object Saved(int id) => new { code = 200, status = id > 0 ? 1 : 0, data = id };
     /// <summary>A phone's digits in the local form: "+234 803..." and "0803..." are one number.</summary>
@@ -174,6 +177,7 @@ public class Store
             if (c == null) return Ok(null);
             c.ResetCode = RandomNumberGenerator.GetInt32(100000, 1000000);
             c.ResetExpiry = DateTime.Now.AddMinutes(10);
+            TextSent?.Invoke(c.Phone, "Your verification code is " + c.ResetCode);
             return Ok(new { CustomerID = c.CustomerID.ToString(), Status = c.ResetExpiry.ToString(Stamp, CultureInfo.InvariantCulture), ConfirmationCode = c.ResetCode });
         }
     }

@@ -17,8 +17,11 @@ namespace OnlineBooking.Tests
             {
                 RedirectStandardInput = true, RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false,
             };
-            foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "AndroidHost.dll"), "--data", data, "--port", FreePort().ToString() }.Concat(hostArgs))
-                start.ArgumentList.Add(arg);
+            // A test's own --port (its in-process server) or --data (a prepared folder) replaces Phone's.
+            start.ArgumentList.Add(Path.Combine(AppContext.BaseDirectory, "AndroidHost.dll"));
+            if (!hostArgs.Contains("--data")) { start.ArgumentList.Add("--data"); start.ArgumentList.Add(data); }
+            if (!hostArgs.Contains("--port")) { start.ArgumentList.Add("--port"); start.ArgumentList.Add(FreePort().ToString()); }
+            foreach (var arg in hostArgs) start.ArgumentList.Add(arg);
             // The host points the app at its own stand-ins; settings left over from other tests must not override them.
             foreach (var name in start.Environment.Keys.Where(k => k.StartsWith("ONLINEBOOKING_")).ToList()) start.Environment.Remove(name);
             try

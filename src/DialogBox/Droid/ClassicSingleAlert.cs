@@ -151,13 +151,13 @@ namespace DialogBox.Droid
         }
 
         /// <summary>
-        /// Public dismiss for callers. It raises CancelRight with nulls and then clears the shared
-        /// flag so the next alert can show.
+        /// Public dismiss for callers. It raises CancelRight with nulls while the alert still shows
+        /// and then clears the shared flag so the next alert can show.
         /// </summary>
         public void DissmissClassicDoubleAlertRight()
         {
             try{
-                if (CancelRight != null)
+                if (CancelRight != null && _dialog.IsShowing)
                 {
                     CancelRight(null, null);
                 }

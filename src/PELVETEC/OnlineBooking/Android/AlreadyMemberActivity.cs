@@ -158,7 +158,7 @@ namespace PELVETEC.OnlineBooking.Android
                             Alert.Propertices("Notification", "Invalid Phone number or Password.", "Ok", null);
                             Alert.PresentClassicDoubleAlert();
                         }
-                        else if (ValidationPhoneNumber(Username.Text))
+                        else if (ValidationPhoneNumber(Username))
                         {
                             ClassicSingleAlert Alert = new ClassicSingleAlert(this);
                             Alert.Propertices("Notification", "Invalid Phone number or Password.", "Ok", null);
@@ -197,7 +197,7 @@ namespace PELVETEC.OnlineBooking.Android
                                         UserDetails = "";
                                     }
 
-                                    bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email,  profile.Profile_Next_Of_Kin_Name, profile.Profile_Next_Of_Kin_Name, profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password , profile.Profile_DateCreated ,  profile.Username, profile.Profile_CustomerID  });
+                                    bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email,  profile.Profile_Next_Of_Kin_Name, "", profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password , profile.Profile_DateCreated ,  profile.Username, profile.Profile_CustomerID  });
 
                                     if (UpSertProfile)
                                     {
@@ -300,7 +300,7 @@ namespace PELVETEC.OnlineBooking.Android
                         Alert.Propertices("Notification", "Invalid Phone number or Password.", "Ok", null);
                         Alert.PresentClassicDoubleAlert();
                     }
-                    else if (ValidationPhoneNumber(Username.Text))
+                    else if (ValidationPhoneNumber(Username))
                     {
                         ClassicSingleAlert Alert = new ClassicSingleAlert(this);
                         Alert.Propertices("Notification", "Invalid Phone number or Password.", "Ok", null);
@@ -337,7 +337,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     UserDetails = "";
                                 }
 
-                                bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email, profile.Profile_Next_Of_Kin_Name, profile.Profile_Next_Of_Kin_Name, profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password, profile.Profile_DateCreated, profile.Username, profile.Profile_CustomerID });
+                                bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email, profile.Profile_Next_Of_Kin_Name, "", profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password, profile.Profile_DateCreated, profile.Username, profile.Profile_CustomerID });
 
                                 if (UpSertProfile)
                                 {

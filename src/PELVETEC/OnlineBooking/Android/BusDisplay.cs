@@ -615,6 +615,7 @@ namespace PELVETEC.OnlineBooking.Android
                     var InstanciateAvailableSeats = ResponseDataForAvailableSeats.BusAvailableSeat;
                     var GetBlockedSeats1 = ResponseDataForBlockedSeats.BusAvailableSeat;
                     ClassicSeatPicker seatPicker = new ClassicSeatPicker(this);
+                    UpcomingTrip.Time = busdetails.BusDeparture_Time;
                     seatPicker.WinLaod("Choose your seat below", busdetails, busdetails.BusVehicleGroupTagID, InstanciateAvailableSeats, GetBlockedSeats1, this.DestinationId, ListOfBuses.BookingReturn.PrivateRefcode, this.TotalChild, false, 0);
                     seatPicker.BusArrival += (object sx, EventArgs x) =>
                     {

@@ -36,7 +36,7 @@ namespace PELVETEC.OnlineBooking.Android
         ScreenOrientation = ScreenOrientation.Portrait,
         Theme = "@style/Themes_ActionBarResize",
         Icon = "@drawable/Icon")]
-    public class LiveTravelMapActivity : Activity
+    public class LiveTravelMapActivity : Activity, IOnMapReadyCallback
     {
         private global::Android.Graphics.Color Linecolor = global::Android.Graphics.Color.ParseColor("#efefef");
         private global::Android.Graphics.Color Textcolor = global::Android.Graphics.Color.ParseColor("#084698");
@@ -337,8 +337,55 @@ namespace PELVETEC.OnlineBooking.Android
             return deg * Math.PI / 180.0;
         }
 
+        private TextView DistanceView;
+
+        /// <summary>
+        /// The tracking view: the distance left above a map of the destination and the bus, which
+        /// OnMapReady then moves with each location fix; the share button shows.
+        /// </summary>
         private void SetTracking1(LinearLayout _LinearLayout)
         {
+            try
+            {
+                Mark.Text = "Live Travel Tracking";
+                preview.Visibility = ViewStates.Visible;
+                _LinearLayout.RemoveAllViews();
+                _LinearLayout.Orientation = Orientation.Vertical;
+                DistanceView = new TextView(this);
+                _LinearLayout.AddView(new DisplayCreator(this).SetSubStandardTextView(DistanceView, 7883, -1, -2, new int[] { 0, 0, 0, 0 }, new int[] { 20, 5, 20, 5 }, Textcolor, 14, global::Android.Graphics.Color.Transparent, 0, "Please wait....", TextAlignment.Center, PaintFlags.LinearText, GravityFlags.Center));
+                MapView = new MapView(this);
+                MapView.LayoutParameters = new LinearLayout.LayoutParams(-1, -1);
+                _LinearLayout.AddView(MapView);
+                MapView.OnCreate(savedInstanceState);
+                MapView.OnResume();
+                MapView.GetMapAsync(this);
+            }
+            catch (Exception) { base.OnBackPressed(); }
+        }
+
+        /// <summary>
+        /// Marks the destination and follows the phone, which travels on the bus: each fix moves the
+        /// bus marker, turns it to its heading, centres the camera on it and updates the distance.
+        /// </summary>
+        public void OnMapReady(GoogleMap googleMap)
+        {
+            map = googleMap;
+            map.UiSettings.ZoomControlsEnabled = true;
+            map.AddMarker(new MarkerOptions().SetPosition(Destination).SetTitle("Destination"));
+            Marker Bus = null;
+            map.MyLocationChange += (s, e) =>
+            {
+                FreshLocation = new LatLng(e.Location.Latitude, e.Location.Longitude);
+                if (Bus == null)
+                {
+                    Bus = map.AddMarker(new MarkerOptions().SetPosition(FreshLocation).SetTitle("Current Location").SetIcon(BitmapDescriptorFactory.FromResource(Resource.Drawable.carpickupmarker)));
+                }
+                Bus.Position = FreshLocation;
+                RotateMarker(Bus, OldLocation == null ? 0 : (float)BearingBetweenLocations(OldLocation, FreshLocation), map, 16f);
+                OldLocation = FreshLocation;
+                DistanceView.Text = FormatDistance(Distance(FreshLocation.Latitude, FreshLocation.Longitude, Destination.Latitude, Destination.Longitude, new ClassicGEOLocationMeasure().Kilometers), FreshLocation.Latitude, FreshLocation.Longitude, Destination.Latitude, Destination.Longitude);
+            };
+            map.MyLocationEnabled = true;
         }
 
         private double RadToDeg(double rad)

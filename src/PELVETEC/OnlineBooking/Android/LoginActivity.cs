@@ -228,7 +228,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                             try
                             {
-                                Intent Inten = new Intent(this, typeof(AppSettingsActivity));
+                                Intent Inten = new Intent(this, PubliceRoute == "EditProfile" ? typeof(EditProfileActivity) : typeof(AppSettingsActivity));
                                 Inten.PutExtra("ActivityType", PELVETECLunchActivity.AppActivityMenu);
 
                                 StartActivity(Inten);
@@ -322,7 +322,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                             try
                             {
-                                Intent Inten = new Intent(this, typeof(AppSettingsActivity));
+                                Intent Inten = new Intent(this, PubliceRoute == "EditProfile" ? typeof(EditProfileActivity) : typeof(AppSettingsActivity));
                                 Inten.PutExtra("ActivityType", PELVETECLunchActivity.AppActivityMenu);
 
                                 StartActivity(Inten);

@@ -543,6 +543,10 @@ namespace PELVETEC.OnlineBooking.Android
                 textMyMenuFrameLayout2.AddView(new ButtonCreator(this).CreateSubStandardButton(frameroutesButton, 2, -1, -2, new int[4] { 25, 0, 0, 0 }, new int[4] { 15, 15, 15, 15 }, "Booking Status", ItemFontSize, Bodycolor, Color.Transparent, 0));
                 frameroutesButton.Gravity = GravityFlags.Left;
                 frameroutesButton.Click += GoToBookingStatus;
+                frameroutesButton = new Button(this);
+                FirstInnerLinearLayoutFirstMenu.AddView(new ButtonCreator(this).CreateSubStandardButton(frameroutesButton, 2, -1, -2, new int[4] { 25, 0, 0, 0 }, new int[4] { 15, 15, 15, 15 }, "Live Travel Tracking", ItemFontSize, Bodycolor, Color.Transparent, 0));
+                frameroutesButton.Gravity = GravityFlags.Left;
+                frameroutesButton.Click += LiveTravllingMap;
 
                 LinearLayout MyMenuborderlayout3 = new LinearLayout(this);
                 FirstInnerLinearLayoutFirstMenu.AddView(new ViewCreator(this).CreateStandardLinearLayout(MyMenuborderlayout3, Orientation.Vertical, 1, -1, -2, new int[4] { 25, 0, 0, 0 }, new int[4] { 0, 0, 0, 0 }, Color.Transparent, 0));

@@ -597,7 +597,7 @@ namespace PELVETEC.OnlineBooking.Android
                 //Get Last States
 
                 CurrentDeparturePickModel.Clear();
-                if (await LoadStates())
+                if (await LoadStates() && await GetAllStates())
                 {
                     //Get Closest  Terminals
                     if (await LoadTerminals())

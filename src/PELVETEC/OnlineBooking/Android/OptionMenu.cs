@@ -153,6 +153,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // LoadBookingReady is called both before CreateControlles and after
                 // LoadBookingTrips.
                 new BookingSettingReady(this).LoadBookingReady();
+                this.RequestClosestTerminals = this.Intent.GetStringExtra(DialogPicker.Droid.PELVETECLunchActivity.AppClosestTerminals);
                 CreateControlles();
 
                 new LoadSettings(this).LoadBookingTrips();

@@ -116,7 +116,7 @@ namespace PELVETEC.OnlineBooking.Android
                 }
                 if (Intent.Extras.ContainsKey("CouponId"))
                 {
-                    String _Code = Intent.Extras.Get("CouponId").ToString();
+                    String _Code = JsonConvert.DeserializeObject<string>(Intent.Extras.Get("CouponId").ToString());
                     // An empty or whitespace CouponId falls back to the app default, or to "" when
                     // there are no coupon settings.
                     if (_Code != null && !string.IsNullOrEmpty(_Code) && !string.IsNullOrWhiteSpace(_Code))
@@ -765,6 +765,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     cusmer.SelectedSeats = itm.SelectedSeats;
                                     cusmer.sex = itm.sex;
                                 }
+                                cusmer.Age = itm.Age;
                                 Customers.Add(cusmer);
                             }
                         }
@@ -1012,7 +1013,7 @@ namespace PELVETEC.OnlineBooking.Android
                                 if (iko3 != null && iko3 is LinearLayout && iko3.Tag.ToString().StartsWith("ChildChildrenLayOut1"))
                                 {
                                     global::Android.Views.View iko4 = (iko3 as LinearLayout).GetChildAt(0);
-                                    if (iko4 != null && iko4 is TextView && (iko4 as TextView).Text.ToString().StartsWith("Passenger Details - Seat"))
+                                    if (iko4 != null && iko4 is TextView && (iko4 as TextView).Text.ToString().StartsWith("Child Details - Seat"))
                                     {
                                         cusmer.SelectedSeats = (iko4 as TextView).Tag.ToString();
                                     }

@@ -208,7 +208,7 @@ namespace PELVETEC.OnlineBooking.Android
 							ToastAlert.Load(this, "Phone number is required.", ToastLength.Long, true, 2130837724);
 
 						}
-						else if (ValidationPhoneNumber(Username.Text))
+						else if (ValidationPhoneNumber(Username))
 						{
 							/// Validation Error ...
 							ToastAlert.Load(this, "Your phone number is invalid.", ToastLength.Long, true, 2130837724);
@@ -301,7 +301,7 @@ namespace PELVETEC.OnlineBooking.Android
 						ToastAlert.Load(this, "Phone number is required.", ToastLength.Long, true, 2130837724);
 
 					}
-					else if (ValidationPhoneNumber(Username.Text))
+					else if (ValidationPhoneNumber(Username))
 					{
 
 						/// Validation Error ...

@@ -460,10 +460,7 @@ namespace PELVETEC.OnlineBooking.Android
                             var InvalidCoupon = DiscountCalculation
                                     .GetChildDiscountMinor(BusDetails.BusFareAmount, double.Parse(AdultCouponDiscount.ToString()));
 
-                            // This branch stores an already formatted string with a label and
-                            // currency sign, which is then passed through DsCurrency again at
-                            // display time.
-                            AdultDiscount = "Adult Discount X 1: ₦" + UIValidation.DsCurrency(InvalidCoupon.ToString());
+                            AdultDiscount = InvalidCoupon.ToString();
 
                             GenuineAdultDiscount = AdultCouponDiscount;
                         }
