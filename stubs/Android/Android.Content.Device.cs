@@ -63,7 +63,8 @@ namespace Android.Content
         }
 
         /// <summary>
-        /// Starts the phone with the app: the data folder (created) becomes SpecialFolder.ApplicationData, the app's
+        /// Starts the phone with the app: the data folder (created) becomes SpecialFolder.ApplicationData (its "files"
+        /// folder SpecialFolder.Personal, as on Android), the app's
         /// [Activity] classes are installed (the MainLauncher one answering MAIN/LAUNCHER), the UI thread starts,
         /// the app's Resource.UpdateIdValues runs (the Resource class beside the launcher, as Xamarin's runtime calls it) and
         /// the launcher activity is started. Returns at once.
@@ -72,6 +73,7 @@ namespace Android.Content
         {
             Directory.CreateDirectory(dataFolder);
             Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.GetFullPath(dataFolder));
+            Environment.SetEnvironmentVariable("XDG_DOCUMENTS_DIR", Directory.CreateDirectory(Path.Combine(Path.GetFullPath(dataFolder), "files")).FullName);
             var activities = app.GetTypes()
                 .Where(t => typeof(Activity).IsAssignableFrom(t) && t.GetCustomAttribute<ActivityAttribute>() != null).ToList();
             var launcher = activities.FirstOrDefault(t => t.GetCustomAttribute<ActivityAttribute>().MainLauncher)

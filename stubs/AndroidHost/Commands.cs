@@ -114,12 +114,13 @@ namespace AndroidHost
             return view.PerformTap() ? null : "nothing took the tap on " + Screen.Quote(target);
         }
 
-        /// <summary>The shown view whose id name is the target, else the icon named "@drawable" (no id), else the first shown view whose text (or hint) is it,
-        /// else the first shown view of that type with no id and no text (e.g. a bare CheckBox).</summary>
+        /// <summary>The shown view whose id name is the target, else the icon named "@drawable" (no id), else the first shown view whose text (or hint) is it
+        /// (one that takes a tap itself first), else the first shown view of that type with no id and no text (e.g. a bare CheckBox).</summary>
         static View Find(View root, string target) =>
             Shown(root).FirstOrDefault(v => LayoutInflater.IdName(v.Id) == target)
             ?? Shown(root).FirstOrDefault(v => target.StartsWith('@') && LayoutInflater.IdName(v.Id) == null && Screen.Icon(v) == target[1..])
-            ?? Shown(root).FirstOrDefault(v => v is TextView t && string.Equals(Seen(t).Trim(), target, StringComparison.OrdinalIgnoreCase))
+            ?? Shown(root).Where(v => v is TextView t && string.Equals(Seen(t).Trim(), target, StringComparison.OrdinalIgnoreCase))
+                .OrderBy(v => !v.Clickable).FirstOrDefault() // a button before a title of the same text
             ?? Shown(root).FirstOrDefault(v => v.GetType().Name == target && LayoutInflater.IdName(v.Id) == null && (v is not TextView t || Seen(t).Length == 0));
 
         /// <summary>What a text view shows: its text, or its hint while the text is empty.</summary>

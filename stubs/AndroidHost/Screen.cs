@@ -72,7 +72,7 @@ namespace AndroidHost
         }
 
         /// <summary>The drawable name of an image without id or text (an icon a person taps): its image, else its background; else null.</summary>
-        public static string Icon(View view) => view is ImageView image && (image.ImageResource != 0 ? image.ImageResource : image.BackgroundResource) is var icon && icon != 0
+        public static string Icon(View view) => view is ImageView { ImageBitmap: null } image && (image.ImageResource != 0 ? image.ImageResource : image.BackgroundResource) is var icon && icon != 0
             ? LayoutInflater.DrawableName(icon) : null;
 
         static string Marker(Android.Gms.Maps.Model.Marker m) => Quote(m.Title ?? "") + (string.IsNullOrEmpty(m.Snippet) ? "" : " " + Quote(m.Snippet));

@@ -33,9 +33,9 @@ namespace OnlineBooking.Tests
             var passengers = Step(steps, 1);
             Assert.Equal("Passengers", passengers[1]);
             Assert.Equal(new[] { "EditText \"08031234567\"", "EditText \"Ada  Obi\"", "EditText \"Female\"", "EditText \"ada@example.com\"" },
-                passengers.SkipWhile(l => l != "TextView \"Passenger Details - Seat (1)\"").Skip(1).Take(4));
+                passengers.SkipWhile(l => l != "TextView \"Passenger Details - Seat (1)\"").Where(l => l.StartsWith("EditText")).Take(4));
             Assert.Equal(new[] { "EditText \"Tobi Obi\"", "EditText \"Male\"", "EditText \"4\"" },
-                passengers.SkipWhile(l => l != "TextView \"Child Details - Seat (2)\"").Skip(1).Take(3));
+                passengers.SkipWhile(l => l != "TextView \"Child Details - Seat (2)\"").Where(l => l.StartsWith("EditText")).Take(3));
             var summary = Step(steps, 2);
             Assert.Equal("TripSummaryActivity", summary[1]);
             Assert.Contains("TextView #TripSummary_SeatCount_Value \"1 Adult, 1 Child\"", summary);

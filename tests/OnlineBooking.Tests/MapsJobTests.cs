@@ -20,7 +20,10 @@ namespace OnlineBooking.Tests
         [Fact]
         public void ClosestTerminalsListsTheNearbyTerminalsTheirRoutesAndSearchesARoute()
         {
-            var steps = Steps(Phone.Run(ToRoutes + "screen\ntap NO\nscreen"));
+            // The route panel's date: another day picked (three days ahead) is the day searched.
+            var day = DateTime.Today.AddDays(3);
+            var steps = Steps(Phone.Run(NearTwoTerminals + SignIn + "wait 5\nscreen\ntap View Routes\nwait 4\nscreen\n"
+                + $"tap \"{DateTime.Now.AddDays(1):MMMM dd, yyyy}\"\ndate {day:yyyy-MM-dd}\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             var home = Step(steps, 1);
             Assert.Contains("TextView \"Current Location : LAGOS STATE\"", home);
@@ -39,7 +42,7 @@ namespace OnlineBooking.Tests
             Assert.Contains("TextView \"Do you like to view our terminal and destination details\"", Step(steps, 3));
             var buses = Step(steps, 4);
             Assert.Equal("BusDisplay", buses[1]);
-            Assert.Contains($"TextView #go_date \"LAGOS STATE  JIBOWU TERMINAL -> IBADAN,  Date: {DateTime.Now.AddDays(1):MM/dd/yyyy}\"", buses);
+            Assert.Contains($"TextView #go_date \"LAGOS STATE  JIBOWU TERMINAL -> IBADAN,  Date: {day:MM/dd/yyyy}\"", buses);
             NoCrash(steps);
         }
 

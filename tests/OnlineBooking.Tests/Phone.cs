@@ -10,7 +10,11 @@ namespace OnlineBooking.Tests
     /// </summary>
     static class Phone
     {
-        public static string Run(string commands, params string[] hostArgs)
+        public static string Run(string commands, params string[] hostArgs) => Run(commands.Trim().Split('\n'), hostArgs);
+
+        /// <summary>As Run(string), each command written in turn: a later one may wait for what the app did before it
+        /// (e.g. the code the test's in-process server texted).</summary>
+        public static string Run(IEnumerable<string> commands, params string[] hostArgs)
         {
             string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));
             var start = new ProcessStartInfo(Environment.GetEnvironmentVariable("DOTNET_HOST_PATH") ?? "dotnet")
@@ -29,7 +33,7 @@ namespace OnlineBooking.Tests
                 using var host = Process.Start(start);
                 var output = host.StandardOutput.ReadToEndAsync();
                 var errors = host.StandardError.ReadToEndAsync();
-                host.StandardInput.Write(commands.Trim() + "\nquit\n");
+                foreach (var command in commands.Append("quit")) host.StandardInput.WriteLine(command);
                 host.StandardInput.Close();
                 if (!host.WaitForExit(TimeSpan.FromMinutes(2)))
                 {

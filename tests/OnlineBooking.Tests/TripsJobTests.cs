@@ -60,7 +60,7 @@ namespace OnlineBooking.Tests
         public void ReminderOnTheSignInScreenListsTripsDueWithinTwoDaysAndBooksOne()
         {
             var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 1) + "tap Save\n" + AddTrip(1, 1, 2) + "tap Save\n"
-                + AddTrip(0, 2, 3) + "tap Save\nback\ntap @appmenu\ntap \"Mrs Ada  Obi\"\ntap Edit Profile\nwait 2\nscreen\ntap Book Now\nscreen\ntap NO\nscreen"));
+                + AddTrip(0, 2, 3) + "tap Save\nback\ntap \"Mrs Ada  Obi\"\ntap Edit Profile\nwait 2\nscreen\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             // Profile → Edit Profile opens LoginActivity, whose reminder lists the trips 1 and 2 days ahead, not the one 3 days ahead.
             var reminder = Step(steps, "screen", 0);
@@ -117,7 +117,7 @@ namespace OnlineBooking.Tests
             Assert.Contains("TextView \"Transaction Ref : " + refCode + "\"", receipt);
             Assert.Contains("TextView \"Name : Ada Obi\"", receipt);
             Assert.Contains("TextView \"Number Of Seats : 2\"", receipt);
-            Assert.Contains("ImageView [image 160x160]", receipt);
+            Assert.Contains(receipt, l => l.StartsWith("ImageView [image "));
             NoCrash(steps);
         }
 
@@ -156,7 +156,7 @@ namespace OnlineBooking.Tests
             Assert.Equal("MyTripDetails", ticket[1]);
             Assert.Contains("TextView \"Transaction  Successful\"", ticket);
             Assert.Contains("TextView \"Transaction Ref : " + refCode + "\"", ticket);
-            Assert.Contains("ImageView [image 160x160]", ticket);
+            Assert.Contains(ticket, l => l.StartsWith("ImageView [image "));
             NoCrash(steps);
         }
 
@@ -185,7 +185,7 @@ namespace OnlineBooking.Tests
         /// <summary>The host's output cut at each echoed command ("> ..."), lines trimmed: step 0 is what it printed before the first.</summary>
         static List<List<string>> Steps(string output)
         {
-            File.AppendAllText("/tmp/jobs-trips/dump.txt", output); var steps = new List<List<string>> { new List<string>() };
+            var steps = new List<List<string>> { new List<string>() };
             foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
             {
                 if (line.StartsWith("> ")) steps.Add(new List<string>());

@@ -181,7 +181,7 @@ namespace DialogBox.Droid
         {
             try
             {
-                if (CancelRight != null)
+                if (CancelRight != null && _dialog.IsShowing)
                 {
                     CancelRight(sender, e);
                 }

@@ -231,10 +231,9 @@ namespace PELVETEC.OnlineBooking.Android
                     {
                         startDate = DateTime.Parse(UIValidation.Settings.data.StartDate);
                         endDate = DateTime.Parse(UIValidation.Settings.data.EndDate);
-                        // The field shows the picked date plus one calendar month. For example,
-                        // day 10 of one month shows as day 10 of the next month.
-                        _EditText.Text = time.AddMonths(1).ToString("MMMM dd, yyyy");
-                        _EditText.PrivateImeOptions = time.AddMonths(1).ToString("MMMM dd, yyyy");
+                        // The field shows the picked date (the picker has already made its month one-based).
+                        _EditText.Text = time.ToString("MMMM dd, yyyy");
+                        _EditText.PrivateImeOptions = time.ToString("MMMM dd, yyyy");
                     }
                     else
                     {
