@@ -23,8 +23,8 @@ namespace OnlineBooking.Tests
             string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));
             try
             {
-                var first = Steps(Phone.Run("screen\n" + SignIn, "--data", data));
-                var again = Steps(Phone.Run("screen\ntap @appmenu\nscreen", "--data", data));
+                var first = Phone.Steps(Phone.Run("screen\n" + SignIn, "--data", data));
+                var again = Phone.Steps(Phone.Run("screen\ntap @appmenu\nscreen", "--data", data));
 
                 Assert.Equal("AskRegisterActivity", Step(first, "screen", 0)[1]);
                 Assert.Contains("Button \"CONTINUE AS GUEST\"", Step(first, "screen", 0));
@@ -53,7 +53,7 @@ namespace OnlineBooking.Tests
             string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));
             try
             {
-                var steps = Steps(Phone.Run("tap SIGN UP\n" + SignUpForm("08035550001", "ada.new@example.com", "Passw0rd1") + "tap SIGN UP\nscreen\ntap Ok\n"
+                var steps = Phone.Steps(Phone.Run("tap SIGN UP\n" + SignUpForm("08035550001", "ada.new@example.com", "Passw0rd1") + "tap SIGN UP\nscreen\ntap Ok\n"
                     + "tap @appmenu\ntap @femaleimage\nscreen\ntap Edit Profile\ntype Username 08035550001\ntype Password Passw0rd1\ntap Login\nscreen", "--data", data));
 
                 Assert.Contains("TextView \"Your profile has been saved successfully\"", Step(steps, "screen", 0));
@@ -80,7 +80,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void SignUpRefusesAnEmptyFieldABadPhoneOrEMailSendsAKnownCustomerToSignInAndCompletesAWalkInCustomer()
         {
-            var steps = Steps(Phone.Run("tap SIGN UP\ntap SIGN UP\nscreen\n" + SignUpForm("0803555000", "ada@example.com", "Passw0rd1") + "tap SIGN UP\nscreen\n"
+            var steps = Phone.Steps(Phone.Run("tap SIGN UP\ntap SIGN UP\nscreen\n" + SignUpForm("0803555000", "ada@example.com", "Passw0rd1") + "tap SIGN UP\nscreen\n"
                 + "type \"Phone number\" 08035550001\ntype \"Email Address\" ada@example\ntap SIGN UP\nscreen\ntype \"Email Address\" ada@example.com\ntype \"Phone number\" 08031234567\n"
                 + "tap SIGN UP\nscreen\nback\ntype \"Phone number\" 08051112222\ntap SIGN UP\nscreen"));
 
@@ -98,7 +98,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void SignInRefusesAWrongPasswordThenOpensTheMenu()
         {
-            var steps = Steps(Phone.Run("tap SIGN IN\ntap SIGN IN\nscreen\ntap Ok\ntype \"Phone number\" 08031234567\ntype Password wrongpass\ntap SIGN IN\nscreen\ntap Ok\n"
+            var steps = Phone.Steps(Phone.Run("tap SIGN IN\ntap SIGN IN\nscreen\ntap Ok\ntype \"Phone number\" 08031234567\ntype Password wrongpass\ntap SIGN IN\nscreen\ntap Ok\n"
                 + "type Password secret12\ntap SIGN IN\nscreen\ntap Ok\nscreen"));
 
             Assert.Contains("TextView \"Invalid Phone number or Password.\"", Step(steps, "screen", 0));
@@ -111,7 +111,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void ContinueAsGuestOpensTheBookingForm()
         {
-            var steps = Steps(Phone.Run("tap CONTINUE AS GUEST\nscreen"));
+            var steps = Phone.Steps(Phone.Run("tap CONTINUE AS GUEST\nscreen"));
 
             var booking = Step(steps, "screen", 0);
             Assert.Equal("Booking", booking[1]);
@@ -124,7 +124,7 @@ namespace OnlineBooking.Tests
         public void RecoveringThePasswordWithTheTextedCodeSignsInWithTheNewPasswordNotTheOld()
         {
             using var server = new CodeServer();
-            var steps = Steps(Phone.Run(server.Commands("tap SIGN IN\ntap Forget Password\ntype \"Enter your phone number\" 08031234567\ntap Continue\n",
+            var steps = Phone.Steps(Phone.Run(server.Commands("tap SIGN IN\ntap Forget Password\ntype \"Enter your phone number\" 08031234567\ntap Continue\n",
                 "tap Continue\ntype \"New Password\" NewPass1\ntype \"Confirm Password\" NewPass1\ntap Continue\nscreen\n"
                 + "type \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\nscreen\ntap Ok\ntype Password NewPass1\ntap SIGN IN\nscreen"),
                 "--no-server", "--port", server.Port));
@@ -141,7 +141,7 @@ namespace OnlineBooking.Tests
         public void RecoveryRefusesAnEmptyOrShortPhoneAnEmptyWrongOrExpiredCodeAndMismatchedPasswords()
         {
             using var server = new CodeServer();
-            var steps = Steps(Phone.Run(server.Commands("tap SIGN IN\ntap Forget Password\ntap Continue\nscreen\ntype \"Enter your phone number\" 0803123456\n"
+            var steps = Phone.Steps(Phone.Run(server.Commands("tap SIGN IN\ntap Forget Password\ntap Continue\nscreen\ntype \"Enter your phone number\" 0803123456\n"
                 + "tap Continue\nscreen\ntype \"Enter your phone number\" 08031234567\ntap Continue\ntap Continue\nscreen\ntype \"\" 12345\ntap Continue\nscreen\n",
                 "tap Continue\ntype \"New Password\" NewPass1\ntype \"Confirm Password\" NewPass2\ntap Continue\nscreen\nback\nclock +11\n"
                 + "tap Continue\n", "tap Continue\nscreen"), "--no-server", "--port", server.Port));
@@ -163,7 +163,7 @@ namespace OnlineBooking.Tests
         public void EditingTheProfileAfterLoggingInAgainSavesOnTheServer()
         {
             const string Login = "tap Edit Profile\ntype Username 08031234567\ntype Password secret12\ntap Login\n";
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap @femaleimage\nscreen\n" + Login + "screen\ntap Title\ntap Mrs\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap @femaleimage\nscreen\n" + Login + "screen\ntap Title\ntap Mrs\n"
                 + "type \"Email Address\" ada.obi@example.com\ntype \"Next-of-kin Phonenumber\" 08030000000\ntap Save Change\nscreen\ntap Ok\n"
                 + "tap @appmenu\ntap @femaleimage\n" + Login + "screen"));
 
@@ -190,7 +190,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void ProfileLoginAndEditRefuseMissingOrWrongValues()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap @femaleimage\ntap Edit Profile\ntap Login\nscreen\ntap Close\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap @femaleimage\ntap Edit Profile\ntap Login\nscreen\ntap Close\n"
                 + "type Username 08031234567\ntype Password wrongpass\ntap Login\nscreen\ntap Close\ntype Password secret12\ntap Login\n"
                 + "tap Save Change\nscreen\ntap Close\ntap Title\ntap Mrs\ntype \"Email Address\" ada@example\ntap Save Change\nscreen\ntap Ok\n"
                 + "type \"Email Address\" ada@example.com\ntype \"Next-of-kin Phonenumber\" 0803000000\ntap Save Change\nscreen"));
@@ -210,7 +210,7 @@ namespace OnlineBooking.Tests
             string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));
             try
             {
-                var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Sign Out\nscreen\ntap No\nscreen\ntap Sign Out\ntap Yes\nscreen", "--data", data));
+                var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Sign Out\nscreen\ntap No\nscreen\ntap Sign Out\ntap Yes\nscreen", "--data", data));
 
                 Assert.Contains("TextView \"Are you sure that you want to sign out\"", Step(steps, "screen", 0));
                 var kept = Step(steps, "screen", 1);
@@ -230,7 +230,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void BackOnTheMenuAsksToQuitCancelKeepsTheAppAndExitClosesIt()
         {
-            var steps = Steps(Phone.Run(SignIn + "back\nscreen\ntap Cancel\nscreen\nback\ntap Exit\nscreen"));
+            var steps = Phone.Steps(Phone.Run(SignIn + "back\nscreen\ntap Cancel\nscreen\nback\ntap Exit\nscreen"));
 
             var quit = Step(steps, "screen", 0);
             Assert.Contains("TextView \"Are you sure you want to exit the application\"", quit);
@@ -269,16 +269,5 @@ namespace OnlineBooking.Tests
         static void NoCrash(List<List<string>> steps) =>
             Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: the app") || l.StartsWith("host: no shown"));
 
-        /// <summary>The host's output cut at each echoed command ("> ..."), lines trimmed: step 0 is what it printed before the first.</summary>
-        static List<List<string>> Steps(string output)
-        {
-            var steps = new List<List<string>> { new List<string>() };
-            foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (line.StartsWith("> ")) steps.Add(new List<string>());
-                steps[^1].Add(line.Trim());
-            }
-            return steps;
-        }
     }
 }

@@ -19,7 +19,7 @@ namespace OnlineBooking.Tests
         public void OneWayAsGuestWithAChildIsSavedAndInterswitchLeavesItUnpaid()
         {
             using var server = new Server();
-            var steps = Steps(server.Run(Guest + Route(0) + "tap No of child(ren)\ntap +\ntap OK\ntap Book Now\nscreen\n"
+            var steps = Phone.Steps(server.Run(Guest + Route(0) + "tap No of child(ren)\ntap +\ntap OK\ntap Book Now\nscreen\n"
                 + "tap CCGoButton\ntap 1\ntap 2\ntap Continue\ntap Skip\n"
                 + "type \"Phone number\" 08031234567\ntype Fullname \"Tobi Obi\"\ntap Gender\npick 0\ntap Age\ntap +\ntap +\ntap Ok\nscreen\n"
                 + "tap Continue\nscreen\ntap Continue\nscreen\ntap Process Transaction\ntap @interswithBtn\nscreen\n"
@@ -65,7 +65,7 @@ namespace OnlineBooking.Tests
             {
                 while (!server.Store.MarkPaid(server.Ref) && !paid.IsCancellationRequested) await Task.Delay(200);
             });
-            var steps = Steps(server.Run(SignIn + Route(1) + "tap Book Now\ntap CCGoButton\ntap 5\ntap 6\ntap Continue\ntap Skip\ntap Yes\n" + SecondAdult
+            var steps = Phone.Steps(server.Run(SignIn + Route(1) + "tap Book Now\ntap CCGoButton\ntap 5\ntap 6\ntap Continue\ntap Skip\ntap Yes\n" + SecondAdult
                 + "tap Continue\nscreen\ntap Continue\ntap Process Transaction\ntap @PaystackIcon\n"
                 + $"url {server.Url}/payreturn.php?trxref={server.Ref}&reference={server.Ref}\nwait 17\nscreen\ntap @HomeMenuButton\nscreen"));
             paid.Cancel();
@@ -96,7 +96,7 @@ namespace OnlineBooking.Tests
             using var server = new Server();
             // The return date is three days ahead; the departure is first moved onto it, then back to tomorrow.
             string back = DateTime.Today.AddDays(3).ToString("MMMM dd, yyyy");
-            var steps = Steps(server.Run(Guest + "tap Round Trip\n" + Route(0) + "tap Select Return Terminal\npick 0\n"
+            var steps = Phone.Steps(server.Run(Guest + "tap Round Trip\n" + Route(0) + "tap Select Return Terminal\npick 0\n"
                 + $"tap \"{DateTime.Today.AddDays(1):MMMM dd, yyyy}\"\ndate {DateTime.Today.AddDays(3):yyyy-MM-dd}\ntap Book Now\nscreen\n"
                 + $"tap \"{back}\"\ndate {DateTime.Today.AddDays(1):yyyy-MM-dd}\ntap Book Now\n"
                 + "tap CCGoButton\ntap 3\ntap 4\ntap Continue\nscreen\n"
@@ -137,7 +137,7 @@ namespace OnlineBooking.Tests
         public void BookingRefusesAMissingDestinationNoSeatACouponLeftBlankOrUnknownAndAnIncompletePassenger()
         {
             using var server = new Server();
-            var steps = Steps(server.Run(Guest + "tap Select State\npick 0\ntap Book Now\nscreen\n" + "tap Select Terminal\npick 0\ntap Select Destination\npick 0\n"
+            var steps = Phone.Steps(server.Run(Guest + "tap Select State\npick 0\ntap Book Now\nscreen\n" + "tap Select Terminal\npick 0\ntap Select Destination\npick 0\n"
                 + "tap Book Now\ntap CCGoButton\ntap Continue\nscreen\ntap 7\ntap Continue\ntap Continue\nscreen\ntap Ok\n"
                 + "type \"Enter Coupon Code\" BOGUS\ntap Continue\nscreen\ntap Ok\ntap Skip\ntap Continue\nscreen\ntap Ok\n"
                 + "type \"Phone number\" 0803555000\ntype Fullname \"Bola Ade\"\ntap Gender\npick 0\ntype \"Email Address\" bola@mail\n"
@@ -164,18 +164,6 @@ namespace OnlineBooking.Tests
             public string Ref { get; } = $"BK{DateTime.Now:yyMMdd}0001";
             public string Run(string commands) => Phone.Run(commands, "--no-server", "--port", new Uri(server.Url).Port.ToString());
             public void Dispose() => server.DisposeAsync().AsTask().Wait();
-        }
-
-        /// <summary>What each `screen` printed, lines trimmed (line 0 the command).</summary>
-        static List<List<string>> Steps(string output)
-        {
-            var steps = new List<List<string>> { new() };
-            foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (line.StartsWith("> ")) steps.Add(new List<string>());
-                steps[^1].Add(line.Trim());
-            }
-            return steps;
         }
 
         static List<string> Step(List<List<string>> steps, int n) => steps.Where(s => s[0] == "> screen").ElementAt(n);

@@ -8,7 +8,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void WithoutTheServerTheSettingsDownloadFailsAndOkRestartsAtTheLauncher()
         {
-            var steps = Steps(Phone.Run("screen\ntap CONTINUE AS GUEST\nscreen\ntap OK\nscreen", "--no-server"));
+            var steps = Phone.Steps(Phone.Run("screen\ntap CONTINUE AS GUEST\nscreen\ntap OK\nscreen", "--no-server"));
 
             // The splash passes on to the sign-in choice of a new user, which starts the app's service.
             Assert.Equal("> screen", steps[1][0]);
@@ -34,16 +34,5 @@ namespace OnlineBooking.Tests
             Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: the app"));
         }
 
-        /// <summary>The host's output cut at each echoed command ("> ..."), lines trimmed: step 0 is what it printed before the first.</summary>
-        static List<List<string>> Steps(string output)
-        {
-            var steps = new List<List<string>> { new List<string>() };
-            foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (line.StartsWith("> ")) steps.Add(new List<string>());
-                steps[^1].Add(line.Trim());
-            }
-            return steps;
-        }
     }
 }

@@ -22,7 +22,7 @@ namespace OnlineBooking.Tests
         {
             // The route panel's date: another day picked (three days ahead) is the day searched.
             var day = DateTime.Today.AddDays(3);
-            var steps = Steps(Phone.Run(NearTwoTerminals + SignIn + "wait 5\nscreen\ntap View Routes\nwait 4\nscreen\n"
+            var steps = Phone.Steps(Phone.Run(NearTwoTerminals + SignIn + "wait 5\nscreen\ntap View Routes\nwait 4\nscreen\n"
                 + $"tap \"{DateTime.Now.AddDays(1):MMMM dd, yyyy}\"\ndate {day:yyyy-MM-dd}\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             var home = Step(steps, 1);
@@ -51,7 +51,7 @@ namespace OnlineBooking.Tests
         {
             // Location off: its notice; its button opens the location settings and becomes Retry. Location on, in Lagos
             // State but far from every terminal (Epe): Retry searches and finds none. The menu entry searches again.
-            var steps = Steps(Phone.Run("gps off\n" + SignIn + "wait 2\nscreen\ntap Turn On Device Location\nscreen\ngps on\ngps 6.58 3.98\n"
+            var steps = Phone.Steps(Phone.Run("gps off\n" + SignIn + "wait 2\nscreen\ntap Turn On Device Location\nscreen\ngps on\ngps 6.58 3.98\n"
                 + "tap Retry\nwait 6\nscreen\ntap @appmenu\ntap Closest Terminals\nwait 6\nscreen"));
 
             var off = Step(steps, 1);
@@ -71,7 +71,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void TerminalDirectoryFiltersAndOpensTheMapAndTheDialer()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Terminals\nscreen\ntype Search... Ib\nscreen\ntap @HotTerminalsearchicon\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Terminals\nscreen\ntype Search... Ib\nscreen\ntap @HotTerminalsearchicon\n"
                 + "tap 08000000103\nscreen\ntype Search... xyz\nscreen\ntype Search... \" \"\nscreen"));
 
             var all = Step(steps, 1);
@@ -91,7 +91,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void RouteMapShowsTheTerminalAndTheRouteFromThePhoneAndContinuesToTheBuses()
         {
-            var steps = Steps(Phone.Run(ToRoutes + "tap YES\nwait 1\nscreen\ntap Continue Booking\nscreen\nback\nmarker G U O Terminal\nscreen"));
+            var steps = Phone.Steps(Phone.Run(ToRoutes + "tap YES\nwait 1\nscreen\ntap Continue Booking\nscreen\nback\nmarker G U O Terminal\nscreen"));
 
             var map = Step(steps, 3);
             Assert.Equal("BookingMapActivity", map[1]);
@@ -109,7 +109,7 @@ namespace OnlineBooking.Tests
         public void InviteFriendsFromTheRouteMapSharesThroughTheChosenApp()
         {
             const string Invite = "tap Invite your friends to join you and book a trip.\n";
-            var steps = Steps(Phone.Run(ToRoutes + "tap YES\nwait 1\n" + Invite + "screen\ntap Facebook Messenger\nscreen\n" + Invite
+            var steps = Phone.Steps(Phone.Run(ToRoutes + "tap YES\nwait 1\n" + Invite + "screen\ntap Facebook Messenger\nscreen\n" + Invite
                 + "tap Google Messenger\nscreen\n" + Invite + "tap Cancel\nscreen"));
 
             var dialog = Step(steps, 3);
@@ -129,7 +129,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void AboutUsOpensTheStorePageAndTheFacebookPage()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap About Us\nscreen\ntap Rate us on Google Play\nscreen\ntap Like us on Facebook\nscreen"));
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap About Us\nscreen\ntap Rate us on Google Play\nscreen\ntap Like us on Facebook\nscreen"));
 
             var about = Step(steps, 1);
             Assert.Equal("AboutUsActivity", about[1]);
@@ -146,7 +146,7 @@ namespace OnlineBooking.Tests
         {
             await using var server = BookingApiServer.Start("http://127.0.0.1:0");
             AddVersion(server, "9.9", "Faster booking");
-            var steps = Steps(Phone.Run(SignIn + "screen\ntap UPDATE NOW\nscreen", "--no-server", "--port", new Uri(server.Url).Port.ToString()));
+            var steps = Phone.Steps(Phone.Run(SignIn + "screen\ntap UPDATE NOW\nscreen", "--no-server", "--port", new Uri(server.Url).Port.ToString()));
 
             var prompt = Step(steps, 1);
             Assert.Equal("OptionMenu", prompt[1]);
@@ -162,13 +162,13 @@ namespace OnlineBooking.Tests
         public async Task AppUpdatePromptStaysAwayForTheInstalledVersionAndToastsABadOne()
         {
             // The seed's version is the installed 1.0: no prompt. A version the app cannot read: its toast.
-            var current = Steps(Phone.Run(SignIn + "screen"));
+            var current = Phone.Steps(Phone.Run(SignIn + "screen"));
             Assert.Equal("OptionMenu", Step(current, 1)[1]);
             Assert.DoesNotContain(Step(current, 1), l => l.StartsWith("dialog") || l.StartsWith("toast"));
 
             await using var server = BookingApiServer.Start("http://127.0.0.1:0");
             AddVersion(server, "2", "Unreadable");
-            var bad = Steps(Phone.Run(SignIn + "screen", "--no-server", "--port", new Uri(server.Url).Port.ToString()));
+            var bad = Phone.Steps(Phone.Run(SignIn + "screen", "--no-server", "--port", new Uri(server.Url).Port.ToString()));
             Assert.Contains("toast \"Not Null\"", Step(bad, 1));
             Assert.DoesNotContain(Step(bad, 1), l => l.StartsWith("dialog"));
         }
@@ -188,7 +188,7 @@ namespace OnlineBooking.Tests
             server.Store.Seed.Departures.Add(new SeedDeparture { BookingPeriodID = 3, BookingPeriod = "Evening", Time = leaves.ToString("HH:mm"), VehicleGroupTagID = 3 });
             string refCode = Order(server, DateTime.Today, (4, "Ada Obi", "08031234567"), (5, "Chidi Obi", "08039876543"));
 
-            var steps = Steps(Phone.Run(NearTwoTerminals + SignIn + ToTracking + "screen\n" + Track(refCode, "08039876543") + "gps 6.9 3.6\nscreen\n"
+            var steps = Phone.Steps(Phone.Run(NearTwoTerminals + SignIn + ToTracking + "screen\n" + Track(refCode, "08039876543") + "gps 6.9 3.6\nscreen\n"
                 + "tap Click here, Keep your family informed about your journey\nscreen", "--no-server", "--port", new Uri(server.Url).Port.ToString()));
 
             var form = Step(steps, 1);
@@ -211,7 +211,7 @@ namespace OnlineBooking.Tests
             await using var server = BookingApiServer.Start("http://127.0.0.1:0");
             string tomorrow = Order(server, DateTime.Today.AddDays(1), (4, "Ada Obi", "08031234567"));
 
-            var steps = Steps(Phone.Run(SignIn + ToTracking + "tap Track Now\nscreen\ntap Retry\n" + Track("PVT999999", "08031234567") + "tap Retry\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + ToTracking + "tap Track Now\nscreen\ntap Retry\n" + Track("PVT999999", "08031234567") + "tap Retry\n"
                 + Track(tomorrow, "08039999999") + "tap Retry\n" + Track(tomorrow, "08031234567"), "--no-server", "--port", new Uri(server.Url).Port.ToString()));
 
             Assert.Contains("TextView \"Provide your phone number and refrence code.\"", Step(steps, 1));
@@ -257,16 +257,5 @@ namespace OnlineBooking.Tests
         static void NoCrash(List<List<string>> steps) =>
             Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: ") && !l.StartsWith("host: data folder"));
 
-        /// <summary>The host's output cut at each echoed command ("> ..."), lines trimmed.</summary>
-        static List<List<string>> Steps(string output)
-        {
-            var steps = new List<List<string>> { new List<string>() };
-            foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (line.StartsWith("> ")) steps.Add(new List<string>());
-                steps[^1].Add(line.Trim());
-            }
-            return steps;
-        }
     }
 }

@@ -48,6 +48,18 @@ namespace OnlineBooking.Tests
             }
         }
 
+        /// <summary>The host's output cut at each echoed command ("> ..."), lines trimmed: step 0 is what it printed before the first.</summary>
+        public static List<List<string>> Steps(string output)
+        {
+            var steps = new List<List<string>> { new List<string>() };
+            foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
+            {
+                if (line.StartsWith("> ")) steps.Add(new List<string>());
+                steps[^1].Add(line.Trim());
+            }
+            return steps;
+        }
+
         static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -13,7 +13,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void UpcomingTripsListsTwoPlannedTripsAndBooksOne()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\nscreen\n" + AddTrip(0, 0, 7) + "tap Save\n" + AddTrip(1, 1, 9)
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\nscreen\n" + AddTrip(0, 0, 7) + "tap Save\n" + AddTrip(1, 1, 9)
                 + "tap Save\nscreen\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             var empty = Step(steps, "screen", 0);
@@ -40,7 +40,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void UpcomingTripRefusesTodayABlankFormAndASecondTripOnTheSameDayAndDeletesByDay()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 0) + "screen\ntap Close\nscreen\nback\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 0) + "screen\ntap Close\nscreen\nback\n"
                 + "tap Add new trip\ntap Save\nscreen\nback\n" + AddTrip(0, 0, 7) + "tap Save\n" + AddTrip(1, 1, 7) + "tap Save\nscreen\nback\ntap Delete\nscreen"));
 
             // Today is refused and the date goes back to tomorrow.
@@ -59,7 +59,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void ReminderOnTheSignInScreenListsTripsDueWithinTwoDaysAndBooksOne()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 1) + "tap Save\n" + AddTrip(1, 1, 2) + "tap Save\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 1) + "tap Save\n" + AddTrip(1, 1, 2) + "tap Save\n"
                 + AddTrip(0, 2, 3) + "tap Save\nback\ntap \"Mrs Ada  Obi\"\ntap Edit Profile\nwait 2\nscreen\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             // Profile → Edit Profile opens LoginActivity, whose reminder lists the trips 1 and 2 days ahead, not the one 3 days ahead.
@@ -86,7 +86,7 @@ namespace OnlineBooking.Tests
             File.WriteAllText(Path.Combine(data, "QueryLastBooking.txt"), DateTime.Now.AddDays(-30).ToString());
             try
             {
-                var steps = Steps(Phone.Run("tap SIGN UP\nwait 2\nscreen\nclock +58\nwait 2\nscreen\ntap Notification.\nscreen", "--data", data));
+                var steps = Phone.Steps(Phone.Run("tap SIGN UP\nwait 2\nscreen\nclock +58\nwait 2\nscreen\ntap Notification.\nscreen", "--data", data));
 
                 Assert.Equal("MainRegisterActivity", Step(steps, "screen", 0)[1]);
                 Assert.DoesNotContain(Step(steps, "screen", 0), l => l.StartsWith("notification"));
@@ -108,7 +108,7 @@ namespace OnlineBooking.Tests
         {
             using var server = new Server();
             string refCode = server.Order(true, (3, "Ada Obi", "08031234567"), (4, "Tunde Ade", "08090000001"));
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Booking Status\ntype \"Enter Refrence code\" " + refCode + "\ntap Search\nscreen",
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Booking Status\ntype \"Enter Refrence code\" " + refCode + "\ntap Search\nscreen",
                 "--no-server", "--port", server.Port));
 
             var receipt = Step(steps, "screen", 0);
@@ -126,7 +126,7 @@ namespace OnlineBooking.Tests
         {
             using var server = new Server();
             string refCode = server.Order(false, (5, "Ada Obi", "08031234567"));
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap Booking Status\ntap Search\nscreen\ntype \"Enter Refrence code\" PVT999999\ntap Search\nscreen\n"
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Booking Status\ntap Search\nscreen\ntype \"Enter Refrence code\" PVT999999\ntap Search\nscreen\n"
                 + "type \"Enter Refrence code\" " + refCode + "\ntap Search\nscreen", "--no-server", "--port", server.Port));
 
             Assert.Contains("TextView \"Your refrence code is required\"", Step(steps, "screen", 0));
@@ -143,7 +143,7 @@ namespace OnlineBooking.Tests
             using var server = new Server();
             string refCode = server.Order(true, (3, "Ada Obi", "08031234567"), (4, "Ada Obi", "08031234567"));
             server.Order(false, (5, "Ada Obi", "08031234567"));
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap My Trips\nscreen\ntap View Details\nscreen", "--no-server", "--port", server.Port));
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap My Trips\nscreen\ntap View Details\nscreen", "--no-server", "--port", server.Port));
 
             // History by the profile's phone: the two paid tickets; the unpaid order's is not acknowledged.
             var trips = Step(steps, "screen", 0);
@@ -163,7 +163,7 @@ namespace OnlineBooking.Tests
         [Fact]
         public void MyTripsWithoutTicketsSaysTheTripIsEmpty()
         {
-            var steps = Steps(Phone.Run(SignIn + "tap @appmenu\ntap My Trips\nscreen"));
+            var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap My Trips\nscreen"));
 
             var trips = Step(steps, "screen", 0);
             Assert.Equal("MyTripsActivity", trips[1]);
@@ -181,18 +181,6 @@ namespace OnlineBooking.Tests
 
         static void NoCrash(List<List<string>> steps) =>
             Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: the app") || l.StartsWith("host: no shown"));
-
-        /// <summary>The host's output cut at each echoed command ("> ..."), lines trimmed: step 0 is what it printed before the first.</summary>
-        static List<List<string>> Steps(string output)
-        {
-            var steps = new List<List<string>> { new List<string>() };
-            foreach (var line in output.Replace("\r", "").Split('\n', StringSplitOptions.RemoveEmptyEntries))
-            {
-                if (line.StartsWith("> ")) steps.Add(new List<string>());
-                steps[^1].Add(line.Trim());
-            }
-            return steps;
-        }
 
         /// <summary>The booking server in-process, for a test that needs orders on it.</summary>
         sealed class Server : IDisposable
