@@ -26,20 +26,20 @@ namespace OnlineBooking.Tests
                 var first = Phone.Steps(Phone.Run("screen\n" + SignIn, "--data", data));
                 var again = Phone.Steps(Phone.Run("screen\ntap @appmenu\nscreen", "--data", data));
 
-                Assert.Equal("AskRegisterActivity", Step(first, "screen", 0)[1]);
-                Assert.Contains("Button \"CONTINUE AS GUEST\"", Step(first, "screen", 0));
+                Assert.Equal("AskRegisterActivity", Phone.Step(first, "screen", 0)[1]);
+                Assert.Contains("Button \"CONTINUE AS GUEST\"", Phone.Step(first, "screen", 0));
                 // The same data folder starts at the main menu: its home area and advert, then the drawer with the user.
-                var menu = Step(again, "screen", 0);
+                var menu = Phone.Step(again, "screen", 0);
                 Assert.Equal("OptionMenu", menu[1]);
                 Assert.Contains("TextView \"Searching for G.U.O Transport Terminals close to your currrent location.\"", menu);
                 Assert.Contains(menu, l => l.StartsWith("ImageView [image"));
                 Assert.Contains("ScrollView [hidden]", menu);
-                var drawer = Step(again, "screen", 1);
+                var drawer = Phone.Step(again, "screen", 1);
                 Assert.Contains("TextView \"Mrs Ada  Obi \"", drawer);
                 Assert.Contains("Button \"Book A Trip\"", drawer);
                 Assert.Contains("Button \"Sign Out\"", drawer);
-                NoCrash(first);
-                NoCrash(again);
+                Phone.NoCrash(first);
+                Phone.NoCrash(again);
             }
             finally
             {
@@ -56,20 +56,20 @@ namespace OnlineBooking.Tests
                 var steps = Phone.Steps(Phone.Run("tap SIGN UP\n" + SignUpForm("08035550001", "ada.new@example.com", "Passw0rd1") + "tap SIGN UP\nscreen\ntap Ok\n"
                     + "tap @appmenu\ntap @femaleimage\nscreen\ntap Edit Profile\ntype Username 08035550001\ntype Password Passw0rd1\ntap Login\nscreen", "--data", data));
 
-                Assert.Contains("TextView \"Your profile has been saved successfully\"", Step(steps, "screen", 0));
-                var profile = Step(steps, "screen", 1);
+                Assert.Contains("TextView \"Your profile has been saved successfully\"", Phone.Step(steps, "screen", 0));
+                var profile = Phone.Step(steps, "screen", 1);
                 Assert.Equal("ViewProfileActivity", profile[1]);
                 foreach (var line in new[] { "Firstname: Ada", "Lastname: Obi", "Gender: Female", "Email Address: ada.new@example.com",
                     "Phone number: 08035550001", "Firstname: Chidi", "Phone number: 08039876543" })
                     Assert.Contains("TextView \"" + line + "\"", profile);
                 // The server keeps the account: the password typed at sign-up logs in (LoginActivity) and loads it back.
-                var server = Step(steps, "screen", 2);
+                var server = Phone.Step(steps, "screen", 2);
                 Assert.Equal("EditProfileActivity", server[1]);
                 Assert.Contains("EditText \"ada.new@example.com\"", server);
                 Assert.Contains("EditText \"08039876543\"", server);
                 // Sign-up registered this device for the new customer (authmobiledev).
                 Assert.Contains("\"CustomerID\":\"19\"", File.ReadAllText(Path.Combine(data, "AppDeviceInforSettings")));
-                NoCrash(steps);
+                Phone.NoCrash(steps);
             }
             finally
             {
@@ -84,15 +84,15 @@ namespace OnlineBooking.Tests
                 + "type \"Phone number\" 08035550001\ntype \"Email Address\" ada@example\ntap SIGN UP\nscreen\ntype \"Email Address\" ada@example.com\ntype \"Phone number\" 08031234567\n"
                 + "tap SIGN UP\nscreen\nback\ntype \"Phone number\" 08051112222\ntap SIGN UP\nscreen"));
 
-            Assert.Contains("toast \"All fields are mandatory.\"", Step(steps, "screen", 0));
-            Assert.Contains("toast \"Provide a valid phone number.\"", Step(steps, "screen", 1));
-            Assert.Contains("toast \"Provide a valid e-mail address.\"", Step(steps, "screen", 2));
-            var known = Step(steps, "screen", 3);
+            Assert.Contains("toast \"All fields are mandatory.\"", Phone.Step(steps, "screen", 0));
+            Assert.Contains("toast \"Provide a valid phone number.\"", Phone.Step(steps, "screen", 1));
+            Assert.Contains("toast \"Provide a valid e-mail address.\"", Phone.Step(steps, "screen", 2));
+            var known = Phone.Step(steps, "screen", 3);
             Assert.Equal("AlreadyMemberActivity", known[1]);
             Assert.Contains("toast \"We found your phone number as one of our exiting customer. Login\"", known);
             // A customer the server knows without a password (a walk-in) completes the account instead.
-            Assert.Contains("TextView \"Your profile has been saved successfully\"", Step(steps, "screen", 4));
-            NoCrash(steps);
+            Assert.Contains("TextView \"Your profile has been saved successfully\"", Phone.Step(steps, "screen", 4));
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -101,11 +101,11 @@ namespace OnlineBooking.Tests
             var steps = Phone.Steps(Phone.Run("tap SIGN IN\ntap SIGN IN\nscreen\ntap Ok\ntype \"Phone number\" 08031234567\ntype Password wrongpass\ntap SIGN IN\nscreen\ntap Ok\n"
                 + "type Password secret12\ntap SIGN IN\nscreen\ntap Ok\nscreen"));
 
-            Assert.Contains("TextView \"Invalid Phone number or Password.\"", Step(steps, "screen", 0));
-            Assert.Contains("TextView \"Invalid Phone number or Password.\"", Step(steps, "screen", 1));
-            Assert.Contains("TextView \"Your profile has been saved successfully.\"", Step(steps, "screen", 2));
-            Assert.Equal("OptionMenu", Step(steps, "screen", 3)[1]);
-            NoCrash(steps);
+            Assert.Contains("TextView \"Invalid Phone number or Password.\"", Phone.Step(steps, "screen", 0));
+            Assert.Contains("TextView \"Invalid Phone number or Password.\"", Phone.Step(steps, "screen", 1));
+            Assert.Contains("TextView \"Your profile has been saved successfully.\"", Phone.Step(steps, "screen", 2));
+            Assert.Equal("OptionMenu", Phone.Step(steps, "screen", 3)[1]);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -113,11 +113,11 @@ namespace OnlineBooking.Tests
         {
             var steps = Phone.Steps(Phone.Run("tap CONTINUE AS GUEST\nscreen"));
 
-            var booking = Step(steps, "screen", 0);
+            var booking = Phone.Step(steps, "screen", 0);
             Assert.Equal("Booking", booking[1]);
             Assert.Contains("EditText hint \"Select State\"", booking);
             Assert.Contains("Button \"Book Now\"", booking);
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -129,12 +129,12 @@ namespace OnlineBooking.Tests
                 + "type \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\nscreen\ntap Ok\ntype Password NewPass1\ntap SIGN IN\nscreen"),
                 "--no-server", "--port", server.Port));
 
-            var signIn = Step(steps, "screen", 0);
+            var signIn = Phone.Step(steps, "screen", 0);
             Assert.Equal("AlreadyMemberActivity", signIn[1]);
             Assert.Contains("toast \"Your new password has been updated successfully.\"", signIn);
-            Assert.Contains("TextView \"Invalid Phone number or Password.\"", Step(steps, "screen", 1));
-            Assert.Contains("TextView \"Your profile has been saved successfully.\"", Step(steps, "screen", 2));
-            NoCrash(steps);
+            Assert.Contains("TextView \"Invalid Phone number or Password.\"", Phone.Step(steps, "screen", 1));
+            Assert.Contains("TextView \"Your profile has been saved successfully.\"", Phone.Step(steps, "screen", 2));
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -146,17 +146,17 @@ namespace OnlineBooking.Tests
                 "tap Continue\ntype \"New Password\" NewPass1\ntype \"Confirm Password\" NewPass2\ntap Continue\nscreen\nback\nclock +11\n"
                 + "tap Continue\n", "tap Continue\nscreen"), "--no-server", "--port", server.Port));
 
-            Assert.Contains("toast \"Phone number is required.\"", Step(steps, "screen", 0));
+            Assert.Contains("toast \"Phone number is required.\"", Phone.Step(steps, "screen", 0));
             // The phone's own length check, before asking the server.
-            Assert.Contains("toast \"Your phone number is invalid.\"", Step(steps, "screen", 1));
-            Assert.Contains("toast \"Enter your code and try again.\"", Step(steps, "screen", 2));
-            Assert.Contains("toast \"You have enter invalid code and try again.\"", Step(steps, "screen", 3));
-            Assert.Contains("toast \"Confirm password mismatch Password try again.\"", Step(steps, "screen", 4));
+            Assert.Contains("toast \"Your phone number is invalid.\"", Phone.Step(steps, "screen", 1));
+            Assert.Contains("toast \"Enter your code and try again.\"", Phone.Step(steps, "screen", 2));
+            Assert.Contains("toast \"You have enter invalid code and try again.\"", Phone.Step(steps, "screen", 3));
+            Assert.Contains("toast \"Confirm password mismatch Password try again.\"", Phone.Step(steps, "screen", 4));
             // A code typed after its ten minutes have passed is refused and the screen goes back to the phone number.
-            var expired = Step(steps, "screen", 5);
+            var expired = Phone.Step(steps, "screen", 5);
             Assert.Equal("SettingAccountActivity", expired[1]);
             Assert.Contains("toast \"The OTP has expired or check if your phone date/time is correct and try again.\"", expired);
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -167,24 +167,24 @@ namespace OnlineBooking.Tests
                 + "type \"Email Address\" ada.obi@example.com\ntype \"Next-of-kin Phonenumber\" 08030000000\ntap Save Change\nscreen\ntap Ok\n"
                 + "tap @appmenu\ntap @femaleimage\n" + Login + "screen"));
 
-            var view = Step(steps, "screen", 0);
+            var view = Phone.Step(steps, "screen", 0);
             Assert.Equal("ViewProfileActivity", view[1]);
             Assert.Contains("TextView \"Email Address: ada@example.com\"", view);
             // Sign-in keeps the server's one-line names: the next of kin's in its first-name slot, as the user's.
             Assert.Contains("TextView \"Firstname: Ike Obi\"", view);
             Assert.Equal(2, view.Count(l => l == "TextView \"Lastname: \""));
             // Edit Profile asks for the password again (LoginActivity), then opens the form with the server's values.
-            var form = Step(steps, "screen", 1);
+            var form = Phone.Step(steps, "screen", 1);
             Assert.Equal("EditProfileActivity", form[1]);
             Assert.Contains("EditText \"ada@example.com\"", form);
             Assert.Contains("EditText \"08037654321\"", form);
-            Assert.Contains("TextView \"Your profile has been updated successfully\"", Step(steps, "screen", 2));
+            Assert.Contains("TextView \"Your profile has been updated successfully\"", Phone.Step(steps, "screen", 2));
             // Logging in again loads the edited values back from the server.
-            var edited = Step(steps, "screen", 3);
+            var edited = Phone.Step(steps, "screen", 3);
             Assert.Equal("EditProfileActivity", edited[1]);
             Assert.Contains("EditText \"ada.obi@example.com\"", edited);
             Assert.Contains("EditText \"08030000000\"", edited);
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -195,13 +195,13 @@ namespace OnlineBooking.Tests
                 + "tap Save Change\nscreen\ntap Close\ntap Title\ntap Mrs\ntype \"Email Address\" ada@example\ntap Save Change\nscreen\ntap Ok\n"
                 + "type \"Email Address\" ada@example.com\ntype \"Next-of-kin Phonenumber\" 0803000000\ntap Save Change\nscreen"));
 
-            Assert.Contains("TextView \"Username or password is required.\"", Step(steps, "screen", 0));
-            Assert.Contains("TextView \"Invalid username or password.\"", Step(steps, "screen", 1));
+            Assert.Contains("TextView \"Username or password is required.\"", Phone.Step(steps, "screen", 0));
+            Assert.Contains("TextView \"Invalid username or password.\"", Phone.Step(steps, "screen", 1));
             // The form from the server has no title yet: every field is needed.
-            Assert.Contains("TextView \"Provide your profile details.\"", Step(steps, "screen", 2));
-            Assert.Contains("TextView \"Provide a invalid emailAddress.\"", Step(steps, "screen", 3));
-            Assert.Contains("TextView \"Provide a invalid phone number.\"", Step(steps, "screen", 4));
-            NoCrash(steps);
+            Assert.Contains("TextView \"Provide your profile details.\"", Phone.Step(steps, "screen", 2));
+            Assert.Contains("TextView \"Provide a invalid emailAddress.\"", Phone.Step(steps, "screen", 3));
+            Assert.Contains("TextView \"Provide a invalid phone number.\"", Phone.Step(steps, "screen", 4));
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -212,14 +212,14 @@ namespace OnlineBooking.Tests
             {
                 var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Sign Out\nscreen\ntap No\nscreen\ntap Sign Out\ntap Yes\nscreen", "--data", data));
 
-                Assert.Contains("TextView \"Are you sure that you want to sign out\"", Step(steps, "screen", 0));
-                var kept = Step(steps, "screen", 1);
+                Assert.Contains("TextView \"Are you sure that you want to sign out\"", Phone.Step(steps, "screen", 0));
+                var kept = Phone.Step(steps, "screen", 1);
                 Assert.Equal("OptionMenu", kept[1]);
                 Assert.DoesNotContain(kept, l => l.StartsWith("dialog"));
-                Assert.Equal("AskRegisterActivity", Step(steps, "screen", 2)[1]);
+                Assert.Equal("AskRegisterActivity", Phone.Step(steps, "screen", 2)[1]);
                 Assert.Equal("false", File.ReadAllText(Path.Combine(data, "IsRegister.txt")).Trim());
                 Assert.DoesNotContain("08031234567", File.ReadAllText(Path.Combine(data, "UserProfile.txt")));
-                NoCrash(steps);
+                Phone.NoCrash(steps);
             }
             finally
             {
@@ -232,12 +232,12 @@ namespace OnlineBooking.Tests
         {
             var steps = Phone.Steps(Phone.Run(SignIn + "back\nscreen\ntap Cancel\nscreen\nback\ntap Exit\nscreen"));
 
-            var quit = Step(steps, "screen", 0);
+            var quit = Phone.Step(steps, "screen", 0);
             Assert.Contains("TextView \"Are you sure you want to exit the application\"", quit);
-            Assert.DoesNotContain(Step(steps, "screen", 1), l => l.StartsWith("dialog"));
-            Assert.Equal("OptionMenu", Step(steps, "screen", 1)[1]);
-            Assert.Equal("(no activity)", Step(steps, "screen", 2)[1]);
-            NoCrash(steps);
+            Assert.DoesNotContain(Phone.Step(steps, "screen", 1), l => l.StartsWith("dialog"));
+            Assert.Equal("OptionMenu", Phone.Step(steps, "screen", 1)[1]);
+            Assert.Equal("(no activity)", Phone.Step(steps, "screen", 2)[1]);
+            Phone.NoCrash(steps);
         }
 
         /// <summary>The booking server in-process: each password reset code it texts is typed into the code field.</summary>
@@ -263,11 +263,5 @@ namespace OnlineBooking.Tests
 
             public void Dispose() => server.DisposeAsync().AsTask().GetAwaiter().GetResult();
         }
-
-        static List<string> Step(List<List<string>> steps, string command, int n) => steps.Where(s => s[0] == "> " + command).ElementAt(n);
-
-        static void NoCrash(List<List<string>> steps) =>
-            Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: the app") || l.StartsWith("host: no shown"));
-
     }
 }

@@ -60,6 +60,13 @@ namespace OnlineBooking.Tests
             return steps;
         }
 
+        /// <summary>The n-th (from 0) step of that command.</summary>
+        public static List<string> Step(List<List<string>> steps, string command, int n) => steps.Where(s => s[0] == "> " + command).ElementAt(n);
+
+        /// <summary>No crash and no host complaint (an app that closed, a target not shown) in any step.</summary>
+        public static void NoCrash(List<List<string>> steps) =>
+            Xunit.Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: the app") || l.StartsWith("host: no shown"));
+
         static int FreePort()
         {
             var listener = new TcpListener(IPAddress.Loopback, 0);

@@ -16,11 +16,11 @@ namespace OnlineBooking.Tests
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\nscreen\n" + AddTrip(0, 0, 7) + "tap Save\n" + AddTrip(1, 1, 9)
                 + "tap Save\nscreen\ntap Book Now\nscreen\ntap NO\nscreen"));
 
-            var empty = Step(steps, "screen", 0);
+            var empty = Phone.Step(steps, "screen", 0);
             Assert.Equal("UpcomingTripsActivity", empty[1]);
             Assert.Contains("TextView \"No upcoming trips\"", empty);
             // The two trips are saved Active: each card has Delete and Book Now.
-            var list = Step(steps, "screen", 1);
+            var list = Phone.Step(steps, "screen", 1);
             Assert.Equal("UpcomingTripsActivity", list[1]);
             Assert.Equal(2, list.Count(l => l == "TextView \"Book Now\""));
             Assert.Equal(2, list.Count(l => l == "TextView \"Delete\""));
@@ -29,12 +29,12 @@ namespace OnlineBooking.Tests
             Assert.Contains($"TextView \"Departing Date : {DateTime.Today.AddDays(9):d} \"", list);
             Assert.Equal(2, list.Count(l => l == "toast \"Your upcoming trip has been saved.\""));
             // Book Now searches the first trip's buses and asks YES (the map) or NO (the bus list).
-            Assert.Contains("TextView \"Do you like to view our terminal and destination details\"", Step(steps, "screen", 2));
-            var buses = Step(steps, "screen", 3);
+            Assert.Contains("TextView \"Do you like to view our terminal and destination details\"", Phone.Step(steps, "screen", 2));
+            var buses = Phone.Step(steps, "screen", 3);
             Assert.Equal("BusDisplay", buses[1]);
             Assert.Contains($"TextView #go_date \"LAGOS  JIBOWUTERMINALTERMINAL -> IBADANTERMINAL,  Date: {DateTime.Today.AddDays(7):MM/dd/yyyy}\"", buses);
             Assert.Contains(buses, l => l.StartsWith("TextView #model_name"));
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -44,16 +44,16 @@ namespace OnlineBooking.Tests
                 + "tap Add new trip\ntap Save\nscreen\nback\n" + AddTrip(0, 0, 7) + "tap Save\n" + AddTrip(1, 1, 7) + "tap Save\nscreen\nback\ntap Delete\nscreen"));
 
             // Today is refused and the date goes back to tomorrow.
-            Assert.Contains("TextView \"Upcoming trips date are not cannot be your previous or current date.\"", Step(steps, "screen", 0));
-            Assert.Contains($"EditText \"{DateTime.Today.AddDays(1):MMMM dd, yyyy}\"", Step(steps, "screen", 1));
-            Assert.Contains("toast \"Please fill the blank space and try again.\"", Step(steps, "screen", 2));
+            Assert.Contains("TextView \"Upcoming trips date are not cannot be your previous or current date.\"", Phone.Step(steps, "screen", 0));
+            Assert.Contains($"EditText \"{DateTime.Today.AddDays(1):MMMM dd, yyyy}\"", Phone.Step(steps, "screen", 1));
+            Assert.Contains("toast \"Please fill the blank space and try again.\"", Phone.Step(steps, "screen", 2));
             // A second Active trip on a day that has one is not saved.
-            var second = Step(steps, "screen", 3);
+            var second = Phone.Step(steps, "screen", 3);
             Assert.Equal("UpComingTripActivity", second[1]);
             Assert.Contains("toast \"Your trip cannot save because you have uncompleted trip that matches the same date\"", second);
             // Delete removes that day's trip, which leaves none.
-            Assert.Contains("TextView \"No upcoming trips\"", Step(steps, "screen", 4));
-            NoCrash(steps);
+            Assert.Contains("TextView \"No upcoming trips\"", Phone.Step(steps, "screen", 4));
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -63,18 +63,18 @@ namespace OnlineBooking.Tests
                 + AddTrip(0, 2, 3) + "tap Save\nback\ntap \"Mrs Ada  Obi\"\ntap Edit Profile\nwait 2\nscreen\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             // Profile → Edit Profile opens LoginActivity, whose reminder lists the trips 1 and 2 days ahead, not the one 3 days ahead.
-            var reminder = Step(steps, "screen", 0);
+            var reminder = Phone.Step(steps, "screen", 0);
             Assert.Equal("LoginActivity", reminder[1]);
             Assert.Contains("TextView \"Dear Ada  Obi you have 2 trips to book with PELVETEC Transport. Please book your ticket before it's late.\"", reminder);
             Assert.Contains($"TextView \"Departing Date : {DateTime.Today.AddDays(1):d}\"", reminder);
             Assert.Contains($"TextView \"Departing Date : {DateTime.Today.AddDays(2):d}\"", reminder);
             Assert.DoesNotContain($"TextView \"Departing Date : {DateTime.Today.AddDays(3):d}\"", reminder);
             // Book searches the trip and asks about the map; NO shows the buses.
-            Assert.Contains("TextView \"Dear Guest do you want to display your current location to the terminal on the map?\"", Step(steps, "screen", 1));
-            var buses = Step(steps, "screen", 2);
+            Assert.Contains("TextView \"Dear Guest do you want to display your current location to the terminal on the map?\"", Phone.Step(steps, "screen", 1));
+            var buses = Phone.Step(steps, "screen", 2);
             Assert.Equal("BusDisplay", buses[1]);
             Assert.Contains(buses, l => l.StartsWith("TextView #model_name"));
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -88,14 +88,14 @@ namespace OnlineBooking.Tests
             {
                 var steps = Phone.Steps(Phone.Run("tap SIGN UP\nwait 2\nscreen\nclock +58\nwait 2\nscreen\ntap Notification.\nscreen", "--data", data));
 
-                Assert.Equal("MainRegisterActivity", Step(steps, "screen", 0)[1]);
-                Assert.DoesNotContain(Step(steps, "screen", 0), l => l.StartsWith("notification"));
-                var inactive = Step(steps, "screen", 1);
+                Assert.Equal("MainRegisterActivity", Phone.Step(steps, "screen", 0)[1]);
+                Assert.DoesNotContain(Phone.Step(steps, "screen", 0), l => l.StartsWith("notification"));
+                var inactive = Phone.Step(steps, "screen", 1);
                 Assert.Contains("notification \"Notification.\" \"Dear customer you are currently inactive\"", inactive);
                 Assert.Contains("notification \"Notification.\" \"Dear customer you are currently inactive.\"", inactive);
                 Assert.Contains("Button \"Start a new booking\"", inactive);
-                Assert.Equal("Booking", Step(steps, "screen", 2)[1]);
-                NoCrash(steps);
+                Assert.Equal("Booking", Phone.Step(steps, "screen", 2)[1]);
+                Phone.NoCrash(steps);
             }
             finally
             {
@@ -111,14 +111,14 @@ namespace OnlineBooking.Tests
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Booking Status\ntype \"Enter Refrence code\" " + refCode + "\ntap Search\nscreen",
                 "--no-server", "--port", server.Port));
 
-            var receipt = Step(steps, "screen", 0);
+            var receipt = Phone.Step(steps, "screen", 0);
             Assert.Equal("BookingStatusActivity", receipt[1]);
             Assert.Contains("TextView \"Transaction  Successful\"", receipt);
             Assert.Contains("TextView \"Transaction Ref : " + refCode + "\"", receipt);
             Assert.Contains("TextView \"Name : Ada Obi\"", receipt);
             Assert.Contains("TextView \"Number Of Seats : 2\"", receipt);
             Assert.Contains(receipt, l => l.StartsWith("ImageView [image "));
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -129,12 +129,12 @@ namespace OnlineBooking.Tests
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Booking Status\ntap Search\nscreen\ntype \"Enter Refrence code\" PVT999999\ntap Search\nscreen\n"
                 + "type \"Enter Refrence code\" " + refCode + "\ntap Search\nscreen", "--no-server", "--port", server.Port));
 
-            Assert.Contains("TextView \"Your refrence code is required\"", Step(steps, "screen", 0));
-            Assert.Contains("TextView \"Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08000000000.\"", Step(steps, "screen", 1));
-            var unpaid = Step(steps, "screen", 2);
+            Assert.Contains("TextView \"Your refrence code is required\"", Phone.Step(steps, "screen", 0));
+            Assert.Contains("TextView \"Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08000000000.\"", Phone.Step(steps, "screen", 1));
+            var unpaid = Phone.Step(steps, "screen", 2);
             Assert.Contains("TextView \"Incomplete Transaction\"", unpaid);
             Assert.Contains("TextView \"Transaction Ref : " + refCode + "\"", unpaid);
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -146,18 +146,18 @@ namespace OnlineBooking.Tests
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap My Trips\nscreen\ntap View Details\nscreen", "--no-server", "--port", server.Port));
 
             // History by the profile's phone: the two paid tickets; the unpaid order's is not acknowledged.
-            var trips = Step(steps, "screen", 0);
+            var trips = Phone.Step(steps, "screen", 0);
             Assert.Equal("MyTripsActivity", trips[1]);
             Assert.Equal(2, trips.Count(l => l == "TextView \"View Details\""));
             Assert.Contains(trips, l => l.StartsWith("TextView \"Ticket No : T-") && l.EndsWith("-1-1\""));
             Assert.Contains(trips, l => l.StartsWith("TextView \"Ticket No : T-") && l.EndsWith("-1-2\""));
             Assert.Contains("TextView \"JIBOWU TERMINAL -> IBADAN\"", trips);
-            var ticket = Step(steps, "screen", 1);
+            var ticket = Phone.Step(steps, "screen", 1);
             Assert.Equal("MyTripDetails", ticket[1]);
             Assert.Contains("TextView \"Transaction  Successful\"", ticket);
             Assert.Contains("TextView \"Transaction Ref : " + refCode + "\"", ticket);
             Assert.Contains(ticket, l => l.StartsWith("ImageView [image "));
-            NoCrash(steps);
+            Phone.NoCrash(steps);
         }
 
         [Fact]
@@ -165,7 +165,7 @@ namespace OnlineBooking.Tests
         {
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap My Trips\nscreen"));
 
-            var trips = Step(steps, "screen", 0);
+            var trips = Phone.Step(steps, "screen", 0);
             Assert.Equal("MyTripsActivity", trips[1]);
             Assert.Contains("TextView \"Dear customer your trip is empty\"", trips);
             Assert.Contains("Button \"Reload again\"", trips);
@@ -177,10 +177,6 @@ namespace OnlineBooking.Tests
             + $"tap \"{DateTime.Today.AddDays(1):MMMM dd, yyyy}\"\ndate {DateTime.Today.AddDays(daysAhead):yyyy-MM-dd}\n";
 
         /// <summary>The n-th (from 0) step of that command.</summary>
-        static List<string> Step(List<List<string>> steps, string command, int n) => steps.Where(s => s[0] == "> " + command).ElementAt(n);
-
-        static void NoCrash(List<List<string>> steps) =>
-            Assert.DoesNotContain(steps.SelectMany(s => s), l => l.StartsWith("crash") || l.StartsWith("host: the app") || l.StartsWith("host: no shown"));
 
         /// <summary>The booking server in-process, for a test that needs orders on it.</summary>
         sealed class Server : IDisposable
