@@ -163,9 +163,11 @@ namespace OnlineBooking.Tests
         public void EditingTheProfileAfterLoggingInAgainSavesOnTheServer()
         {
             const string Login = "tap Edit Profile\ntype Username 08031234567\ntype Password secret12\ntap Login\n";
+            using var server = new CodeServer();
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap @femaleimage\nscreen\n" + Login + "screen\ntap Title\ntap Mrs\n"
                 + "type \"Email Address\" ada.obi@example.com\ntype \"Next-of-kin Phonenumber\" 08030000000\ntap Save Change\nscreen\ntap Ok\n"
-                + "tap @appmenu\ntap @femaleimage\n" + Login + "screen"));
+                + "tap @appmenu\ntap @femaleimage\n" + Login + "screen\ntap Title\ntap Mrs\ntype \"Email Address\" ada@example.com\ntap Save Change\nscreen",
+                "--no-server", "--port", server.Port));
 
             var view = Phone.Step(steps, "screen", 0);
             Assert.Equal("ViewProfileActivity", view[1]);
@@ -184,6 +186,9 @@ namespace OnlineBooking.Tests
             Assert.Equal("EditProfileActivity", edited[1]);
             Assert.Contains("EditText \"ada.obi@example.com\"", edited);
             Assert.Contains("EditText \"08030000000\"", edited);
+            // A second save passes too: the next of kin keeps both names on the server.
+            Assert.Contains("TextView \"Your profile has been updated successfully\"", Phone.Step(steps, "screen", 4));
+            Assert.Matches("\"Next_Of_Kin_Name\":\"Ike +Obi\"", Newtonsoft.Json.JsonConvert.SerializeObject(server.Store.ValidePhone("08031234567")));
             Phone.NoCrash(steps);
         }
 
@@ -249,6 +254,8 @@ namespace OnlineBooking.Tests
             public CodeServer() => server.Store.TextSent += (to, text) => codes.Add(text.Split(' ')[^1]);
 
             public string Port => new Uri(server.Url).Port.ToString();
+
+            public Store Store => server.Store;
 
             /// <summary>The parts' commands, with `type "" CODE` between each two, CODE the next code the server texts
             /// (written once it has: the host is then at the code screen).</summary>

@@ -122,12 +122,12 @@ namespace OnlineBooking.Tests
             Assert.Contains("TextView #ReturnTripSummary_Routes_Value \"IBADAN TERMINAL -> JIBOWU\"", summary);
             Assert.Contains("TextView #ReturnTripSummary_VehicleName_Value \"Sienna\"", summary);
             Assert.Contains("TextView #ReturnTripSummary_SeatChosen_Value \"[ 1 , 2 ]\"", summary);
-            Assert.Contains("TextView #TripSummary_GrandTotalAmt_Value \"₦ 16,800\"", summary);
             Assert.Contains($"| Order {server.Ref}: NGN 14,800. This stand-in takes no card details and confirms no payment; the order stays pending.", Step(steps, 5));
             Assert.Contains("TextView \"Incomplete Transaction\"", Step(steps, 6));
 
-            // Both legs are in the order, each with the coupon's 500 off a seat.
+            // Both legs are in the order, each with the coupon's 500 off a seat; the summary's total is the order's amount.
             var order = server.Store.Find(server.Ref);
+            Assert.Contains($"TextView #TripSummary_GrandTotalAmt_Value \"₦ {order.Amount:#,0}\"", summary);
             Assert.False(order.Paid);
             Assert.Equal(new[] { "Hiace 3,4 1000", "Sienna 1,2 1000" }, order.Legs.Select(l => $"{l.Trip.Type.Name} {string.Join(",", l.Seats)} {l.Discount}"));
             NoCrash(steps);

@@ -387,7 +387,7 @@ namespace PELVETEC.OnlineBooking.Android
                             // Title and both names are sent as a single space-joined string, for
                             // example "Mr" + " " + "Ann" + " " + "Lee" gives "Mr Ann Lee".
                             Serialize.Profile_Name = title.Text + " " + firstname.Text + " " + Lastname.Text;
-                            Serialize.Profile_Next_Of_Kin_Name = nkFirstname.Text;
+                            Serialize.Profile_Next_Of_Kin_Name = nkFirstname.Text + "  " + nklastname.Text;
                             Serialize.Profile_Phone = phonenumber.Text;
                             Serialize.Profile_Sex = gender.Text;
                             Serialize.DateOfBirth = dateOfBirth.Text;
@@ -495,7 +495,7 @@ namespace PELVETEC.OnlineBooking.Android
                         var Serialize = new ClassisRegCustomer();
                         Serialize.Profile_Email = emailAddress.Text;
                         Serialize.Profile_Name = title.Text + " " + firstname.Text + " " + Lastname.Text;
-                        Serialize.Profile_Next_Of_Kin_Name = nkFirstname.Text;
+                        Serialize.Profile_Next_Of_Kin_Name = nkFirstname.Text + "  " + nklastname.Text;
                         Serialize.Profile_Phone = phonenumber.Text;
                         Serialize.Profile_Sex = gender.Text;
                         Serialize.DateOfBirth = dateOfBirth.Text;

@@ -423,8 +423,8 @@ namespace PELVETEC.OnlineBooking.Android
                 if (UIValidation.Settings != null && UIValidation.Settings.data != null)
                 {
                     // The adult discount comes either from the passenger coupon percentage, when
-                    // UsePercent matches the default-coupon flag, or from the first entry in
-                    // CouponSettings.CouponDetails. In both cases GenuineAdultDiscount holds the
+                    // UsePercent matches the default-coupon flag, or from that
+                    // coupon's fixed Couponvalue. In both cases GenuineAdultDiscount holds the
                     // value later multiplied by the adult count.
                     if (UIValidation.Settings.data.enableAutoDiscount == ClassicFareDiscounter.HasAdultDiscount.ToString())
                     {
@@ -449,13 +449,12 @@ namespace PELVETEC.OnlineBooking.Android
                         {
                             double AdultCouponDiscount = 0;
 
-                            // With no coupon details, AdultCouponDiscount stays 0, so the adult
+                            // With no coupon in force, AdultCouponDiscount stays 0, so the adult
                             // fare falls back to the full BusFareAmount below.
-                            if (UIValidation.CouponSettings.CouponDetails != null &&
-                                    UIValidation.CouponSettings.CouponDetails.Count > 0)
+                            if (UIValidation.PassegersCouponSettings != null)
                             {
                                 AdultCouponDiscount = new DiscountCalculation(this, this).GetMainFare(BusDetails.BusFareAmount,
-                                    double.Parse(UIValidation.CouponSettings.CouponDetails[0].Couponvalue));
+                                    double.Parse(UIValidation.PassegersCouponSettings.Couponvalue));
                             }
                             var InvalidCoupon = DiscountCalculation
                                     .GetChildDiscountMinor(BusDetails.BusFareAmount, double.Parse(AdultCouponDiscount.ToString()));
@@ -672,11 +671,10 @@ namespace PELVETEC.OnlineBooking.Android
                             {
                                 double AdultCouponDiscount = 0;
 
-                                if (UIValidation.CouponSettings.CouponDetails != null &&
-                                        UIValidation.CouponSettings.CouponDetails.Count > 0)
+                                if (UIValidation.PassegersCouponSettings != null)
                                 {
                                     AdultCouponDiscount = new DiscountCalculation(this, this).GetMainFare(ReturnBusDetails.BusFareAmount,
-                                        double.Parse(UIValidation.CouponSettings.CouponDetails[0].Couponvalue));
+                                        double.Parse(UIValidation.PassegersCouponSettings.Couponvalue));
                                 }
                                 AdultDiscount = DiscountCalculation
                                         .GetChildDiscountMinor(ReturnBusDetails.BusFareAmount, double.Parse(AdultCouponDiscount.ToString()))
