@@ -113,7 +113,7 @@ public static class Maps
             parts.Add(new { long_name = p.Terminal.Loading_Office, short_name = p.Terminal.Loading_Office, types = new[] { "establishment" } });
             parts.Add(new { long_name = p.Terminal.City, short_name = p.Terminal.City, types = new[] { "locality", "political" } });
         }
-        if (p.State != null) parts.Add(new { long_name = p.State.StateName, short_name = p.State.StateName.Replace(" STATE", ""), types = new[] { "administrative_area_level_1", "political" } });
+        if (p.State != null) parts.Add(new { long_name = p.State.StateName, short_name = p.State.StateName, types = new[] { "administrative_area_level_1", "political" } });
         parts.Add(new { long_name = "Nigeria", short_name = "NG", types = new[] { "country", "political" } });
         return new
         {

@@ -150,12 +150,12 @@ public class Seed
         if (string.IsNullOrWhiteSpace(text)) return null;
         if (Coordinates(text) is { } c) return Nearest(c.lat, c.lng) with { Lat = c.lat, Lng = c.lng };
         var q = Letters(text);
-        var named = Terminals.Select(t => (key: Letters(t.Loading_Office.Replace(" TERMINAL", "")), t))
+        var named = Terminals.Select(t => (key: Letters(t.Loading_Office), t))
             .Concat(Destinations.Select(d => (key: Letters(d.Destination), t: Terminal(d.MainTerminalID))))
             .Where(x => x.t != null && x.key.Length > 0 && q.Contains(x.key))
             .OrderByDescending(x => x.key.Length).FirstOrDefault();
         if (named.t != null) return PlaceOf(named.t);
-        var state = States.Where(s => q.Contains(Letters(s.StateName.Replace(" STATE", "")))).OrderByDescending(s => s.StateName.Length).FirstOrDefault();
+        var state = States.Where(s => q.Contains(Letters(s.StateName))).OrderByDescending(s => s.StateName.Length).FirstOrDefault();
         var capital = state == null ? null : Terminals.FirstOrDefault(t => t.StateID == state.StateID);
         return capital == null ? null : new Place(state.StateName, null, state, capital.Latitude, capital.Longitude);
     }

@@ -10,7 +10,7 @@ namespace OnlineBooking.Tests
     {
         const string Guest = "tap CONTINUE AS GUEST\n";
         const string SignIn = "tap SIGN IN\ntype \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\ntap Ok\ntap Skip Now\n";
-        // LAGOS STATE, JIBOWU TERMINAL, then the destination row given.
+        // LAGOS, JIBOWU, then the destination row given.
         static string Route(int destination) => $"tap Select State\npick 0\ntap Select Terminal\npick 0\ntap Select Destination\npick {destination}\n";
         const string SecondAdult = "type \"Phone number\" 08035550000\ntype Fullname \"Bola Ade\"\ntap Gender\npick 0\ntype \"Email Address\" bola@mail.com\n"
             + "type Fullname \"Kemi Ade\"\ntype \"Phone number\" 08035550001\n";
@@ -27,7 +27,7 @@ namespace OnlineBooking.Tests
 
             var buses = Step(steps, 0);
             Assert.Equal("BusDisplay", buses[1]);
-            Assert.Contains("TextView #go_date \"LAGOS STATE   JIBOWU TERMINAL  -> IBADAN,  Date: " + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy") + "\"", buses);
+            Assert.Contains("TextView #go_date \"LAGOS   JIBOWU  -> IBADAN,  Date: " + DateTime.Today.AddDays(1).ToString("MM/dd/yyyy") + "\"", buses);
             Assert.Contains("TextView #FareCost \"Adult: ₦3150.00 Child: ₦3150.00\"", buses);
             // The phone number brings the customer's details into the lead card; the second seat is the child's card.
             var passengers = Step(steps, 1);
@@ -72,7 +72,7 @@ namespace OnlineBooking.Tests
             payer.Wait();
 
             var summary = Step(steps, 0);
-            Assert.Contains("TextView #TripSummary_Routes_Value \"JIBOWU TERMINAL -> BENIN\"", summary);
+            Assert.Contains("TextView #TripSummary_Routes_Value \"JIBOWU -> BENIN\"", summary);
             Assert.Contains("TextView #TripSummary_SeatChosen_Value \"[ 5 , 6 ]\"", summary);
             Assert.Contains("TextView #TripSummary_TotalFareAmt_Value \"₦ 16,200\"", summary);
             var receipt = Step(steps, 1);
@@ -109,7 +109,7 @@ namespace OnlineBooking.Tests
             Assert.Contains("toast \"Invalid travel date selected\"", Step(steps, 0));
             var returns = Step(steps, 1);
             Assert.Equal("ReturnTripBusesActivity", returns[1]);
-            Assert.Contains($"TextView #TripPageLocation \"OYO STATE IBADAN TERMINAL -> JIBOWU,  Date: {DateTime.Today.AddDays(3):MM/dd/yyyy}\"", returns);
+            Assert.Contains($"TextView #TripPageLocation \"OYO IBADAN -> JIBOWU,  Date: {DateTime.Today.AddDays(3):MM/dd/yyyy}\"", returns);
             // The return leg must take as many seats as the outbound one.
             Assert.Contains("toast \"You must select 2 seats\"", Step(steps, 2));
             // "Apply To Other Users" copies the lead's details to the second card.
@@ -117,9 +117,9 @@ namespace OnlineBooking.Tests
             Assert.Contains("CheckBox [checked]", passengers);
             Assert.Equal(2, passengers.Count(l => l == "EditText \"Ada Ade\""));
             var summary = Step(steps, 4);
-            Assert.Contains("TextView #TripSummary_Routes_Value \"JIBOWU TERMINAL -> IBADAN\"", summary);
+            Assert.Contains("TextView #TripSummary_Routes_Value \"JIBOWU -> IBADAN\"", summary);
             Assert.Contains("TextView #TripSummary_SeatChosen_Value \"[ 3 , 4 ]\"", summary);
-            Assert.Contains("TextView #ReturnTripSummary_Routes_Value \"IBADAN TERMINAL -> JIBOWU\"", summary);
+            Assert.Contains("TextView #ReturnTripSummary_Routes_Value \"IBADAN -> JIBOWU\"", summary);
             Assert.Contains("TextView #ReturnTripSummary_VehicleName_Value \"Sienna\"", summary);
             Assert.Contains("TextView #ReturnTripSummary_SeatChosen_Value \"[ 1 , 2 ]\"", summary);
             Assert.Contains($"| Order {server.Ref}: NGN 14,800. This stand-in takes no card details and confirms no payment; the order stays pending.", Step(steps, 5));

@@ -26,9 +26,9 @@ namespace OnlineBooking.Tests
                 + $"tap \"{DateTime.Now.AddDays(1):MMMM dd, yyyy}\"\ndate {day:yyyy-MM-dd}\ntap Book Now\nscreen\ntap NO\nscreen"));
 
             var home = Step(steps, 1);
-            Assert.Contains("TextView \"Current Location : LAGOS STATE\"", home);
-            Assert.Contains("TextView \"Loading Terminal : JIBOWU TERMINAL\"", home);
-            Assert.Contains("TextView \"Loading Terminal : IKEJA TERMINAL\"", home);
+            Assert.Contains("TextView \"Current Location : LAGOS\"", home);
+            Assert.Contains("TextView \"Loading Terminal : JIBOWU\"", home);
+            Assert.Contains("TextView \"Loading Terminal : IKEJA\"", home);
             Assert.Equal(2, home.Count(l => l == "TextView \"Distance to the Terminal: 4.9 Km,\""));
             Assert.Equal(2, home.Count(l => l == "TextView \"View Routes\""));
 
@@ -36,13 +36,13 @@ namespace OnlineBooking.Tests
             Assert.Contains("TextView \"4  Routes found\"", routes);
             Assert.Contains($"EditText \"{DateTime.Now.AddDays(1):MMMM dd, yyyy}\"", routes);
             foreach (var to in new[] { "IBADAN", "BENIN", "PORT HARCOURT", "ENUGU" })
-                Assert.Contains($"TextView \"Terminal & Destination : JIBOWU TERMINAL -> {to}\"", routes);
+                Assert.Contains($"TextView \"Terminal & Destination : JIBOWU -> {to}\"", routes);
             Assert.Equal(4, routes.Count(l => l == "TextView \"Book Now\""));
 
             Assert.Contains("TextView \"Do you like to view our terminal and destination details\"", Step(steps, 3));
             var buses = Step(steps, 4);
             Assert.Equal("BusDisplay", buses[1]);
-            Assert.Contains($"TextView #go_date \"LAGOS STATE  JIBOWU TERMINAL -> IBADAN,  Date: {day:MM/dd/yyyy}\"", buses);
+            Assert.Contains($"TextView #go_date \"LAGOS  JIBOWU -> IBADAN,  Date: {day:MM/dd/yyyy}\"", buses);
             NoCrash(steps);
         }
 
@@ -71,20 +71,23 @@ namespace OnlineBooking.Tests
         [Fact]
         public void TerminalDirectoryFiltersAndOpensTheMapAndTheDialer()
         {
+            // Each terminal's row has its map icon.
+            const string Row = "ImageView @HotTerminalsearchicon";
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Terminals\nscreen\ntype Search... Ib\nscreen\ntap @HotTerminalsearchicon\n"
                 + "tap 08000000103\nscreen\ntype Search... xyz\nscreen\ntype Search... \" \"\nscreen"));
 
             var all = Step(steps, 1);
             Assert.Equal("TerminalActivity", all[1]);
-            Assert.Equal(6, all.Count(l => l.EndsWith(" TERMINAL\"")));
+            Assert.Equal(6, all.Count(l => l == Row));
             var ibadan = Step(steps, 2);
-            Assert.Equal(new[] { "TextView \"IBADAN TERMINAL\"" }, ibadan.Where(l => l.EndsWith(" TERMINAL\"")));
+            Assert.Equal(1, ibadan.Count(l => l == Row));
+            Assert.Contains("TextView \"IBADAN\"", ibadan);
             var intents = Step(steps, 3);
             Assert.Contains("outside intent geo:7.3476,3.8786", intents);
             Assert.Contains("outside intent android.intent.action.CALL tel:08000000103", intents);
             // A search matching nothing empties the list; a blank one restores it.
-            Assert.DoesNotContain(Step(steps, 4), l => l.EndsWith(" TERMINAL\""));
-            Assert.Equal(6, Step(steps, 5).Count(l => l.EndsWith(" TERMINAL\"")));
+            Assert.DoesNotContain(Row, Step(steps, 4));
+            Assert.Equal(6, Step(steps, 5).Count(l => l == Row));
             NoCrash(steps);
         }
 
@@ -98,7 +101,7 @@ namespace OnlineBooking.Tests
             Assert.Contains("marker \"G U O Terminal\" \"Book Now\"", map);
             Assert.Contains("route 6.5594,3.3634 to 6.517,3.3753 (1 lines)", map);
             Assert.Contains("TextView \"Terminal Address : 1 Ikorodu Road, Jibowu\"", map);
-            Assert.Contains("TextView \"Terminal & Destination : JIBOWU TERMINAL -> IBADAN\"", map);
+            Assert.Contains("TextView \"Terminal & Destination : JIBOWU -> IBADAN\"", map);
             // Continue Booking and the terminal's marker both lead to the bus list.
             Assert.Equal("BusDisplay", Step(steps, 4)[1]);
             Assert.Equal("BusDisplay", Step(steps, 5)[1]);

@@ -24,15 +24,15 @@ namespace OnlineBooking.Tests
             Assert.Equal("UpcomingTripsActivity", list[1]);
             Assert.Equal(2, list.Count(l => l == "TextView \"Book Now\""));
             Assert.Equal(2, list.Count(l => l == "TextView \"Delete\""));
-            Assert.Contains("TextView \"Terminal & Destination : JIBOWUTERMINALTERMINAL -> IBADANTERMINAL\"", list);
-            Assert.Contains("TextView \"Terminal & Destination : IKEJATERMINALTERMINAL -> BENINTERMINAL\"", list);
+            Assert.Contains("TextView \"Terminal & Destination : JIBOWUTERMINAL -> IBADANTERMINAL\"", list);
+            Assert.Contains("TextView \"Terminal & Destination : IKEJATERMINAL -> BENINTERMINAL\"", list);
             Assert.Contains($"TextView \"Departing Date : {DateTime.Today.AddDays(9):d} \"", list);
             Assert.Equal(2, list.Count(l => l == "toast \"Your upcoming trip has been saved.\""));
             // Book Now searches the first trip's buses and asks YES (the map) or NO (the bus list).
             Assert.Contains("TextView \"Do you like to view our terminal and destination details\"", Phone.Step(steps, "screen", 2));
             var buses = Phone.Step(steps, "screen", 3);
             Assert.Equal("BusDisplay", buses[1]);
-            Assert.Contains($"TextView #go_date \"LAGOS  JIBOWUTERMINALTERMINAL -> IBADANTERMINAL,  Date: {DateTime.Today.AddDays(7):MM/dd/yyyy}\"", buses);
+            Assert.Contains($"TextView #go_date \"LAGOS  JIBOWUTERMINAL -> IBADANTERMINAL,  Date: {DateTime.Today.AddDays(7):MM/dd/yyyy}\"", buses);
             Assert.Contains(buses, l => l.StartsWith("TextView #model_name"));
             Phone.NoCrash(steps);
         }
@@ -151,7 +151,7 @@ namespace OnlineBooking.Tests
             Assert.Equal(2, trips.Count(l => l == "TextView \"View Details\""));
             Assert.Contains(trips, l => l.StartsWith("TextView \"Ticket No : T-") && l.EndsWith("-1-1\""));
             Assert.Contains(trips, l => l.StartsWith("TextView \"Ticket No : T-") && l.EndsWith("-1-2\""));
-            Assert.Contains("TextView \"JIBOWU TERMINAL -> IBADAN\"", trips);
+            Assert.Contains("TextView \"JIBOWU -> IBADAN\"", trips);
             var ticket = Phone.Step(steps, "screen", 1);
             Assert.Equal("MyTripDetails", ticket[1]);
             Assert.Contains("TextView \"Transaction  Successful\"", ticket);
