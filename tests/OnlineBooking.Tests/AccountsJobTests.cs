@@ -245,7 +245,7 @@ namespace OnlineBooking.Tests
             Phone.NoCrash(steps);
         }
 
-        /// <summary>The booking server in-process: each password reset code it texts is typed into the code field.</summary>
+        /// <summary>The booking server in-process: its store, and each password reset code it texts typed into the code field.</summary>
         sealed class CodeServer : IDisposable
         {
             readonly BookingApiServer server = BookingApiServer.Start("http://127.0.0.1:0");

@@ -176,8 +176,6 @@ namespace OnlineBooking.Tests
             $"tap Add new trip\ntap Select State\npick 0\ntap Select Terminal\npick {departure}\ntap Select Destination\npick {destination}\n"
             + $"tap \"{DateTime.Today.AddDays(1):MMMM dd, yyyy}\"\ndate {DateTime.Today.AddDays(daysAhead):yyyy-MM-dd}\n";
 
-        /// <summary>The n-th (from 0) step of that command.</summary>
-
         /// <summary>The booking server in-process, for a test that needs orders on it.</summary>
         sealed class Server : IDisposable
         {
