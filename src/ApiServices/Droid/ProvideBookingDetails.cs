@@ -9,7 +9,7 @@ using System.Threading.Tasks;
 namespace ApiServices.Droid
 {
     /// <summary>
-    /// Fills picker lists; the same list instance is reused across calls.
+    /// Fills picker lists; each call returns a new list instance.
     /// </summary>
     public class ProvideBookingDetails
     {
@@ -23,8 +23,7 @@ namespace ApiServices.Droid
             _MainService = new ProvideMainBookingDetails(_content);
         }
         /// <summary>
-        /// Parsed states go into the shared field, but the method returns only one blank item, so
-        /// callers never receive the states.
+        /// Returns the parsed states in a new list, preceded by one blank item.
         /// </summary>
         public async Task<List<ItemPickModel>> GetAllStates(string Url, HttpMethod _HttpMethod)
         {
@@ -34,11 +33,12 @@ namespace ApiServices.Droid
             List<StatesModel> _StateModel = await _MainService.GetAllStatesByLocalClient(Url, _HttpMethod);
             // The progress dialog is not closed if the fetch throws.
             _Ring.DissmissClassicProgressSpriner();
+            var p = new List<ItemPickModel>();
             if (_StateModel != null)
             {
                 foreach (StatesModel it in _StateModel)
                 {
-                    _ItemPickModel.Add(new ItemPickModel()
+                    p.Add(new ItemPickModel()
                     {
                         Id = it.Id.ToString(),
                         Name = it.Name,
@@ -46,8 +46,7 @@ namespace ApiServices.Droid
                 }
             }
 
-            var p = new List<ItemPickModel>();
-            p.Add(new ItemPickModel()
+            p.Insert(0, new ItemPickModel()
             {
                 Id = "",
                 Name = @" ",
@@ -60,9 +59,8 @@ namespace ApiServices.Droid
         /// </summary>
         public List<ItemPickModel> GetAllDepartureTerminalByStateId(string Url, string[] ID)
         {
-            // Clearing empties the list handed out by an earlier call, because each call returns
-            // the same instance.
-            _ItemPickModel.Clear();
+            // Each call returns a new instance, so lists handed out earlier are left intact.
+            _ItemPickModel = new List<ItemPickModel>();
             for (int i = 1; i <= 14; i++)
             {
                 if (i < 2)
@@ -89,7 +87,7 @@ namespace ApiServices.Droid
         /// </summary>
         public List<ItemPickModel> GetAllDestinationTerminalByDepartureId(string Url, string[] ID)
         {
-            _ItemPickModel.Clear();
+            _ItemPickModel = new List<ItemPickModel>();
             for (int i = 1; i <= 14; i++)
             {
                 if (i < 2)
