@@ -1204,10 +1204,20 @@ namespace ApiServices.Droid
                 HttpWebRequest httpRequest = WebRequest.Create(uri) as HttpWebRequest;
                 httpRequest.Method = "POST";
                 httpRequest.ContentType = "text/json";
-                // Only starts the request, then returns false at once. The booking result is
-                // handled in the callbacks, and the caller never receives it.
-                httpRequest.BeginGetRequestStream(new
-                AsyncCallback(GetRequestStreamCallback), httpRequest);
+                // The body is written and the reply read here, so a 200 reply is parsed and
+                // returned to the caller.
+                Stream postStream = await httpRequest.GetRequestStreamAsync();
+                byte[] byteArray = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Booking).ToString());
+                postStream.Write(byteArray, 0, byteArray.Length);
+                postStream.Close();
+                HttpWebResponse response = (HttpWebResponse)await httpRequest.GetResponseAsync();
+                if (response.StatusCode == System.Net.HttpStatusCode.OK)
+                {
+                    using (StreamReader httpWebStreamReader = new StreamReader(response.GetResponseStream()))
+                    {
+                        return JsonConvert.DeserializeObject<ClassicHeadTerminalModel>(await httpWebStreamReader.ReadToEndAsync());
+                    }
+                }
             }
             catch (System.Exception ex)
             {
@@ -1425,12 +1435,12 @@ namespace ApiServices.Droid
                 // length. Non-ASCII names would otherwise truncate the request or make it fail.
                 request.ContentLength = data.Length;
                 //Get Stream object to write data
-                Stream newStream = request.GetRequestStream();
+                Stream newStream = await request.GetRequestStreamAsync();
                 //Writing the data to the Request Stream
                 newStream.Write(data, 0, data.Length);
                 newStream.Close();
                 //Creating the HttpWebResponse to get response from request
-                HttpWebResponse response = (HttpWebResponse)request.GetResponse();
+                HttpWebResponse response = (HttpWebResponse)await request.GetResponseAsync();
                 if (response.StatusCode == System.Net.HttpStatusCode.OK)
                 {
                     string ssd = response.ToString();
@@ -1566,9 +1576,8 @@ namespace ApiServices.Droid
                         keyValues.Add(Item.SelectedSeats + "_SelectedSeats", Item.SelectedSeats);
                     }
                 }
-                // Any failure while adding the return-leg fields is swallowed, so the booking is
-                // still posted as a one-way trip. Fields added before the failure remain in the
-                // form.
+                // Any failure while adding the return-leg fields is passed to the outer catch, so
+                // the booking is not posted as a one-way trip.
                 try
                 {
                     if (Booking.ReturnRoundTrip != null)
@@ -1603,7 +1612,7 @@ namespace ApiServices.Droid
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception) { throw; }
                 var serialized = JsonConvert.SerializeObject(keyValues);
 
                 var formContent = new FormUrlEncodedContent(keyValues);
@@ -2029,7 +2038,7 @@ namespace ApiServices.Droid
                         keyValues.Add(Item.SelectedSeats + "_SelectedSeats", Item.SelectedSeats);
                     }
                 }
-                // Return-leg failures are swallowed here too, which leaves a one-way form.
+                // Return-leg failures are passed to the outer catch here too, so no one-way form is posted.
                 try
                 {
                     if (Booking.ReturnRoundTrip != null)
@@ -2059,7 +2068,7 @@ namespace ApiServices.Droid
                         }
                     }
                 }
-                catch (Exception) { }
+                catch (Exception) { throw; }
                 var serialized3 = JsonConvert.SerializeObject(keyValues);
 
                 var formContent = new FormUrlEncodedContent(keyValues);
@@ -2583,12 +2592,16 @@ namespace ApiServices.Droid
             }
         }
         /// <summary>
-        /// Only reads the count. The list is left untouched, so clients added by every call stay
-        /// referenced by this static list for the life of the process.
+        /// Disposes every client in the static list and then empties it.
         /// </summary>
         public static void RemoveAllReadClient()
         {
             int n = AllReadClient.Count;
+            foreach (HttpClient client in AllReadClient.ToArray())
+            {
+                client.Dispose();
+            }
+            AllReadClient.Clear();
         }
     }
 }
