@@ -144,12 +144,11 @@ namespace DialogBox.Droid
                         // DatePickerDialog months are zero-based, so March (3) is passed as 2.
                         dialog = new DatePickerDialog(Activity, this, DatePickerFragment.StartDate.Year, DatePickerFragment.StartDate.Month - 1, DatePickerFragment.StartDate.Day);
 
-                        // Builds a date at midnight and sends it through its long date text to get
-                        // a Java Date. Java's Date.Parse has to understand that text, or the
-                        // exception is swallowed.
-                        dialog.DatePicker.MaxDate = Date.Parse(new DateTime(EndDate.Year, EndDate.Month, EndDate.Day).ToLongDateString());
+                        // Builds a date at local midnight and converts it to milliseconds since the
+                        // epoch for the picker bounds.
+                        dialog.DatePicker.MaxDate = new DateTimeOffset(new DateTime(EndDate.Year, EndDate.Month, EndDate.Day)).ToUnixTimeMilliseconds();
 
-                        dialog.DatePicker.MinDate = Date.Parse(new DateTime(StartDate.Year, StartDate.Month, StartDate.Day).ToLongDateString());
+                        dialog.DatePicker.MinDate = new DateTimeOffset(new DateTime(StartDate.Year, StartDate.Month, StartDate.Day)).ToUnixTimeMilliseconds();
 
 
                         // The selected date should lie between MinDate and MaxDate. The picker
@@ -164,7 +163,7 @@ namespace DialogBox.Droid
                         }
                         dialog = new DatePickerDialog(Activity, this, DatePickerFragment.StartDate.Year, DatePickerFragment.StartDate.Month - 1, DatePickerFragment.StartDate.Day);
 
-                        dialog.DatePicker.MinDate = Date.Parse(new DateTime(StartDate.Year, StartDate.Month, StartDate.Day).ToLongDateString());
+                        dialog.DatePicker.MinDate = new DateTimeOffset(new DateTime(StartDate.Year, StartDate.Month, StartDate.Day)).ToUnixTimeMilliseconds();
 
                         dialog.DatePicker.UpdateDate(theSelectedDate.Year, theSelectedDate.Month - 1, theSelectedDate.Day);
                     }
