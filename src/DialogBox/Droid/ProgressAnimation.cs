@@ -14,11 +14,11 @@ namespace DialogBox.Droid
 
         public void PresentSingleAnimation(string title,string message)
         {
-            var progress = ProgressDialog.Show(this, "Please wait...", "Checking account info...", true);
+            var progress = ProgressDialog.Show(Activity, title, message, true);
             new Thread(new ThreadStart(delegate
             {
-                RunOnUiThread(() => Android.Widget.Toast.MakeText(this, "Toast within progress dialog.", Android.Widget.ToastLength.Long).Show());
-                RunOnUiThread(() => progress.Hide());
+                Activity.RunOnUiThread(() => Android.Widget.Toast.MakeText(Activity, "Toast within progress dialog.", Android.Widget.ToastLength.Long).Show());
+                Activity.RunOnUiThread(() => progress.Hide());
             })).Start();
         }
 
