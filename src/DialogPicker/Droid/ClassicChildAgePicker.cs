@@ -141,13 +141,13 @@ namespace DialogPicker.Droid
                 OptionLayout.AddView(new ButtonCreator(_Content).CreateSubStandardButtonv1(add, 513, -1, -2, new[] { 0, 0, 0, 0 }, new[] { 50, 0, 50, 0 }, "+", 45, Color.Gray, Color.Transparent, 0, GravityFlags.Center));
                 add.Gravity = GravityFlags.Center;
 
-                // Plus only stops when the age exactly equals ChildAgeEnd; with start 2 and end 12
+                // Plus stops when another step would pass ChildAgeEnd; with start 2 and end 12
                 // the values run 2, 3, ... 12 and a further tap shows the toast.
                 add.Click += (s, e) =>
                 {
-                    // ChildAgeEnd is parsed with int.Parse on every tap, so a non-integer end
-                    // value throws inside the click handler.
-                    if (SelectedAge != int.Parse(this.PickerSettings.data.ChildAgeEnd))
+                    // ChildAgeEnd is parsed with double.Parse on every tap, matching how
+                    // ChildAgeStart is parsed.
+                    if (SelectedAge + 1 <= double.Parse(this.PickerSettings.data.ChildAgeEnd))
                     { 
                         SelectedAge = SelectedAge + 1;
                     }
@@ -162,7 +162,7 @@ namespace DialogPicker.Droid
                 // limit.
                 remove.Click += (s, e) =>
                 {
-                    if (SelectedAge != int.Parse(this.PickerSettings.data.ChildAgeStart))
+                    if (SelectedAge - 1 >= double.Parse(this.PickerSettings.data.ChildAgeStart))
                     {
                         SelectedAge = SelectedAge - 1;
                     }
