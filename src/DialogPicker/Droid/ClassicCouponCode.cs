@@ -93,6 +93,10 @@ namespace DialogPicker.Droid
                 // Marking the event handled keeps the dialog open while the request runs.
                 e.Handled = true;
             }
+            else
+            {
+                e.Handled = false;
+            }
         }
         public void Propertices(string Title, string Message, string LineR, string LineL, Drawable Icon)
         {
@@ -246,7 +250,15 @@ namespace DialogPicker.Droid
                 // back-key block set.
                 if (CouponResult != null && !string.IsNullOrEmpty(CouponResult) && !string.IsNullOrWhiteSpace(CouponResult))
                 {
-                    var Coupons = JsonConvert.DeserializeObject<ApiServiceModel.Shared.Coupon>(CouponResult);
+                    ApiServiceModel.Shared.Coupon Coupons = null;
+                    try
+                    {
+                        Coupons = JsonConvert.DeserializeObject<ApiServiceModel.Shared.Coupon>(CouponResult);
+                    }
+                    catch (JsonException)
+                    {
+                        Coupons = null;
+                    }
                     if (Coupons != null && Coupons != null)
                     {
                         try
