@@ -33,6 +33,7 @@ namespace DialogPicker.Droid
         {
             _Content = Content;
             _dialog = new Dialog(_Content);
+            _dialog.CancelEvent += (s, e) => Validation.Droid.UIValidateAlert.IsAlertPresented = false;
             _DeviceInterface = new DeviceScreen(_Content);
             IntanciateDialog();
         }
