@@ -86,6 +86,10 @@ namespace DialogPicker.Droid
             {
                 e.Handled = true;
             }
+            else
+            {
+                e.Handled = false;
+            }
         }
         //This property will create the content source
         #region ContentView
