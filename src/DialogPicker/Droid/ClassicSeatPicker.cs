@@ -432,6 +432,7 @@ namespace DialogPicker.Droid
         {
             try
             {
+                if (e != null && e.KeyCode != Keycode.Back) { e.Handled = false; return; }
                 if (e != null) e.Handled = true;
                 // Releases only seats that were picked but never confirmed by Continue, and never
                 // starts a second release while one is running.
@@ -465,8 +466,13 @@ namespace DialogPicker.Droid
                                                 RemoveProgress(buttonInLinearLayout);
                                                 // A released seat gets SeatChoosing attached again,
                                                 // so the rider can select it once more.
+                                                buttonInLinearLayout.Click -= new EventHandler(SeatChoosing);
                                                 buttonInLinearLayout.Click += new EventHandler(SeatChoosing);
                                                 buttonInLinearLayout.SetBackgroundResource(Resource.Drawable.NewAvailableSeat); ;
+                                            }
+                                            else
+                                            {
+                                                RemoveProgress(buttonInLinearLayout);
                                             }
                                         }
                                     }
@@ -601,6 +607,11 @@ namespace DialogPicker.Droid
                             {
                                 var ReturnLayout = AddProgress(seatbtn);
                                 var SeatObject = await GetRandomSeat(AvaSeats.BusTripID, Seat, 0);
+                                if (SeatObject == null)
+                                {
+                                    RemoveProgress(seatbtn);
+                                    return;
+                                }
                                 // A seat counts as taken only when a result came back, the button
                                 // swap worked, and the server answered with neither the booked
                                 // code nor the arrived code.
@@ -644,7 +655,7 @@ namespace DialogPicker.Droid
                                 }
                             }
                         }
-                        else
+                        else if (!IsProcessing)
                         {
                             // Releasing a chosen seat. List, badge and total change only if the
                             // server confirms the release.
@@ -653,6 +664,7 @@ namespace DialogPicker.Droid
                             if (await OnLockSeatSelected(AvaSeats.BusTripID, Seat, 0))
                             {
                                 RemoveProgress(seatbtn);
+                                seatbtn.Click -= SeatChoosing;
                                 seatbtn.Click += SeatChoosing;
                                 seatbtn.Tag = Seat_BusGroupDetails;
                                 seatbtn.SetBackgroundResource(Resource.Drawable.NewAvailableSeat);
@@ -662,6 +674,10 @@ namespace DialogPicker.Droid
                                 E_commerce.Text = TotalAmount.ToString();
                                 var TotalPrice = AvaSeats.BusFareAmount * double.Parse(E_commerce.Text);
                                 Total.Text = "Total to pay: ₦ " + TotalPrice.ToString().DsCurrency();
+                            }
+                            else
+                            {
+                                RemoveProgress(seatbtn);
                             }
                         }
                     }
@@ -687,7 +703,11 @@ namespace DialogPicker.Droid
                                 {
                                     var ReturnLayout = AddProgress(seatbtn);
                                     var SeatObject = await GetRandomSeat(AvaSeats.BusTripID, Seat, 0);
-                                    ToastAlert.Load(page, SeatObject.LockStart.ToLongDateString(), ToastLength.Long, true, Resource.Drawable.ErrorNotice);
+                                    if (SeatObject == null)
+                                    {
+                                        RemoveProgress(seatbtn);
+                                        return;
+                                    }
                                     if (SeatObject != null && ReturnLayout != null && SeatObject.Lockid != new BusGrouping().SeatIsBooked && SeatObject.Lockid != new BusGrouping().BusHaveArrived)
                                     {
                                         RemoveProgress(seatbtn);
@@ -726,13 +746,14 @@ namespace DialogPicker.Droid
                                 ToastAlert.Load(page, "Maximum seat extended.", ToastLength.Long, true, Resource.Drawable.ErrorNotice);
                             }
                         }
-                        else
+                        else if (!IsProcessing)
                         {
                             AddProgress(seatbtn);
                             var GetSeatIsAvailable = SelectedSeats.Where(s => s.SeatNumber == Seat).SingleOrDefault();
                             if (await OnLockSeatSelected(AvaSeats.BusTripID, Seat, 0))
                             {
                                 RemoveProgress(seatbtn);
+                                seatbtn.Click -= SeatChoosing;
                                 seatbtn.Click += SeatChoosing;
                                 seatbtn.Tag = Seat_BusGroupDetails;
                                 seatbtn.SetBackgroundResource(Resource.Drawable.NewAvailableSeat);
@@ -742,6 +763,10 @@ namespace DialogPicker.Droid
                                 E_commerce.Text = TotalAmount.ToString();
                                 var TotalPrice = AvaSeats.BusFareAmount * double.Parse(E_commerce.Text);
                                 Total.Text = "Total to pay: ₦ " + TotalPrice.ToString().DsCurrency();
+                            }
+                            else
+                            {
+                                RemoveProgress(seatbtn);
                             }
                         }
                     }
