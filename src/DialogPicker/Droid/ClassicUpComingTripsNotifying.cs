@@ -85,6 +85,10 @@ namespace DialogPicker.Droid
             {
                 e.Handled = true;
             }
+            else
+            {
+                e.Handled = false;
+            }
         }
 
         /// <summary>
@@ -192,6 +196,7 @@ namespace DialogPicker.Droid
 
         private async void book_Event(object sender, EventArgs e)
         {
+            ClassicProgressDialog _ProgressRing = null;
             try
             {
                 var _Sender = sender;
@@ -214,7 +219,7 @@ namespace DialogPicker.Droid
                         // both calls must keep using the same formatting.
                         DateTime dtrip = DateTime.Parse(xtrip[3]);
 
-                        var _Ring = new ClassicProgressDialog(_Content, new DevelopmentSettingsmsg().Searchingforbuses);
+                        var _Ring = _ProgressRing = new ClassicProgressDialog(_Content, new DevelopmentSettingsmsg().Searchingforbuses);
                         _Ring.PresentClassicProgressSpriner();
 
                         // Get the number of seats available on a trip
@@ -336,6 +341,10 @@ namespace DialogPicker.Droid
             }
             catch (Exception ex)
             {
+                if (_ProgressRing != null)
+                {
+                    try { _ProgressRing.DissmissClassicProgressSpriner(); } catch (Exception) { }
+                }
                 var _Ring = new ClassicSingleAlert(_Content);
                 _Ring.Propertices("No schedule available", "Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08000000000", "Retry", null);
                 _Ring.PresentClassicDoubleAlert();
