@@ -34,6 +34,7 @@ namespace DialogPicker.Droid
 		int FontSize;
 		ListView PickListView;
 		string Title;
+		bool _noTitleRequested;
 
 		public ItemPicker(Activity content, string _Title)
 		{
@@ -61,7 +62,11 @@ namespace DialogPicker.Droid
 			{
 				// Android needs window features requested before any content is set, so this must
 				// run before SetDialogInterface calls SetContentView.
-				_dialog.Window.RequestFeature(WindowFeatures.NoTitle); // Set Title in View
+				if (!_noTitleRequested)
+				{
+					_dialog.Window.RequestFeature(WindowFeatures.NoTitle); // Set Title in View
+					_noTitleRequested = true;
+				}
 				SetDialogInterface();
 			}
 			catch (Exception ex)
@@ -234,6 +239,7 @@ namespace DialogPicker.Droid
 				if (_dialog != null)
 				{
 					_dialog.Show();
+					OnPresentPicker(this, EventArgs.Empty);
 				}
 			}
 			catch (Exception)
