@@ -49,13 +49,14 @@ namespace InterfaceCreator.Droid
                 _ListView.AlwaysDrawnWithCacheEnabled = true;
                 _ListView.ScrollBarStyle = ScrollbarStyles.OutsideOverlay;
 
-                // The check is set before the adapter is attached.
-                _ListView.SetItemChecked(ItemChecked, IsItemChecked);
+                // The choice mode is set before the adapter is attached; the check after it.
+                _ListView.ChoiceMode = ChoiceMode;
                 _ListView.FastScrollEnabled = fastScrolling;
                 _ListView.SetBackgroundColor(TxtBKColor);
                 _ListView.SetPadding(iPadding[0], iPadding[1], iPadding[2], iPadding[3]);
                 // Each DeviceScreen call builds a new instance to read one dimension.
                 _ListView.Adapter = new ListViewAdapterCreator(_Activity, ITEMS, new int[] { new DeviceScreen(_Activity).FScreenWith, new DeviceScreen(_Activity).FScreenHeight });
+                _ListView.SetItemChecked(ItemChecked, IsItemChecked);
                 // Scrolls back to the first item every time the list is set up.
                 _ListView.SetSelection(0);
 
