@@ -148,8 +148,15 @@ namespace NetworkConnections.Droid
        public static bool CheckNet()
 
         {
-            int desc;
-            return InternetGetConnectedState(out desc, 0);
+            try
+            {
+                int desc;
+                return InternetGetConnectedState(out desc, 0);
+            }
+            catch (Exception)
+            {
+                return false;
+            }
         } 
         /// <summary>
         /// Counts only interfaces that are up, not loopback or tunnel, and have both received and
@@ -299,10 +306,16 @@ namespace NetworkConnections.Droid
             Prog.PresentProgressbar();
            
 
-            if (new Ping().Send("www.google.com").Status == IPStatus.Success)
+            try
             {
-                Prog.DismissProgressbar();
-                return true;
+                if (new Ping().Send("www.google.com").Status == IPStatus.Success)
+                {
+                    Prog.DismissProgressbar();
+                    return true;
+                }
+            }
+            catch (Exception)
+            {
             }
             Prog.DismissProgressbar();
             return false;
@@ -323,7 +336,7 @@ namespace NetworkConnections.Droid
             {
                 Prog.PresentProgressbar();
 
-               WebRequest.Create(urlToCheck).GetResponse();
+               WebRequest.Create(urlToCheck).GetResponse().Dispose();
 
             }
 
