@@ -111,10 +111,11 @@ namespace PELVETEC.OnlineBooking.Android
                 // Changing its color or stroke later changes both rows.
                 _tvWhite.Background = Border_forAbout;
                 // Touch is raised for every motion event (down, move, up), not just once per tap.
-                // A single tap can therefore call OpenAppRating more than once.
+                // Only the up event calls OpenAppRating, so a single tap opens it once.
                 _tvWhite.Touch += (object cc, View.TouchEventArgs b) =>
                 {
-                    Validation.Droid.UIValidation.OpenAppRating(this);
+                    if (b.Event.Action == MotionEventActions.Up)
+                        Validation.Droid.UIValidation.OpenAppRating(this);
 
                 };
                 // Order of AddView calls is the on-screen order: the two action rows first, then
@@ -123,11 +124,12 @@ namespace PELVETEC.OnlineBooking.Android
 
                 _tvWhite = (_DisplayCreatorWhite.SetSubStandardTextView(new TextView(this), 3, -1, -1, new int[] { 0, 0, 0, 0 }, new int[] { 15, 18, 15, 18 }, Color.Black, 20, Color.Transparent, 0, "Like us on Facebook", TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Left));
                 _tvWhite.Background = Border_forAbout;
-                // Like the rating row, this is a Touch handler, so one tap can start the intent
-                // more than once. Failures such as a bad URI or no app able to view it are
+                // Like the rating row, this Touch handler acts only on the up event, so one tap
+                // starts the intent once. Failures such as a bad URI or no app able to view it are
                 // swallowed, and the screen stays open.
                 _tvWhite.Touch += (object cc, View.TouchEventArgs b) =>
                 {
+                    if (b.Event.Action != MotionEventActions.Up) return;
                     try
                     {
                         string url = "https://www.facebook.com/ExampleTransitPage/?fref=ts";
