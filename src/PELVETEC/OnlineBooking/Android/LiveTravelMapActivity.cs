@@ -20,6 +20,7 @@ using InterfaceCreator.Droid;
 using NetworkConnections.Droid;
 using ObjectEvents.Droid;
 using System;
+using System.Linq;
 using System.Net.Http;
 using System.Threading.Tasks;
 using Validation.Droid;
@@ -285,12 +286,12 @@ namespace PELVETEC.OnlineBooking.Android
         {
             string unit = " Km";
 
-            // Under 1 the value is recomputed through Distance with the unit from
-            // ClassicGEOLocationMeasure and labelled Meters. At 1 or more the caller's value is
+            // Under 1 the value is recomputed in kilometres through Distance and shown in
+            // Meters. At 1 or more the caller's value is
             // shown unchanged with " Km". For example, 12.345 becomes "12.3 Km".
             if (distance < 1)
             {
-                distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().NauticalMiles);
+                distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().Kilometers) * 1000;
                 unit = " Meters";
             }
 
@@ -689,9 +690,9 @@ namespace PELVETEC.OnlineBooking.Android
                                             _ClassictTicRootObject = await new UIValidation().SetGoogleApi(Link);
                                         }
 
-                                        // Any status other than ZERO_RESULTS is accepted here, and
-                                        // the first result's coordinates become Destination.
-                                        if (_ClassictTicRootObject != null && !_ClassictTicRootObject.status.Equals("ZERO_RESULTS"))
+                                        // Any status other than ZERO_RESULTS with at least one result
+                                        // is accepted here, and the first result's coordinates become Destination.
+                                        if (_ClassictTicRootObject != null && !_ClassictTicRootObject.status.Equals("ZERO_RESULTS") && _ClassictTicRootObject.results != null && _ClassictTicRootObject.results.Any())
                                         {
                                             Destination = new global::Android.Gms.Maps.Model.LatLng(_ClassictTicRootObject.results[0].geometry.location.lat, _ClassictTicRootObject.results[0].geometry.location.lng);
                                             SetTracking1(_LinearLayout);
