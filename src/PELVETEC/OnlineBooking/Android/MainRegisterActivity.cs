@@ -590,7 +590,6 @@ namespace PELVETEC.OnlineBooking.Android
 
                 Confirmpassword.Background = ShapeTxt1;
                 Confirmpassword.InputType = global::Android.Text.InputTypes.ClassNumber | global::Android.Text.InputTypes.NumberVariationNormal;
-                Confirmpassword.TextChanged += PhoneNumber_change;
                 Confirmpassword.InputType = global::Android.Text.InputTypes.ClassText | global::Android.Text.InputTypes.TextVariationVisiblePassword;
                 Confirmpassword.TransformationMethod = global::Android.Text.Method.PasswordTransformationMethod.Instance;
                 Confirmpassword.SetImeActionLabel("Next", global::Android.Views.InputMethods.ImeAction.Done);
@@ -603,13 +602,14 @@ namespace PELVETEC.OnlineBooking.Android
 
                 password.Background = ShapeTxt1;
                 password.InputType = global::Android.Text.InputTypes.ClassNumber | global::Android.Text.InputTypes.NumberVariationNormal;
-                password.TextChanged += PhoneNumber_change;
                 password.InputType = global::Android.Text.InputTypes.ClassText | global::Android.Text.InputTypes.TextVariationVisiblePassword;
                 password.TransformationMethod = global::Android.Text.Method.PasswordTransformationMethod.Instance;
                 password.SetImeActionLabel("Register", global::Android.Views.InputMethods.ImeAction.Done);
                 password.ImeOptions = global::Android.Views.InputMethods.ImeAction.Done;
                 password.EditorAction += async (object v, TextView.EditorActionEventArgs actionId) =>
                 {
+                    try
+                    {
                     if ((actionId.Event != null && actionId.Event.KeyCode == global::Android.Views.Keycode.Enter) ||
                     actionId.ActionId == global::Android.Views.InputMethods.ImeAction.Done)
                     {
@@ -625,6 +625,10 @@ namespace PELVETEC.OnlineBooking.Android
                         {
                             ToastAlert.Load(this, "All fields are mandatory.", ToastLength.Long, true, Resource.Drawable.IconReg);
                             return;
+                        }
+                        else if (password.Text != Confirmpassword.Text)
+                        {
+                            ToastAlert.Load(this, "Password and confirm password do not match.", ToastLength.Long, true, Resource.Drawable.IconReg);
                         }
                         else if(ValidationPhoneNumber(nkphonenumber))
                         {
@@ -742,6 +746,11 @@ namespace PELVETEC.OnlineBooking.Android
 
                                 }
                             }
+                            else if (!(result is ApiServiceModel.Shared.Profile))
+                            {
+                                _Ring.DissmissClassicProgressSpriner();
+                                ToastAlert.Load(this, "Your profile has not been save. check internet connection.", ToastLength.Long, true, Resource.Drawable.IconReg);
+                            }
                             else
                             {
                                 _Ring.DissmissClassicProgressSpriner();
@@ -755,6 +764,10 @@ namespace PELVETEC.OnlineBooking.Android
 
 
 
+                    }
+                    }
+                    catch (Exception)
+                    {
                     }
                 };
 
@@ -827,6 +840,12 @@ namespace PELVETEC.OnlineBooking.Android
                        || (string.IsNullOrEmpty(dateOfBirth.PrivateImeOptions)) || (string.IsNullOrWhiteSpace(dateOfBirth.PrivateImeOptions)) || (string.IsNullOrEmpty(dateOfmonth.PrivateImeOptions)) || (string.IsNullOrWhiteSpace(dateOfmonth.PrivateImeOptions)))
                         {
                             ToastAlert.Load(this, "All fields are mandatory.", ToastLength.Long, true, Resource.Drawable.IconReg);
+                            return;
+                        }
+
+                        if (password.Text != Confirmpassword.Text)
+                        {
+                            ToastAlert.Load(this, "Password and confirm password do not match.", ToastLength.Long, true, Resource.Drawable.IconReg);
                             return;
                         }
 
@@ -1045,6 +1064,12 @@ namespace PELVETEC.OnlineBooking.Android
                             return;
                             }
 
+                        }
+
+                        if (!(result is ApiServiceModel.Shared.Profile))
+                        {
+                            ToastAlert.Load(this, "Your profile has not been save. check internet connection.", ToastLength.Long, true, Resource.Drawable.IconReg);
+                            return;
                         }
 
                         ToastAlert.Load(this, "We found your phone number as one of our exiting customer. Login", ToastLength.Long, true, Resource.Drawable.IconReg);
