@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Android.Gms.Maps.Model
 {
-    /// <summary>A point in degrees. Unlike the library's, Latitude and Longitude can be set.</summary>
+    /// <summary>A point in degrees.</summary>
     public class LatLng : Java.Lang.Object
     {
         public LatLng(double latitude, double longitude)
@@ -14,8 +14,8 @@ namespace Android.Gms.Maps.Model
             Longitude = longitude >= -180 && longitude < 180 ? longitude : ((longitude - 180) % 360 + 360) % 360 - 180;
         }
 
-        public double Latitude { get; set; }
-        public double Longitude { get; set; }
+        public double Latitude { get; }
+        public double Longitude { get; }
 
         public override bool Equals(object obj) => obj is LatLng other && other.Latitude == Latitude && other.Longitude == Longitude;
         public override int GetHashCode() => HashCode.Combine(Latitude, Longitude);

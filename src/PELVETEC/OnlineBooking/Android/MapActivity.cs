@@ -330,12 +330,13 @@ namespace PELVETEC.OnlineBooking.Android
             cmdAccept1.Background = (shap1);
             cmdAccept1.Click += async delegate
             {
+                ClassicProgressFrame clsframe = null;
                 try
                 {
                     // Zooms to the terminal at level 16 before the bus search. map must already be
                     // set by OnMapReady, otherwise this throws into the catch.
                     map.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(location, 16));
-                    ClassicProgressFrame clsframe = new ClassicProgressFrame(this);
+                    clsframe = new ClassicProgressFrame(this);
                     clsframe.Propertices(new DevelopmentSettingsmsg().Searchingforbuses);
                     clsframe.PresentClassicProgress();
 
@@ -403,8 +404,9 @@ namespace PELVETEC.OnlineBooking.Android
                 }
                 catch (Exception )
                 {
-                    // On any exception, the progress frame is not dismissed here. Only the alert
-                    // is shown.
+                    // On any exception, the progress frame is dismissed if it was created, then
+                    // the alert is shown.
+                    try { clsframe?.DissmissClassicProgress(); } catch (Exception ) { }
                     ClassicSingleAlert mRInfo = new ClassicSingleAlert(this);
                     mRInfo.Propertices("No schedule available", "Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08000000000", "Retry",null);
                     mRInfo.PresentClassicDoubleAlert();
@@ -491,11 +493,11 @@ namespace PELVETEC.OnlineBooking.Android
         {
             string value = " Km,";
 
-            // Below 1, the distance is computed again with the NauticalMiles measure and the unit
-            // label changes. The caller's value is only used to choose the branch.
+            // Below 1, the distance is computed again in kilometres and shown in metres. The
+            // caller's value is only used to choose the branch.
             if (distance < 1)
             {
-                distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().NauticalMiles);
+                distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().Kilometers) * 1000;
                 value = " Meters,";
             }
             // "{0:0.0}" rounds to one decimal. For example, 12.345 with " Km," gives "...terminal:
@@ -513,7 +515,7 @@ namespace PELVETEC.OnlineBooking.Android
 
             if (distance < 1)
             {
-                distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().NauticalMiles);
+                distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().Kilometers) * 1000;
                 value = " Meters,";
             }
             // Same rounding and labelling as FormatDistance; only the leading text differs.
@@ -569,6 +571,7 @@ namespace PELVETEC.OnlineBooking.Android
 
         private async void MapOnMarkerClick(object sender, GoogleMap.MarkerClickEventArgs markerClickEventArgs)
         {
+            ClassicProgressFrame clsframe = null;
             try
             {
                 // Handled = true suppresses the map's default marker behaviour, such as centring
@@ -577,7 +580,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                 var marker = markerClickEventArgs.Marker;
                 map.AnimateCamera(CameraUpdateFactory.NewLatLngZoom(marker.Position, 16));
-                ClassicProgressFrame clsframe = new ClassicProgressFrame(this);
+                clsframe = new ClassicProgressFrame(this);
                 clsframe.Propertices(new DevelopmentSettingsmsg().Searchingforbuses);
                 clsframe.PresentClassicProgress();
 
@@ -637,8 +640,9 @@ namespace PELVETEC.OnlineBooking.Android
             }
             catch (Exception )
             {
-                // As in the button handler, the catch shows the alert without dismissing the
-                // progress frame.
+                // As in the button handler, the catch dismisses the progress frame if it was
+                // created, then shows the alert.
+                try { clsframe?.DissmissClassicProgress(); } catch (Exception ) { }
                 ClassicSingleAlert mRInfo = new ClassicSingleAlert(this);
                 mRInfo.Propertices("No schedule available", "Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08000000000", "Retry",null);
                 mRInfo.PresentClassicDoubleAlert();
@@ -721,8 +725,8 @@ namespace PELVETEC.OnlineBooking.Android
                     pl = map.AddPolyline(Line);
 
                     map.MyLocationChange += async (object s, GoogleMap.MyLocationChangeEventArgs e) => {
-                        // The LatLng is created on the first fix and then updated in place, so the
-                        // my-location handler always reads the latest values.
+                        // A new LatLng is created on every fix, so the my-location handler always
+                        // reads the latest values.
                         if (Currentlocation == null)
                         {
                             Currentlocation = new LatLng(e.Location.Latitude, e.Location.Longitude);
@@ -730,13 +734,12 @@ namespace PELVETEC.OnlineBooking.Android
                         }
                         else
                         {
-                            Currentlocation.Latitude = e.Location.Latitude;
-                            Currentlocation.Longitude = e.Location.Longitude;
+                            Currentlocation = new LatLng(e.Location.Latitude, e.Location.Longitude);
 
                         }
-                        // Removes only the polyline held in pl. After a routed draw, that is the
-                        // last segment of the route.
-                        pl.Remove();
+                        // Removes the placeholder polyline held in pl, only before the route is
+                        // requested.
+                        if (!IsMapRoad) pl.Remove();
                         try
                         {
                             // IsMapRoad is captured by the lambda and set before the first await.
