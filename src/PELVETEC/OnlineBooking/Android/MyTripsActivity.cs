@@ -857,6 +857,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// </summary>
         private async  void DisplayAlltrip(LinearLayout _LinearLayout, List<TripsAds> AllTrips)
         {
+            ClassicProgressDialog _Ring = null;
             try
             {
                 if (_LinearLayout != null)
@@ -890,7 +891,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // this method, so it is null until the method has once reached the end with a
                 // non-empty list. A null container throws at the next line and is dropped by the
                 // catch.
-                ClassicProgressDialog _Ring = new ClassicProgressDialog(this, "Loading Trips. Please wait....");
+                _Ring = new ClassicProgressDialog(this, "Loading Trips. Please wait....");
 
                 _LinearLayout.BaselineAligned = false; _LinearLayout.SetGravity(GravityFlags.Left);
                 _LinearLayout.Orientation = Orientation.Vertical;
@@ -1123,6 +1124,7 @@ namespace PELVETEC.OnlineBooking.Android
             catch (Exception ex)
             {
                 var Message = ex.Message;
+                if (_Ring != null) { _Ring.DissmissClassicProgressSpriner(); }
             }
         }
 
@@ -1255,6 +1257,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// </summary>
         private  async void ScanQR(object sender, EventArgs er)
         {
+            ClassicProgressDialog _Ring = null;
             try
             {
                 bool IsAble = false;
@@ -1262,7 +1265,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // The trip comes back from the JSON stored in the badge's PrivateImeOptions when
                 // the card was built.
                 var Trips = JsonConvert.DeserializeObject<ApiServiceModel.Shared.Trips>((sender as TextView).PrivateImeOptions);
-                ClassicProgressDialog _Ring = new ClassicProgressDialog(this, "Please wait....");
+                _Ring = new ClassicProgressDialog(this, "Please wait....");
                 _Ring.PresentClassicProgressSpriner();
 
                  // The payment status and the image are fetched one after the other, both keyed by
@@ -1315,6 +1318,7 @@ namespace PELVETEC.OnlineBooking.Android
             }
             catch (Exception ex)
             {
+                if (_Ring != null) { _Ring.DissmissClassicProgressSpriner(); }
                 ClassicSingleAlert AlertHotLine = new ClassicSingleAlert(this);
                 AlertHotLine.Propertices("Notification", "An error has occur. Please call our support desk on 07000000000 for further assistance.", "Ok", null);
                 AlertHotLine.PresentClassicDoubleAlert(); ;
