@@ -247,7 +247,7 @@ namespace PELVETEC.OnlineBooking.Android
                     }
                 }
                 // The timer stops only when at least one terminal was found. With none, IsOnMath
-                // stays true, so later ticks skip the distance pass.
+                // is cleared, so later ticks run the distance pass again.
                 if (this.MainRoutesForLocationBooking != null && this.MainRoutesForLocationBooking.Count > 0)
                 {
                     this.RunOnUiThread(() =>
@@ -260,6 +260,8 @@ namespace PELVETEC.OnlineBooking.Android
                         this.TimerAction = DateTime.Now;
                     });
                 }
+                else
+                    this.IsOnMath = false;
             }
         }
     }
