@@ -307,7 +307,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // empty string.
                 string[] sm = new UIValidation().RetriveUserProfile();
                 // Both sides are upper-cased, so the text test ignores case.
-                if (sm != null && sm.Length >= 4 && sm[3] != null && sm[3].ToUpper().Contains("Male".ToUpper()))
+                if (sm != null && sm.Length >= 4 && sm[3] != null && sm[3].ToUpper().Contains("Female".ToUpper()))
                 {
                     buttonImage.SetImageResource(Resource.Drawable.femaleimage);
                 }
