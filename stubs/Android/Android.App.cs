@@ -37,6 +37,7 @@ namespace Android.App
 
         public Intent Intent { get; set; }
         public bool IsFinishing { get; internal set; }
+        public bool IsDestroyed => State == Stage.Destroyed;
         /// <summary>The view tree given to SetContentView (null before).</summary>
         public View ContentView { get; private set; }
         /// <summary>The view that has the focus in this activity's tree, or null.</summary>

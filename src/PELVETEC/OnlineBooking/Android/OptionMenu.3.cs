@@ -26,6 +26,8 @@ namespace PELVETEC.OnlineBooking.Android
 {
     public partial class OptionMenu : AppCompatActivity
     {
+        private Timer advertSlideTimer;
+
         private void LiveTravllingMap(object sender, EventArgs e)
         {
             // The booking client state is cleared before this screen opens. The same call is made
@@ -271,13 +273,15 @@ namespace PELVETEC.OnlineBooking.Android
                 }
                 else
                 {
-                    LoadMainPage(_MainBodyLayout);
+                    _MainBodyLayout.RemoveAllViews();
+                    LoadMainPage(_MainBodyLayout, _MainBodyLayout);
                 }
             }
         }
 
         private async void ScanQR(object sender, EventArgs er)
         {
+            ClassicProgressDialog _Ring = null;
             try
             {
                 bool IsAble = false;
@@ -286,7 +290,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // sender must be a TextView that carries a serialized Trips object. A missing or
                 // invalid value falls through to the catch block.
                 Trips Trips = JsonConvert.DeserializeObject<Trips>((sender as TextView).PrivateImeOptions);
-                ClassicProgressDialog _Ring = new ClassicProgressDialog(this, "Please wait....");
+                _Ring = new ClassicProgressDialog(this, "Please wait....");
                 _Ring.PresentClassicProgressSpriner();
                 object GetInterSwitchPost = await new ProvideMainBookingDetails(this).GetUniverserlPaymentStatus(new ApiClientDevelopmentSettingsUrl().CurrentOnlinePaymentStatusUrl, Trips.RefNumber, Trips.Phone, HttpMethod.Post);
                 byte[] imageBytes = await new ProvideMainBookingDetails(this).DownloadImageAsync(Trips.RefNumber, 180d, 180d);
@@ -320,6 +324,7 @@ namespace PELVETEC.OnlineBooking.Android
             }
             catch (Exception)
             {
+                _Ring?.DissmissClassicProgressSpriner();
                 ClassicSingleAlert alert = new ClassicSingleAlert(this);
                 alert.Propertices("Notification", "An error has occur. Kindly call our support desk on 08000000000", "Ok", null);
                 alert.PresentClassicDoubleAlert();
@@ -395,9 +400,18 @@ namespace PELVETEC.OnlineBooking.Android
                 // it reaches the image count and is then incremented, so after a wrap the first
                 // page shown is item 1.
                 Timer slideTimer = new Timer { Interval = 6000d };
+                advertSlideTimer?.Stop();
+                advertSlideTimer?.Dispose();
+                advertSlideTimer = slideTimer;
                 slideTimer.Start();
                 slideTimer.Elapsed += (s, e) =>
                 {
+                    if (IsFinishing || IsDestroyed)
+                    {
+                        slideTimer.Stop();
+                        slideTimer.Dispose();
+                        return;
+                    }
                     if (imageValue >= imageCount)
                     {
                         imageViewer.RefreshDrawableState();
