@@ -26,10 +26,12 @@ namespace PELVETEC.OnlineBooking.Android
             try
             {
                 // The checks await network calls, so the whole body runs as an async lambda on the
-                // UI thread. An exception thrown after the first await does not reach the catch
-                // below, because that catch only covers scheduling the lambda.
+                // UI thread. An exception thrown after the first await is handled inside the lambda,
+                // because the catch below only covers scheduling the lambda.
                 RunOnUiThread(async () =>
                 {
+                    try
+                    {
                     // The null check guards only this call. The later AddView on the same layout
                     // still needs a non-null layout.
                     if (_LinearLayout != null) _LinearLayout.RemoveAllViews();
@@ -270,6 +272,8 @@ namespace PELVETEC.OnlineBooking.Android
                         viewBody.RemoveAllViews();
                         UsedLocation(null, null);
                     }
+                    }
+                    catch (Exception ex) { this.OnBackPressed(); }
 
                 });
             }
