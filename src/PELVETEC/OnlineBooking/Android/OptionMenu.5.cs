@@ -336,9 +336,13 @@ namespace PELVETEC.OnlineBooking.Android
                 {
                     Secondt.Stop();
                 }
-                // Each call builds a new timer and assigns it to Ft; the previous Ft is not
-                // stopped here, only Secondt is. Updatelocation stops Ft before calling StartTimer
-                // again, so that ordering keeps at most one ticking timer from that path.
+                if (Ft != null)
+                {
+                    Ft.Stop();
+                }
+                IsAllowPush = false;
+                // Each call builds a new timer and assigns it to Ft; the previous Ft and Secondt
+                // are stopped here first, so at most one timer keeps ticking.
                 Ft = new System.Timers.Timer();
                 // Elapsed runs on a thread-pool thread about once a second. View changes below
                 // must go through RunOnUiThread, or be done in methods that do so themselves.
@@ -359,7 +363,7 @@ namespace PELVETEC.OnlineBooking.Android
                             IsAllowPush = false;
                             if (InviteFriends != null)
                             {
-                                InviteFriends.Visibility = ViewStates.Invisible;
+                                RunOnUiThread(() => InviteFriends.Visibility = ViewStates.Invisible);
                             }
                             AddWifi(viewBody);
                             return;
@@ -378,7 +382,7 @@ namespace PELVETEC.OnlineBooking.Android
                         #region HideSkipButton
                         if (InviteFriends != null)
                         {
-                            InviteFriends.Visibility = ViewStates.Invisible;
+                            RunOnUiThread(() => InviteFriends.Visibility = ViewStates.Invisible);
                         }
                         #endregion
 
@@ -476,6 +480,7 @@ namespace PELVETEC.OnlineBooking.Android
                     }
                     catch (Exception GpsEx)
                     {
+                        SeachingStates = false;
                         // Errors from GPS or geocoding are shown as a toast on every failing tick,
                         // and the timer keeps running.
                         ToastAlert.Load(this, GpsEx.Message, ToastLength.Long, true, Resource.Drawable.Error);
@@ -615,8 +620,7 @@ namespace PELVETEC.OnlineBooking.Android
                         {
                             Ft.Interval = 1000;
                             Ft.Stop();
-                            // StartTimer creates a fresh Ft, and the old timer was stopped just
-                            // above. On the other failure branches here Ft is not stopped first.
+                            // StartTimer stops the old Ft and creates a fresh one.
                             StartTimer();
                         }
                     }
