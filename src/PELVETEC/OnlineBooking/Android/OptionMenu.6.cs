@@ -33,8 +33,8 @@ namespace PELVETEC.OnlineBooking.Android
         /// <summary>
         /// Fills the route list for one departing terminal, then builds the filter row, the date
         /// field and the back button, and starts the one-second route timer. If loading fails, or
-        /// CompareRoutes rejects the result, it calls itself again with the same arguments and no
-        /// delay. It returns true only after such a retry chain ends, and false if an exception
+        /// CompareRoutes rejects the result, it waits one second and, unless the activity is
+        /// finishing, calls itself again with the same arguments. It returns true only after such a retry chain ends, and false if an exception
         /// escapes.
         /// </summary>
         private async Task<bool> PullAllRoutes(string SingleDepartingTerminal, int Id)
@@ -180,9 +180,9 @@ namespace PELVETEC.OnlineBooking.Android
                         Secondt.Elapsed += Dispatcher_Tick;
                         Secondt.Start();
                     }
-                    else await PullAllRoutes(SingleDepartingTerminal, Id);
+                    else { await Task.Delay(1000); if (!IsFinishing) await PullAllRoutes(SingleDepartingTerminal, Id); }
                 }
-                else await PullAllRoutes(SingleDepartingTerminal, Id);
+                else { await Task.Delay(1000); if (!IsFinishing) await PullAllRoutes(SingleDepartingTerminal, Id); }
                 return true;
             }
             catch (Exception ex)
@@ -564,15 +564,15 @@ namespace PELVETEC.OnlineBooking.Android
 
         /// <summary>
         /// Builds the "Distance to the Terminal" label with one decimal. For example, 12.34 gives
-        /// "12.3 Km,". Below 1.0 the distance is recomputed with the NauticalMiles unit and labeled
-        /// " M,". Any error gives an empty string.
+        /// "12.3 Km,". Below 1.0 the distance is recomputed in kilometres, shown in metres and
+        /// labeled " M,". Any error gives an empty string.
         /// </summary>
         private string FormatDistance1(double distance, double lat1, double lon1, double lat2, double lon2)
         {
             try
             {
                 string distanceRepresentation = " Km,";
-                if (distance < 1.0) { distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().NauticalMiles); distanceRepresentation = " M,"; }
+                if (distance < 1.0) { distance = Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().Kilometers) * 1000; distanceRepresentation = " M,"; }
                 return "Distance to the Terminal: " + string.Format("{0:0.0}{1}", distance, distanceRepresentation);
             }
             catch (Exception ex)
