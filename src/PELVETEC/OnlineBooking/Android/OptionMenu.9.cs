@@ -27,7 +27,7 @@ namespace PELVETEC.OnlineBooking.Android
     {
         #region Properties
         /// <summary>
-        /// Fills the given layout with one bordered card per pending upcoming trip, or falls back
+        /// Fills the given layout with one bordered card per stored upcoming trip, or falls back
         /// to the closest-terminals view when there are no stored trips or a terminals request is
         /// set. Any exception is swallowed, so a failure leaves the layout as it was at that point.
         /// </summary>
@@ -43,10 +43,9 @@ namespace PELVETEC.OnlineBooking.Android
                     List<tripDetails> _TripEntries = new UIValidation().GetAllUpcomingTrip();
                     if (_TripEntries != null && _TripEntries.Count > 0)
                     {
-                        // Only trips whose Status is exactly "Pending" are shown, so the later
-                        // StartsWith("Active") branches and the "Not Active" badge are reached
-                        // only for statuses that also match this filter.
-                        List<tripDetails> _TripEntriesView = _TripEntries.Where(x => x.Status == "Pending").ToList();
+                        // Every stored upcoming trip is shown, and its Status chooses the badge
+                        // and the action buttons built below.
+                        List<tripDetails> _TripEntriesView = _TripEntries.ToList();
                         if (HeaderLocation != null)
                         {
                             this.HeaderLocation.Text = "Upcoming Trips";
@@ -186,9 +185,7 @@ namespace PELVETEC.OnlineBooking.Android
                                 _RowOne.AddView((new ViewCreator(this)).CreateStandardLinearLayout(_BoxOne, Orientation.Horizontal, 14812 + _columnCount, -1, -2, new int[4], new int[4], global::Android.Graphics.Color.Transparent, 0));
 
                                 TextView _CancelBtn = new TextView(this);
-                                // A trip that is not Pending gets a Delete button. Because of the
-                                // Pending filter above, this branch runs only for statuses that
-                                // equal "Pending" without starting with it, which is none.
+                                // A trip that is not Pending gets a Delete button.
                                 if (!_trip.Status.StartsWith("Pending"))
                                 {
                                     _BookNowBtn = new TextView(this);
@@ -282,6 +279,9 @@ namespace PELVETEC.OnlineBooking.Android
             {
                 this.RunOnUiThread(async () =>
                 {
+                    ClassicProgressDialog _Ring = null;
+                    try
+                    {
                     // Resetting this flag before the searches lets an alert be shown again for
                     // this booking attempt.
                     UIValidateAlert.IsAlertPresented = false;
@@ -303,7 +303,7 @@ namespace PELVETEC.OnlineBooking.Android
                         // earlier field contained a comma.
                         UpcomingTrip.Date = (xtrip[3]);
 
-                        ClassicProgressDialog _Ring = new ClassicProgressDialog(this, new DevelopmentSettingsmsg().Searchingforbuses);
+                        _Ring = new ClassicProgressDialog(this, new DevelopmentSettingsmsg().Searchingforbuses);
                         _Ring.PresentClassicProgressSpriner();
 
                         // Any open alerts are dismissed so they do not sit over the progress ring.
@@ -417,6 +417,15 @@ namespace PELVETEC.OnlineBooking.Android
                             _Ring.DissmissClassicProgressSpriner();
                             ToastAlert.Load(this, "Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08001234567.", ToastLength.Long, true);
                         }
+                    }
+                    }
+                    catch (System.Exception)
+                    {
+                        if (_Ring != null)
+                        {
+                            _Ring.DissmissClassicProgressSpriner();
+                        }
+                        ToastAlert.Load(this, "Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08001234567.", ToastLength.Long, true);
                     }
                 }
                 );
