@@ -230,15 +230,19 @@ namespace PELVETEC.OnlineBooking.Android
 
         /// <summary>
         /// Opens the drawer from the start edge, which is the left in left-to-right layouts. It
-        /// then reruns the internet check so the fields and trip message reflect the current
-        /// connection each time the menu is shown.
+        /// then reruns the internet check so the trip message reflects the current connection
+        /// each time the menu is shown, keeping the reference and date the user has typed.
         /// </summary>
         void ViewLeftMenu(object sender, EventArgs e)
         {
             try
             {
                 drawerLayout.OpenDrawer(global::Android.Support.V4.View.GravityCompat.Start);
+                string typedReference = RefrenceCode?.Text;
+                string typedDate = Datepicker?.Text;
                 SetViewAvailableInternet();
+                RefrenceCode?.Text = typedReference;
+                Datepicker?.Text = typedDate;
             }
             catch (Exception exV)
             {
