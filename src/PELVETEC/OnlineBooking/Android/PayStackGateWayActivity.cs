@@ -359,8 +359,13 @@ namespace PELVETEC.OnlineBooking.Android
                 // DateTime.Now is local wall-clock time. A clock change during the wait shortens
                 // or lengthens the delay.
                 WaitTime = DateTime.Now.AddSeconds(16);
-                // Each call makes a new Timers.Timer. The OnBackPressed "No" path calls this again
-                // and replaces timer1 without stopping the previous one.
+                // Each call makes a new Timers.Timer. The OnBackPressed "No" path calls this again,
+                // so any previous timer1 is stopped before it is replaced.
+                if (timer1 != null)
+                {
+                    timer1.Elapsed -= OnTimedEvent;
+                    timer1.Stop();
+                }
                 timer1 = new System.Timers.Timer();
                 timer1.Interval = 1000;
                 timer1.Elapsed += OnTimedEvent;
