@@ -10,7 +10,7 @@ namespace Android.Text
     public enum InputTypes
     {
         ClassText = 1, ClassNumber = 2, ClassPhone = 3, NumberVariationNormal = 0, DatetimeVariationDate = 16,
-        TextVariationEmailSubject = 48, TextVariationVisiblePassword = 144, TextFlagNoSuggestions = 524288
+        TextVariationEmailSubject = 48, TextVariationVisiblePassword = 144, MaskVariation = 4080, TextFlagNoSuggestions = 524288
     }
 
     public class TextChangedEventArgs : EventArgs

@@ -196,9 +196,8 @@ namespace PELVETEC.OnlineBooking.Android
                 // This InputType is overwritten two lines below. The text-password class is what
                 // actually takes effect.
                 Username.InputType = InputTypes.ClassNumber;
-                // PhoneNumber_change cuts input longer than 11 characters by one character at a
-                // time. Each cut re-fires this handler, so a pasted long value is trimmed down to
-                // 11.
+                // PhoneNumber_change leaves fields with the visible-password variation untouched,
+                // so this field keeps its full length.
                 Username.TextChanged += PhoneNumber_change;
                 // The visible-password variation plus PasswordTransformationMethod keeps the dots
                 // shown while turning off the keyboard's suggestions and learning for this field.
@@ -456,7 +455,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // Setting Text re-raises TextChanged. Each pass drops the last character until the
                 // length is 11. For example, 13 characters take two passes before the length check
                 // stops the cycle.
-                if (txtPhone.Text.Length > 11)
+                if (txtPhone.Text.Length > 11 && (txtPhone.InputType & InputTypes.MaskVariation) != InputTypes.TextVariationVisiblePassword)
                 {
                     string text = txtPhone.Text;
                     // This removes the final character, not the most recently typed one. Text
