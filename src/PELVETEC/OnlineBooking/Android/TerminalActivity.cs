@@ -293,13 +293,14 @@ namespace PELVETEC.OnlineBooking.Android
                                                     // "6.45,3.39". The tap handler splits it on the
                                                     // comma, so it relies on neither number containing a
                                                     // comma of its own.
-                                                    CountryOrigine.Tag = itm.TerminalLatitude + "," + itm.TerminalLongitude;
+                                                    CountryOrigine.Tag = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1}", itm.TerminalLatitude, itm.TerminalLongitude);
 
                                                 }
                                                 // Touch fires for every motion event of a gesture,
-                                                // not just once per tap, so a single press can run
-                                                // this handler more than once.
+                                                // not just once per tap, so this handler acts only
+                                                // on the release.
                                                 CountryOrigine.Touch += (object bc, TouchEventArgs be) => {
+                                                    if (be.Event.Action != MotionEventActions.Up) return;
                                                     try
                                                     {
 
@@ -311,17 +312,17 @@ namespace PELVETEC.OnlineBooking.Android
                                                         // handle.
                                                         intent.SetData(new UIValidation().Url(String.Format("geo:{0},{1}", wordd[0], wordd[1])));
                                                         intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded);
+                                                        // The intent is pinned to the Google Maps package
+                                                        // when that package can resolve it, and left open
+                                                        // to any maps app otherwise.
+                                                        intent.SetPackage("com.google.android.apps.maps");
+                                                        if (intent.ResolveActivity(PackageManager) == null)
+                                                        {
+                                                            intent.SetPackage(null);
+                                                        }
                                                         // StartActivity is overridden in this class, so
                                                         // every launch here also plays the enter transition.
                                                         StartActivity(intent);
-                                                        // After the generic launch, the same intent is
-                                                        // pinned to the Google Maps package. It is started
-                                                        // again only if that package can resolve it.
-                                                        intent.SetPackage("com.google.android.apps.maps");
-                                                        if (intent.ResolveActivity(PackageManager) != null)
-                                                        {
-                                                            StartActivity(intent);
-                                                        }
                                                     }
                                                     catch (Exception ex)
                                                     {
@@ -350,6 +351,7 @@ namespace PELVETEC.OnlineBooking.Android
                                                     phoneText.Tag = itm.TerminalPhone1.ToString() + "," + itm.TerminalZip_Code.ToString() + " " + itm.TerminalPhone2.ToString();
                                                     phoneText.Touch += (vb, nm) =>
                                                     {
+                                                        if (nm.Event.Action != MotionEventActions.Up) return;
                                                         try
                                                         {
                                                             String getcallkeys = ((TextView)vb).Tag.ToString();
@@ -452,13 +454,14 @@ namespace PELVETEC.OnlineBooking.Android
                                                     // and does nothing.
                                                     if (itm.TerminalLatitude != 0 && itm.TerminalLongitude != 0)
                                                     {
-                                                        CountryOrigine.Tag = itm.TerminalLatitude + "," + itm.TerminalLongitude;
+                                                        CountryOrigine.Tag = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1}", itm.TerminalLatitude, itm.TerminalLongitude);
 
                                                     }
                                                     // This is the same map behaviour as the state
-                                                    // branch: a generic geo launch first, then Google
+                                                    // branch: one launch on release, pinned to Google
                                                     // Maps if it resolves.
                                                     CountryOrigine.Touch += (object bc, TouchEventArgs be) => {
+                                                        if (be.Event.Action != MotionEventActions.Up) return;
                                                         try
                                                         {
 
@@ -467,12 +470,12 @@ namespace PELVETEC.OnlineBooking.Android
                                                             Intent intent = new Intent();
                                                             intent.SetData(new UIValidation().Url(String.Format("geo:{0},{1}", wordd[0], wordd[1])));
                                                             intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded);
-                                                            StartActivity(intent);
                                                             intent.SetPackage("com.google.android.apps.maps");
-                                                            if (intent.ResolveActivity(PackageManager) != null)
+                                                            if (intent.ResolveActivity(PackageManager) == null)
                                                             {
-                                                                StartActivity(intent);
+                                                                intent.SetPackage(null);
                                                             }
+                                                            StartActivity(intent);
                                                         }
                                                         catch (Exception ex)
                                                         {
@@ -497,6 +500,7 @@ namespace PELVETEC.OnlineBooking.Android
                                                         phoneText.Tag = itm.TerminalPhone1.ToString() + "," + itm.TerminalZip_Code.ToString() + " " + itm.TerminalPhone2.ToString();
                                                         phoneText.Touch += (vb, nm) =>
                                                         {
+                                                            if (nm.Event.Action != MotionEventActions.Up) return;
                                                             try
                                                             {
                                                                 String getcallkeys = ((TextView)vb).Tag.ToString();
@@ -632,9 +636,10 @@ namespace PELVETEC.OnlineBooking.Android
                             // zero in either leaves Tag null.
                             if (itm.TerminalLatitude != 0 && itm.TerminalLongitude != 0)
                             {
-                                CountryOrigine.Tag = itm.TerminalLatitude + "," + itm.TerminalLongitude;
+                                CountryOrigine.Tag = String.Format(System.Globalization.CultureInfo.InvariantCulture, "{0},{1}", itm.TerminalLatitude, itm.TerminalLongitude);
                             }
                             CountryOrigine.Touch += (object bc, TouchEventArgs be) => {
+                                if (be.Event.Action != MotionEventActions.Up) return;
                                 try
                                 {
 
@@ -646,16 +651,14 @@ namespace PELVETEC.OnlineBooking.Android
                                     Intent intent = new Intent();
                                     intent.SetData(new UIValidation().Url(String.Format("geo:{0},{1}", wordd[0], wordd[1])));
                                     intent.SetFlags(ActivityFlags.NewTask | ActivityFlags.ResetTaskIfNeeded);
-                                    // This is the generic geo launch, which lets the system choose
-                                    // any maps app.
-                                    StartActivity(intent);
-                                    // The same intent is then retargeted to Google Maps and
-                                    // started again only if that app is installed.
+                                    // The intent is retargeted to Google Maps if that app is
+                                    // installed; otherwise the system chooses any maps app.
                                     intent.SetPackage("com.google.android.apps.maps");
-                                    if (intent.ResolveActivity(PackageManager) != null)
+                                    if (intent.ResolveActivity(PackageManager) == null)
                                     {
-                                        StartActivity(intent);
+                                        intent.SetPackage(null);
                                     }
+                                    StartActivity(intent);
                                 }
                                 catch (Exception ex)
                                 {
@@ -678,6 +681,7 @@ namespace PELVETEC.OnlineBooking.Android
                                 phoneText.Tag = itm.TerminalPhone1.ToString() + "," + itm.TerminalZip_Code.ToString() + " " + itm.TerminalPhone2.ToString();
                                 phoneText.Touch += (vb, nm) =>
                                 {
+                                    if (nm.Event.Action != MotionEventActions.Up) return;
                                     try
                                     {
                                         String getcallkeys = ((TextView)vb).Tag.ToString();
