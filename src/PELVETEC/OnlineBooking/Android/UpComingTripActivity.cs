@@ -613,11 +613,18 @@ namespace PELVETEC.OnlineBooking.Android
                     _DestinationPickModel.Clear();
                     _ItemPickModel.Clear();
                     ClassicProgressDialog _Ring = new ClassicProgressDialog(this, "Getting States. Please wait....");
-                    // The progress dialog covers the await. If the call throws, the catch skips
-                    // the dismiss call.
+                    // The progress dialog covers the await and is dismissed even if the call
+                    // throws.
                     _Ring.PresentClassicProgressSpriner();
-                    object response = await _MainService.GetAllStates(url.GetBookingStatesUrl, HttpMethod.Get);
-                    _Ring.DissmissClassicProgressSpriner();
+                    object response;
+                    try
+                    {
+                        response = await _MainService.GetAllStates(url.GetBookingStatesUrl, HttpMethod.Get);
+                    }
+                    finally
+                    {
+                        _Ring.DissmissClassicProgressSpriner();
+                    }
                     // Any response other than a Response object, such as an error result, is
                     // treated as failure, and everything stays cleared.
                     if (response is Response)
@@ -719,8 +726,15 @@ namespace PELVETEC.OnlineBooking.Android
                     {
                         ClassicProgressDialog _Ring = new ClassicProgressDialog(this, "Getting Departing Terminals. Please wait....");
                         _Ring.PresentClassicProgressSpriner();
-                        object response = await _MainService.GetAllDepartureTerminalsByStateId(url.GetBookingDepartureUrl, int.Parse(State.PrivateImeOptions), HttpMethod.Get);
-                        _Ring.DissmissClassicProgressSpriner();
+                        object response;
+                        try
+                        {
+                            response = await _MainService.GetAllDepartureTerminalsByStateId(url.GetBookingDepartureUrl, int.Parse(State.PrivateImeOptions), HttpMethod.Get);
+                        }
+                        finally
+                        {
+                            _Ring.DissmissClassicProgressSpriner();
+                        }
                         if (response is DepatureTerminalModel)
                         {
                             foreach (var _Depatures in (response as DepatureTerminalModel).DptTerminalDetails)
@@ -834,8 +848,15 @@ namespace PELVETEC.OnlineBooking.Android
                         _Ring.PresentClassicProgressSpriner();
                         // The departure terminal id is sent as an int, so it must be numeric. A
                         // parse failure ends in the silent catch with no destinations listed.
-                        object response = await _MainService.GetAllDestinationTerminalsByStateId(url.GetBookingDestinationUrl, int.Parse(Departure.PrivateImeOptions), HttpMethod.Get);
-                        _Ring.DissmissClassicProgressSpriner();
+                        object response;
+                        try
+                        {
+                            response = await _MainService.GetAllDestinationTerminalsByStateId(url.GetBookingDestinationUrl, int.Parse(Departure.PrivateImeOptions), HttpMethod.Get);
+                        }
+                        finally
+                        {
+                            _Ring.DissmissClassicProgressSpriner();
+                        }
                         if (response is DestinationTerminalModel)
                         {
                             foreach (var _Destinations in (response as DestinationTerminalModel).DestinationDetails)
