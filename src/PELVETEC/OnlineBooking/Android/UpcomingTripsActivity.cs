@@ -371,6 +371,8 @@ namespace PELVETEC.OnlineBooking.Android
 			try{
 				//
 				RunOnUiThread (async ()=> {
+					ClassicProgressDialog _Ring = null;
+					try{
 					// in root
 					UIValidateAlert.IsAlertPresented = false;
 					//
@@ -393,7 +395,7 @@ namespace PELVETEC.OnlineBooking.Android
 						// later, so it must stay in a form that parse accepts.
 						UpcomingTrip.Date= xtrip[3];
 						//
-						ClassicProgressDialog _Ring = new ClassicProgressDialog(this, new DevelopmentSettingsmsg().Searchingforbuses);
+						_Ring = new ClassicProgressDialog(this, new DevelopmentSettingsmsg().Searchingforbuses);
 						_Ring.PresentClassicProgressSpriner();
 						//
 						if(UIValidateAlert.AlertViews.Count > 0){
@@ -478,6 +480,12 @@ namespace PELVETEC.OnlineBooking.Android
 						//
 					}
 					//
+					}catch(Exception){
+						if(_Ring != null){
+							_Ring.DissmissClassicProgressSpriner();
+						}
+						ToastAlert.Load(this, "Change your search option For Assistance: Kindly use the livechat below or call our support desk on 08000000000." ,ToastLength.Long, true, Resource.Drawable.lg_error);
+					}
 				});
 				//
 			}catch(Exception){
