@@ -332,7 +332,7 @@ namespace PELVETEC.OnlineBooking.Android {
 		/// <summary>
 		/// Hides the gateway page and shows a spinner, then waits 18 seconds before asking the
 		/// server for the status. The wait gives the gateway time to settle before the query. A new
-		/// timer is created on every call, and timer1 only refers to the latest one.
+		/// timer is created on every call, after the previous timer1 is stopped.
 		/// </summary>
 		public void OnRedirectToPayment () {
 			try 	{
@@ -344,6 +344,10 @@ namespace PELVETEC.OnlineBooking.Android {
 				// the web view first only matters if clearing the layout fails.
 				AddProgressBar (View, 4);
 				WaitTime = DateTime.Now.AddSeconds (18);
+				if (timer1 != null) {
+					timer1.Elapsed -= OnTimedEvent;
+					timer1.Stop ();
+				}
 				timer1 = new Timer ();
 				timer1.Interval = 1000;
 				timer1.Elapsed += OnTimedEvent;
