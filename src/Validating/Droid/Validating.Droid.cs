@@ -357,6 +357,7 @@ namespace Validating.Droid
                     {
                         if (DateTime.Now >= WaitTime)
                         {
+                            timer1.Enabled = false;
                             this.Content.OnBackPressed();
                         }
                     }
@@ -420,6 +421,7 @@ namespace Validating.Droid
                     {
                         if (DateTime.Now >= WaitTime)
                         {
+                            timer1.Enabled = false;
                             this.Dialog.Dismiss();
                             this.Dialog.Hide();
                             this.Dialog.OnBackPressed();
