@@ -203,9 +203,9 @@ namespace Validation.Droid
                 cu = CameraUpdateFactory.NewLatLngBounds(bounds, BOUND_PADDING);
                 Map.AnimateCamera(cu);
                 // Each AnimateCamera call cancels the one still running, so the camera ends at
-                // zoom 14 after a 2000 ms animation.
+                // the given zoom after a 2000 ms animation.
                 Map.AnimateCamera(CameraUpdateFactory.ZoomTo(Zoom));
-                Map.AnimateCamera(CameraUpdateFactory.ZoomTo(14), 2000, null);
+                Map.AnimateCamera(CameraUpdateFactory.ZoomTo(Zoom), 2000, null);
                 return true;
             }
             catch (Exception ex)
