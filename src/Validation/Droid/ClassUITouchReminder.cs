@@ -381,9 +381,9 @@ namespace Validation.Droid
                 DateTime ts = DateFrom.AddMinutes(rest);
                 DateTime ts1 = DateTime.Now;
                 TimeSpan ElapsedTime = ts1.Subtract(DateFrom);
-                // With UpComingMinutes of 60 or 95 the Minutes component (0-59) can never reach
-                // it, so no further check runs until the field drops.
-                if (DateTo >= ts && ElapsedTime.Minutes >= rest)
+                // The whole elapsed minutes are compared, so gaps of 60 or 95 minutes are reached
+                // as well.
+                if (DateTo >= ts && ElapsedTime.TotalMinutes >= rest)
                 {
                     CheckUpcomingTrips();
                 }
