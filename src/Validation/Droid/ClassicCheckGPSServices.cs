@@ -45,6 +45,7 @@ namespace Validation.Droid
 
         private bool IsAllowPush;
         private bool IsLoadTerminalFinish;
+        private readonly List<View> RenderedViews = new List<View>();
 
 
 
@@ -215,12 +216,14 @@ namespace Validation.Droid
             BodyBooking = _LinearLayout;
 
 
+            Ft?.Stop();
+            IsAllowPush = false;
             Ft = new System.Timers.Timer();
 
             Ft.Elapsed += async (s, e) =>
             {
-                // Only one tick may start Updatelocation while it is running. The success path is
-                // the only place that sets IsAllowPush back to false.
+                // Only one tick may start Updatelocation while it is running. The success path and
+                // StartTimer set IsAllowPush back to false.
                 if (!IsAllowPush)
                 {
                     IsAllowPush = true;
@@ -435,7 +438,11 @@ namespace Validation.Droid
                             
                             IsFirstLoading = true;
                             Secondt.Interval = 1000;
-                            this.SetView(MainRoutesForLocationBooking);
+                            _content.RunOnUiThread(() => this.SetView(MainRoutesForLocationBooking));
+                        }
+                        else
+                        {
+                            this.IsOnMath = false;
                         }
                     }
                     else
@@ -449,13 +456,14 @@ namespace Validation.Droid
             }
             catch (Exception ex)
             {
-
+                this.IsOnMath = false;
             }
             return IsCompleted;
 
         }
         /// <summary>
-        /// Appends a header and one box per route to the shared layout. It does nothing unless the
+        /// Replaces the previously rendered header and route boxes in the shared layout with a new
+        /// header and one box per route. It does nothing unless the
         /// layout already has children. It finishes by releasing IsOnMath and restarting the
         /// refresh clock.
         /// </summary>
@@ -463,6 +471,9 @@ namespace Validation.Droid
         {
             if (BodyBooking != null && BodyBooking.ChildCount > 0)
             {
+                foreach (View OldView in RenderedViews)
+                    (OldView.Parent as ViewGroup)?.RemoveView(OldView);
+                RenderedViews.Clear();
                 LinearLayout NewBodyBooking = new LinearLayout(_content)
                 {
                     BaselineAligned = false,
@@ -470,6 +481,7 @@ namespace Validation.Droid
                 NewBodyBooking.SetGravity(GravityFlags.Left);
                 var NewBodyBookingParent = new ViewCreator(this._content).CreateStandardLinearLayout(NewBodyBooking, Orientation.Horizontal, 60900, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0);
                 BodyBooking.AddView(NewBodyBookingParent);
+                RenderedViews.Add(NewBodyBookingParent);
 
                 //================== Headers ==================================
                 string Text = "";
@@ -505,7 +517,9 @@ namespace Validation.Droid
                         shape.SetShape(Android.Graphics.Drawables.ShapeType.Rectangle);
 
                         LinearLayout RouteBox = new LinearLayout(_content);
-                        BodyBooking.AddView(new ViewCreator(this._content).CreateStandardLinearLayout(RouteBox, Orientation.Vertical, Index, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, TopMargin, 0, 0 }, new int[] { 10, 5, 10, 5 }, Color.Transparent, 0));
+                        var RouteBoxParent = new ViewCreator(this._content).CreateStandardLinearLayout(RouteBox, Orientation.Vertical, Index, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, TopMargin, 0, 0 }, new int[] { 10, 5, 10, 5 }, Color.Transparent, 0);
+                        BodyBooking.AddView(RouteBoxParent);
+                        RenderedViews.Add(RouteBoxParent);
                         RouteBox.Background = shape;
 
                         LinearLayout RowLayout = new LinearLayout(_content)
@@ -618,14 +632,14 @@ namespace Validation.Droid
  
         /// <summary>
         /// Builds the distance label with one decimal, e.g. 3.46 gives "3.5 Km,". Values under 1
-        /// are recomputed with the second unit string and labelled Meters.
+        /// are converted to meters and labelled Meters.
         /// </summary>
         private string FormatDistance1(double distance,double lat1,double lon1,double lat2,double lon2)
         {
             string measure = " Km,";
             if (distance < 1)
             {
-                distance = this.Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().NauticalMiles);
+                distance = this.Distance(lat1, lon1, lat2, lon2, new ClassicGEOLocationMeasure().Kilometers) * 1000;
                 measure = " Meters,";
             }
            
