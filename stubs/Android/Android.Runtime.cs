@@ -7,6 +7,9 @@ namespace Android.Runtime
     [AttributeUsage(AttributeTargets.Parameter | AttributeTargets.ReturnValue)]
     public sealed class GeneratedEnumAttribute : Attribute { }
 
-    /// <summary>Xamarin's Java-cast helpers; the app only names the class in an alias.</summary>
-    public static class Extensions { }
+    /// <summary>Xamarin's Java-cast helpers: JavaCast gives a Java object as one of the types it implements.</summary>
+    public static class Extensions
+    {
+        public static TResult JavaCast<TResult>(this Java.Lang.Object instance) where TResult : class => (TResult)(object)instance;
+    }
 }

@@ -87,7 +87,7 @@ namespace Validation.Droid
 
 				// Display.Width and Height are in pixels, so both must be at least 600 dp after
 				// dividing by density. Unlike the other checks, a failure here returns true.
-				Display display = ((Android.Views.IWindowManager)this.Activity.GetSystemService(Context.WindowService)).DefaultDisplay;
+				Display display = this.Activity.GetSystemService(Context.WindowService).JavaCast<Android.Views.IWindowManager>().DefaultDisplay;
 				var width = display.Width;
 				var height = display.Height;
 				var scale = displayMetrics.Density;
