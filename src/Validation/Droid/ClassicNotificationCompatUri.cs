@@ -31,8 +31,7 @@ namespace Validation.Droid
 				// returns false.
 				Intent intent1 = new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri));
 				PendingIntent resultPendingIntent1 = PendingIntent.GetActivity(_content, 0, intent1, 0);
-				// This content intent is replaced at line 581, so a tap opens Booking rather than
-				// the uri.
+				// This content intent opens the uri when the notification is tapped.
 				mBuilder.SetContentIntent(resultPendingIntent1);
 				mBuilder.SetSmallIcon(icon);
 				mBuilder.SetContentTitle(Title);
@@ -45,7 +44,7 @@ namespace Validation.Droid
 				// Request code 1 with UpdateCurrent is shared with ClassicNotificationCompat, so
 				// the two classes overwrite each other's pending intent.
 				PendingIntent resultPendingIntent = PendingIntent.GetActivity(_content, 1, intentAlarm, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
-				mBuilder.SetContentIntent(resultPendingIntent);
+				mBuilder.SetContentIntent(resultPendingIntent1);
 				// Gets a NotificationManager which is used to notify the user of the generated
 				// notification.
 				mNotificationManager =
