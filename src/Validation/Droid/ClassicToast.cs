@@ -43,7 +43,7 @@ namespace Validation.Droid
 				// else keeps the toast's own view.
 				if (SourceType > 1)
 				{
-					var view = LayoutInflater.From(Content).Inflate(SourceType, ViewGroup);
+					var view = LayoutInflater.From(Content).Inflate(SourceType, ViewGroup, false);
 					mytoast.View = view;
 				}
 
