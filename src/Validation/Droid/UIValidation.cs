@@ -61,6 +61,8 @@ namespace Validation.Droid
 
         List<ResolveInfo> otherApps;
 
+        bool isReseeding = false;
+
         /// <summary>
         /// "{0, 0:n}" gives group separators and two decimals, then ".00" is dropped, so whole
         /// amounts show without decimals. For example, 1500 becomes "1,500" and 1234.5 becomes
@@ -1653,13 +1655,24 @@ namespace Validation.Droid
             }
             catch (Exception ex)
             {
-                // On any failure, the app data is wiped, the folder recreated and seeding retried.
-                // If the failure keeps happening, this recursion does not end.
-                ClearApplicationData(content);
-                DeleteCache(content);
-                Directory.CreateDirectory(documents);
+                // On any failure, the app data is wiped, the folder recreated and seeding retried
+                // once. A failure during that retry is not retried again.
+                if (!isReseeding)
+                {
+                    isReseeding = true;
+                    try
+                    {
+                        ClearApplicationData(content);
+                        DeleteCache(content);
+                        Directory.CreateDirectory(documents);
 
-                SetAllUserDrivers(content);
+                        SetAllUserDrivers(content);
+                    }
+                    finally
+                    {
+                        isReseeding = false;
+                    }
+                }
             }
         }
 
@@ -2763,7 +2776,7 @@ namespace Validation.Droid
         {
             try
             {
-                return new Regex(@"\s*").Replace(line, " ");
+                return new Regex(@"\s+").Replace(line, " ");
             }
             catch ( Exception ex)
             {
@@ -3189,7 +3202,7 @@ namespace Validation.Droid
         {
             try
             {
-                var text = value;
+                var text = input;
                 int index = text.IndexOf(value);
                 return text.Substring(index);
             }
