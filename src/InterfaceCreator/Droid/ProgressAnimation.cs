@@ -21,18 +21,17 @@ namespace InterfaceCreator.Droid
             Activity = content; 
         }
         /// <summary>
-        /// The title and message passed in are not used; fixed texts are shown instead.
+        /// Shows the title and message passed in.
         /// </summary>
         public void PresentSingleAnimation(string title, string message)
         {
-            var progressDialog = ProgressDialog.Show(Activity, "Please wait...", "Checking account info...", true);
+            var progressDialog = ProgressDialog.Show(Activity, title, message, true);
 
             new System.Threading.Thread(new ThreadStart(delegate
             {
-                // RunOnUiThread is called on this object rather than the activity passed in.
-                RunOnUiThread(() => Toast.MakeText(Activity, "Toast within progress dialog.", ToastLength.Long).Show());
+                Activity.RunOnUiThread(() => Toast.MakeText(Activity, "Toast within progress dialog.", ToastLength.Long).Show());
 
-                RunOnUiThread(() => progressDialog.Hide());
+                Activity.RunOnUiThread(() => progressDialog.Hide());
             })).Start(); 
 
         }
