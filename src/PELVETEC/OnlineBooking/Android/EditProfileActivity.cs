@@ -312,9 +312,7 @@ namespace PELVETEC.OnlineBooking.Android
                 var password = new EditText(this);
                 password.Background = _TextView;
                 password.InputType = Android.Text.InputTypes.ClassNumber;
-                // Password briefly gets the phone input type and the 11-character cap. The input
-                // type is replaced on the next line, but the cap handler stays attached.
-                password.TextChanged += PhoneNumber_change;
+                // Password briefly gets the phone input type, which is replaced on the next line.
                 password.InputType = Android.Text.InputTypes.ClassText | Android.Text.InputTypes.TextVariationVisiblePassword;
                 // Hides the typed characters even though the input type is the visible-password
                 // variant.
