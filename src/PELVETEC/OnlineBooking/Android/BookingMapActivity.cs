@@ -677,7 +677,7 @@ namespace PELVETEC.OnlineBooking.Android
         }
         /// <summary>
         /// Formats one decimal place with the unit appended, for example 12.345 gives "Distance:
-        /// 12.3 Km,". Values below 1 are recomputed with the NauticalMiles measure and labelled "
+        /// 12.3 Km,". Values below 1 are recomputed in kilometres, shown in metres and labelled "
         /// Meters,".
         /// </summary>
         String FormatDistance1(double distance, double lat1, double lon1,
@@ -687,7 +687,7 @@ namespace PELVETEC.OnlineBooking.Android
             if (distance < 1)
             {
                 distance = Distance(lat1, lon1, lat2, lon2,
-                    new ClassicGEOLocationMeasure().NauticalMiles);
+                    new ClassicGEOLocationMeasure().Kilometers) * 1000;
                 unit = " Meters,";
             }
             return "Distance: " + string.Format("{0:0.0}{1}", distance, unit);
@@ -699,7 +699,7 @@ namespace PELVETEC.OnlineBooking.Android
             if (distance < 1)
             {
                 distance = Distance(lat1, lon1, lat2, lon2,
-                    new ClassicGEOLocationMeasure().NauticalMiles);
+                    new ClassicGEOLocationMeasure().Kilometers) * 1000;
                 unit = " Meters,";
             }
             return "Distance: " + string.Format("{0:0.0}{1}", distance, unit);
@@ -915,10 +915,9 @@ namespace PELVETEC.OnlineBooking.Android
                                             return;
                                         }
 
-                                        // Runs on every fix, even after the route has already been
-                                        // drawn once, so later fixes remove the last route
-                                        // segment.
-                                        if (pl != null)
+                                        // Removes the placeholder polyline held in pl, only before
+                                        // the route is requested.
+                                        if (pl != null && !IsMapRoad)
                                         {
                                             pl.Remove();
                                         }
@@ -928,11 +927,9 @@ namespace PELVETEC.OnlineBooking.Android
                                         }
                                         else
                                         {
-                                            // Changes the existing LatLng instead of replacing it.
-                                            // The my-location button handler reads the same
-                                            // object.
-                                            Currentlocation.Latitude = e.Location.Latitude;
-                                            Currentlocation.Longitude = e.Location.Longitude;
+                                            // A new LatLng on every fix, so the my-location button
+                                            // handler reads the latest values.
+                                            Currentlocation = new LatLng(e.Location.Latitude, e.Location.Longitude);
                                         }
                                         try
                                         {
