@@ -96,6 +96,20 @@ namespace OnlineBooking.Tests
         }
 
         [Fact]
+        public void SignUpRefusesMismatchedPasswordsThenKeepsALongPasswordWholeAndShowsAManHisPicture()
+        {
+            var steps = Phone.Steps(Phone.Run("tap SIGN UP\n" + SignUpForm("08035550002", "musa@example.com", "LongPassw0rd12").Replace("tap Female", "tap Male")
+                + "type \"Confirm Password\" LongPassw0rd21\ntap SIGN UP\nscreen\ntype \"Confirm Password\" LongPassw0rd12\ntap SIGN UP\ntap Ok\n"
+                + "tap @appmenu\nscreen\ntap @male_user\ntap Edit Profile\ntype Username 08035550002\ntype Password LongPassw0rd12\ntap Login\nscreen"));
+
+            Assert.Contains("toast \"Password and confirm password do not match.\"", Phone.Step(steps, "screen", 0));
+            Assert.Contains("ImageView @male_user", Phone.Step(steps, "screen", 1));
+            // All 14 characters reached the server: they log in.
+            Assert.Equal("EditProfileActivity", Phone.Step(steps, "screen", 2)[1]);
+            Phone.NoCrash(steps);
+        }
+
+        [Fact]
         public void SignInRefusesAWrongPasswordThenOpensTheMenu()
         {
             var steps = Phone.Steps(Phone.Run("tap SIGN IN\ntap SIGN IN\nscreen\ntap Ok\ntype \"Phone number\" 08031234567\ntype Password wrongpass\ntap SIGN IN\nscreen\ntap Ok\n"

@@ -57,6 +57,27 @@ namespace OnlineBooking.Tests
         }
 
         [Fact]
+        public void SavedUpcomingTripsShowOnTheMenuAfterARestart()
+        {
+            string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 7) + "tap Save\n", "--data", data);
+                var steps = Phone.Steps(Phone.Run("screen", "--data", data));
+
+                var menu = Phone.Step(steps, "screen", 0);
+                Assert.Equal("OptionMenu", menu[1]);
+                Assert.Contains("TextView \"Terminal & Destination : JIBOWUTERMINAL -> IBADANTERMINAL\"", menu);
+                Assert.Contains("TextView \"Book Now\"", menu);
+                Phone.NoCrash(steps);
+            }
+            finally
+            {
+                if (Directory.Exists(data)) Directory.Delete(data, true);
+            }
+        }
+
+        [Fact]
         public void ReminderOnTheSignInScreenListsTripsDueWithinTwoDaysAndBooksOne()
         {
             var steps = Phone.Steps(Phone.Run(SignIn + "tap @appmenu\ntap Upcoming Trips\n" + AddTrip(0, 0, 1) + "tap Save\n" + AddTrip(1, 1, 2) + "tap Save\n"
