@@ -80,7 +80,7 @@ namespace InterfaceCreator.Droid
         // positional calls keep binding to the method above.
 
         /// <summary>
-        /// The same button with no background image. OptionMenu.4 names the id, margins, padding
+        /// The same button with no background image. OptionMenu.LocationStatus names the id, margins, padding
         /// and text SubChildLayoutID, Margin, Padding and TextMessage.
         /// </summary>
         public Button CreateSubStandardButton(object button, int SubChildLayoutID, int width, int height, int[] Margin, int[] Padding, string TextMessage, int TextSize,
