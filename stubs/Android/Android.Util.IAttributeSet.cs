@@ -1,5 +1,5 @@
 // Stand-in for the Android host (Mono.Android): Android.Util.IAttributeSet — the XML attribute set a
-// view constructor takes (the app passes null); written by stubs-views beside the view constructors.
+// view constructor takes (the app passes null).
 namespace Android.Util
 {
     public interface IAttributeSet { }

@@ -3,7 +3,7 @@ using Xunit;
 
 namespace OnlineBooking.Tests
 {
-    // Job 6 (book a trip): the coupon discount the trip summary applies to the fare.
+    // Booking a trip: the coupon discount the trip summary applies to the fare.
     public class DiscountCalculationTests
     {
         [Fact]

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace OnlineBooking.Tests
 {
-    // Issue 3 "Start": the console host plays the phone; the app runs its own screens and error paths through it.
+    // The console host plays the phone; the app runs its own screens and error paths through it.
     public class HostTests
     {
         [Fact]

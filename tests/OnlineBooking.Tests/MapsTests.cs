@@ -4,10 +4,10 @@ using Xunit;
 
 namespace OnlineBooking.Tests
 {
-    // Issue 8, jobs 8, 14-18, 21: closest terminals, terminal directory, route map, invite friends, about us, app update
+    // Closest terminals, terminal directory, route map, invite friends, about us, app update
     // prompt, live bus tracking. Each test drives the app through the console host as a person would, from the seed
     // user's sign-in; the phone's position is set with `gps`, and `wait` lets the app's own one-second GPS poll run.
-    public class MapsJobTests
+    public class MapsTests
     {
         const string SignIn = "tap SIGN IN\ntype \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\ntap Ok\n";
 

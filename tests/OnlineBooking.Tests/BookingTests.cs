@@ -3,10 +3,10 @@ using Xunit;
 
 namespace OnlineBooking.Tests
 {
-    // Issue 6, jobs 6 and 7: book a one-way trip and a round trip, from Booking through seats, coupon, passengers,
+    // Book a one-way trip and a round trip, from Booking through seats, coupon, passengers,
     // summary, terms and payment to the gateway's page and back. The app runs on an in-process server (Phone.Run with
     // --no-server --port), so a test reads the order the app saved and may confirm its payment as the gateway would.
-    public class BookingJobTests
+    public class BookingTests
     {
         const string Guest = "tap CONTINUE AS GUEST\n";
         const string SignIn = "tap SIGN IN\ntype \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\ntap Ok\ntap Skip Now\n";

@@ -3,10 +3,10 @@ using Xunit;
 
 namespace OnlineBooking.Tests
 {
-    // Issue 5, jobs 1-5, 13, 19, 20: start, sign up, sign in, guest, password recovery, profile, sign out, leave. Each test
+    // Start, sign up, sign in, guest, password recovery, profile, sign out, leave. Each test
     // drives the app through the console host as a person would; the recovery tests read the texted code from an
     // in-process server (Phone.Run with --no-server --port).
-    public class AccountsJobTests
+    public class AccountsTests
     {
         const string SignIn = "tap SIGN IN\ntype \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\ntap Ok\n";
 

@@ -3,10 +3,10 @@ using Xunit;
 
 namespace OnlineBooking.Tests
 {
-    // Issue 7, jobs 9-12: upcoming trips, trip reminders, booking status, my trips. Each test drives the app through
-    // the console host as a person would, from the seed user's sign-in; jobs 11 and 12 read orders saved on an
+    // Upcoming trips, trip reminders, booking status, my trips. Each test drives the app through
+    // the console host as a person would, from the seed user's sign-in; booking status and my trips read orders saved on an
     // in-process server (Phone.Run with --no-server --port), saved as the booking screens save them.
-    public class TripsJobTests
+    public class TripsTests
     {
         const string SignIn = "tap SIGN IN\ntype \"Phone number\" 08031234567\ntype Password secret12\ntap SIGN IN\ntap Ok\n";
 
