@@ -63,13 +63,13 @@ namespace Validation.Droid
             return t;
         }
 
-        public Intent Internet1Settings()
+        public Intent NetworkOperatorSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionNetworkOperatorSettings);
             return t;
         }
 
-        public Intent Internet2Settings()
+        public Intent DataRoamingSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionDataRoamingSettings);
             return t;
@@ -78,7 +78,7 @@ namespace Validation.Droid
         /// Targets the settings activity by explicit class name. On builds without that class,
         /// starting the intent fails.
         /// </summary>
-        public Intent Internet3Settings()
+        public Intent DataUsageSettings()
         {
             var mobileData = new Intent(Intent.ActionMain, null);
             mobileData.SetComponent(new ComponentName(
@@ -88,21 +88,21 @@ namespace Validation.Droid
             return mobileData;
         }
 
-        public Intent Internet9Settings()
+        public Intent WifiSettingsByClass()
         {
             var intent = new Intent(Intent.ActionMain);
             intent.SetClassName("com.android.settings", "com.android.settings.wifi.WifiSettings");
             return intent;
         }
 
-        public Intent Internet99Settings()
+        public Intent WirelessSettingsByClass()
         {
             var t = new Intent();
             t.SetComponent(new ComponentName("com.android.settings", "com.android.settings.WirelessSettings"));
             return t;
         }
 
-        public Intent Internet55Settings()
+        public Intent WirelessSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionWirelessSettings);
             return t;
@@ -110,19 +110,19 @@ namespace Validation.Droid
 
 
 
-        public Intent Internet4Settings()
+        public Intent LocationSourceSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
             return t;
         }
 
-        public Intent Internet5Settings()
+        public Intent WirelessAndNetworkSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionWirelessSettings);
             return t;
         }
 
-        public Intent Internet6Settings()
+        public Intent WifiSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionWifiSettings);
             return t;
@@ -132,7 +132,7 @@ namespace Validation.Droid
         /// Unlike the other settings helpers, this one starts the app-details screen itself. It
         /// returns null if the start fails.
         /// </summary>
-        public static Intent Internet6Settings(Activity context)
+        public static Intent OpenAppDetailsSettings(Activity context)
         {
             try
             {
@@ -171,7 +171,7 @@ namespace Validation.Droid
         }
 
 
-        public Intent LunchSettingsGPS()
+        public Intent RoamingSettings()
         {
             var t = new Intent(Android.Provider.Settings.ActionDataRoamingSettings);
             return t;

@@ -252,7 +252,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// This opens the data usage screen through an explicit settings component. NewTask and
         /// ClearTop let it start as its own task on top of an existing settings stack.
         /// </summary>
-        public Intent Internet3Settings()
+        public Intent DataUsageSettings()
         {
             Intent intent = new Intent("android.intent.action.MAIN");
             intent.SetComponent(new ComponentName("com.android.settings", "com.android.settings.Settings$DataUsageSummaryActivity"));
@@ -260,14 +260,14 @@ namespace PELVETEC.OnlineBooking.Android
             return intent;
         }
 
-        public Intent Internet9Settings()
+        public Intent WifiSettingsByClass()
         {
             Intent i = new Intent("android.intent.action.MAIN");
             i.SetClassName("com.android.settings", "com.android.settings.wifi.WifiSettings");
             return i;
         }
 
-        public Intent Internet99Settings()
+        public Intent WirelessSettingsByClass()
         {
             Intent intent = new Intent();
             intent.SetComponent(new ComponentName("com.android.settings", "com.android.settings.WirelessSettings"));

@@ -137,7 +137,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     {
                                         // savedInstanceState is read from the enclosing scope, not
                                         // passed in as a parameter.
-                                        StartActivity(new ClassicCheckGPSServices(this, savedInstanceState).Internet9Settings());
+                                        StartActivity(new ClassicCheckGPSServices(this, savedInstanceState).WifiSettingsByClass());
                                         (sender as Button).Text = "Retry";
                                     }
                                     else
@@ -193,7 +193,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     {
                                         // When permission is still missing, this hands off to the
                                         // platform settings through ClassicCheckGPSServices.
-                                        ClassicCheckGPSServices.Internet6Settings(this);
+                                        ClassicCheckGPSServices.OpenAppDetailsSettings(this);
                                     }
                                     else
                                     {

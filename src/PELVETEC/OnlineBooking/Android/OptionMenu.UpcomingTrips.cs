@@ -498,7 +498,7 @@ namespace PELVETEC.OnlineBooking.Android
         global::Android.Graphics.Color BackColor = global::Android.Graphics.Color.White;
         global::Android.Graphics.Color PastTransacBackColor = global::Android.Graphics.Color.White;
 
-        void wg(object s, EventArgs e)
+        void OpenBookingQuietly(object s, EventArgs e)
         {
             try
             {
@@ -514,7 +514,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// Shows the invite dialog and wires one handler for each social app. Most handlers fall
         /// back through alternative launch paths and swallow the final failure.
         /// </summary>
-        private void wh(object ss, EventArgs xx)
+        private void ShowInviteFriends(object ss, EventArgs xx)
         {
             ClassicInvite _ClassicInviteB = new ClassicInvite(this);
             _ClassicInviteB.Propertices("Invite Friends", "Invite you friend to book a trip with you.", "Close", "Close");
@@ -665,7 +665,7 @@ namespace PELVETEC.OnlineBooking.Android
             _ClassicInviteB.PresentView();
         }
 
-        private void wp(object ss, EventArgs xx)
+        private void OpenBooking(object ss, EventArgs xx)
         {
             try
             {
@@ -680,7 +680,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// <summary>
         /// Tests for reference equality against the stored route, not for equal field values.
         /// </summary>
-        private bool wy(RouteForCurrentBookingLocation s)
+        private bool IsStoredRoute(RouteForCurrentBookingLocation s)
         {
             return s == this.storeable;
         }
