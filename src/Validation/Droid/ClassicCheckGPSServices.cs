@@ -22,11 +22,11 @@ namespace Validation.Droid
     {
         private int AddMins;
         private BusAvailableModel BusDetails;
-        private System.Timers.Timer Ft;
+        private System.Timers.Timer TerminalSearchTimer;
         private List<RouteForCurrentBookingLocation> RoutesForLocationBooking = new List<RouteForCurrentBookingLocation>();
         private  List<RouteForCurrentBookingLocation> MainRoutesForLocationBooking = new List<RouteForCurrentBookingLocation>();
         private DateTime TimerAction { get; set; }
-        private System.Timers.Timer Secondt;
+        private System.Timers.Timer RouteTimer;
         private List<ItemPickModel> _StateItemPickModel = new List<ItemPickModel>();
         private ClassicGPSServices Gps;
         private List<DepartingLocationModel> _DeparturePickModel = new List<DepartingLocationModel>();
@@ -216,11 +216,11 @@ namespace Validation.Droid
             BodyBooking = _LinearLayout;
 
 
-            Ft?.Stop();
+            TerminalSearchTimer?.Stop();
             IsAllowPush = false;
-            Ft = new System.Timers.Timer();
+            TerminalSearchTimer = new System.Timers.Timer();
 
-            Ft.Elapsed += async (s, e) =>
+            TerminalSearchTimer.Elapsed += async (s, e) =>
             {
                 // Only one tick may start Updatelocation while it is running. The success path and
                 // StartTimer set IsAllowPush back to false.
@@ -231,8 +231,8 @@ namespace Validation.Droid
                     await this.Updatelocation();
                 }
             };
-            Ft.Interval = 1000;
-            Ft.Start();
+            TerminalSearchTimer.Interval = 1000;
+            TerminalSearchTimer.Start();
         }
         /// <summary>
         /// The load chain runs in order: states, then terminals per state, then destinations per
@@ -262,15 +262,15 @@ namespace Validation.Droid
                                
                                 // Moves from loading mode to tracking mode. The load timer stops
                                 // and the one-second tracking timer starts.
-                                Secondt = new System.Timers.Timer();
+                                RouteTimer = new System.Timers.Timer();
 
-                                Secondt.Interval = 1000;
-                                Secondt.Elapsed += Dispatcher_Tick;
+                                RouteTimer.Interval = 1000;
+                                RouteTimer.Elapsed += Dispatcher_Tick;
 
-                                Ft.Interval = 1000;
-                                Ft.Stop();
+                                TerminalSearchTimer.Interval = 1000;
+                                TerminalSearchTimer.Stop();
                                 this.IsAllowPush = false;
-                                Secondt.Start();
+                                RouteTimer.Start();
                                 return;
                             }
                             else
@@ -321,7 +321,7 @@ namespace Validation.Droid
                     _DestinationPickModel.Clear();
 
                     this.StartTimer(BodyBooking);
-                    Secondt.Stop();
+                    RouteTimer.Stop();
                     return;
                 }
             }
@@ -345,7 +345,7 @@ namespace Validation.Droid
                 if (Gps.Geo != null && Gps.Geo.CanGetPosition && !IsOnMath && Gps.Geo.Geoposition != null && Gps.Geo.Geoposition1 != null && Gps.Geo.Geoposition2 != null)
                 {
                     IsOnMath = true;
-                    Secondt.Interval = 1000;
+                    RouteTimer.Interval = 1000;
                     double FoundLatitude = 0;
                     double FoundLongitude = 0;
                     if (Gps.Geo.Geoposition != null)
@@ -437,7 +437,7 @@ namespace Validation.Droid
                             IsCompleted = true;
                             
                             IsFirstLoading = true;
-                            Secondt.Interval = 1000;
+                            RouteTimer.Interval = 1000;
                             _content.RunOnUiThread(() => this.SetView(MainRoutesForLocationBooking));
                         }
                         else
@@ -449,7 +449,7 @@ namespace Validation.Droid
                     {
                         IsCompleted = false;
                         MainRoutesForLocationBooking.Clear();
-                        this.Secondt.Interval = 1000;
+                        this.RouteTimer.Interval = 1000;
                         this.IsOnMath = false;
                     }
                 }

@@ -332,21 +332,21 @@ namespace PELVETEC.OnlineBooking.Android
         {
             try
             {
-                if (Secondt != null)
+                if (RouteTimer != null)
                 {
-                    Secondt.Stop();
+                    RouteTimer.Stop();
                 }
-                if (Ft != null)
+                if (TerminalSearchTimer != null)
                 {
-                    Ft.Stop();
+                    TerminalSearchTimer.Stop();
                 }
                 IsAllowPush = false;
-                // Each call builds a new timer and assigns it to Ft; the previous Ft and Secondt
+                // Each call builds a new timer and assigns it to TerminalSearchTimer; the previous TerminalSearchTimer and RouteTimer
                 // are stopped here first, so at most one timer keeps ticking.
-                Ft = new System.Timers.Timer();
+                TerminalSearchTimer = new System.Timers.Timer();
                 // Elapsed runs on a thread-pool thread about once a second. View changes below
                 // must go through RunOnUiThread, or be done in methods that do so themselves.
-                Ft.Elapsed += async (s, e) =>
+                TerminalSearchTimer.Elapsed += async (s, e) =>
                 {
                     Transport = true;
                     // Two probes run in sequence: the connection check first, then a host ping.
@@ -356,7 +356,7 @@ namespace PELVETEC.OnlineBooking.Android
                     {
                         if (!await new Connections(this).IsConnectionSuccessPingHost())
                         {
-                            Ft.Stop();
+                            TerminalSearchTimer.Stop();
                             SeachingStates = false;
                             IsAllowPush = false;
                             Transport = false;
@@ -375,7 +375,7 @@ namespace PELVETEC.OnlineBooking.Android
                     // refresh/skip panel is shown instead of polling forever.
                     if (!_Connections.GPS_Enabled && !_Connections.Isnetwork_Enabled)
                     {
-                        Ft.Stop();
+                        TerminalSearchTimer.Stop();
                         SeachingStates = false;
                         IsAllowPush = false;
                         Transport = false;
@@ -488,8 +488,8 @@ namespace PELVETEC.OnlineBooking.Android
                 };
                 // The interval is one second. It is set after the handler is attached, and Start
                 // comes last, so the first tick fires about one second from now.
-                Ft.Interval = 1000;
-                Ft.Start();
+                TerminalSearchTimer.Interval = 1000;
+                TerminalSearchTimer.Start();
             }
             catch (Exception Ex)
             {
@@ -610,17 +610,17 @@ namespace PELVETEC.OnlineBooking.Android
                         //Get All Terminals Models
                         if (await GetAllSubTerminalLocation())
                         {
-                            Ft.Interval = 1000;
+                            TerminalSearchTimer.Interval = 1000;
                             // The timer is stopped before binding, so no further tick can start
                             // another lookup while results are being shown.
-                            Ft.Stop();
+                            TerminalSearchTimer.Stop();
                             await BindCloestTerminal(viewBody, CurrentDeparturePickModel);
                         }
                         else
                         {
-                            Ft.Interval = 1000;
-                            Ft.Stop();
-                            // StartTimer stops the old Ft and creates a fresh one.
+                            TerminalSearchTimer.Interval = 1000;
+                            TerminalSearchTimer.Stop();
+                            // StartTimer stops the old TerminalSearchTimer and creates a fresh one.
                             StartTimer();
                         }
                     }

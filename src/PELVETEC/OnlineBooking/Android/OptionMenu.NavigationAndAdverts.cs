@@ -179,14 +179,14 @@ namespace PELVETEC.OnlineBooking.Android
         {
             try
             {
-                // While closest terminals are shown and the timer is running, Back stops Secondt,
+                // While closest terminals are shown and the timer is running, Back stops RouteTimer,
                 // resets id to 0 and rebuilds the terminal list in place. In every other case it
                 // asks whether to quit.
-                if (CurrentDeparturePickModel != null && CurrentDeparturePickModel.Count >= 1 && viewBody != null && Secondt != null)
+                if (CurrentDeparturePickModel != null && CurrentDeparturePickModel.Count >= 1 && viewBody != null && RouteTimer != null)
                 {
                     viewBody.RemoveAllViews();
                     viewBody.Orientation = Orientation.Vertical;
-                    Secondt.Stop();
+                    RouteTimer.Stop();
                     id = 0;
                     BindCloestTerminal(viewBody, CurrentDeparturePickModel);
                 }

@@ -144,7 +144,7 @@ namespace PELVETEC.OnlineBooking.Android
                         textView = new TextView(this);
                         inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, 99896, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, textMessage, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Center));
 
-                        // Going back stops Secondt and resets id before the terminal list is
+                        // Going back stops RouteTimer and resets id before the terminal list is
                         // rebuilt, so no timer tick can redraw routes over it. With no departure
                         // terminals the body is left empty.
                         textView.Click += (bk, eb) =>
@@ -152,7 +152,7 @@ namespace PELVETEC.OnlineBooking.Android
                             OnHideKeyBoard(bk, eb);
                             viewBody.RemoveAllViews();
                             viewBody.Orientation = Orientation.Vertical;
-                            Secondt.Stop(); id = 0;
+                            RouteTimer.Stop(); id = 0;
                             if (CurrentDeparturePickModel.Count >= 1) BindCloestTerminal(viewBody, CurrentDeparturePickModel);
 
                         };
@@ -168,17 +168,17 @@ namespace PELVETEC.OnlineBooking.Android
                             Gps.Start(DateTime.Now);
                         }
 
-                        // Ft is given a one-second interval but is stopped; only Secondt runs
+                        // TerminalSearchTimer is given a one-second interval but is stopped; only RouteTimer runs
                         // while routes are shown.
-                        Ft.Interval = 1000; Ft.Stop();
-                        // A new Secondt is created on every rebuild; the back button stops the
+                        TerminalSearchTimer.Interval = 1000; TerminalSearchTimer.Stop();
+                        // A new RouteTimer is created on every rebuild; the back button stops the
                         // current one.
-                        Secondt = new Timer();
-                        Secondt.Interval = 1000;
+                        RouteTimer = new Timer();
+                        RouteTimer.Interval = 1000;
                         // Elapsed fires on a thread-pool thread, not the UI thread, so
                         // Dispatcher_Tick must post any view work through RunOnUiThread.
-                        Secondt.Elapsed += Dispatcher_Tick;
-                        Secondt.Start();
+                        RouteTimer.Elapsed += Dispatcher_Tick;
+                        RouteTimer.Start();
                     }
                     else { await Task.Delay(1000); if (!IsFinishing) await PullAllRoutes(SingleDepartingTerminal, Id); }
                 }
@@ -272,7 +272,7 @@ namespace PELVETEC.OnlineBooking.Android
                 {
                     _DestinationPickModel.Clear();
                     StartTimer();
-                    Secondt.Stop();
+                    RouteTimer.Stop();
                 }
             }
             catch (Exception ex)
@@ -388,7 +388,7 @@ namespace PELVETEC.OnlineBooking.Android
                     OnHideKeyBoard(bk, eb);
                     viewBody.RemoveAllViews();
                     viewBody.Orientation = Orientation.Vertical;
-                    Secondt.Stop(); id = 0;
+                    RouteTimer.Stop(); id = 0;
                     if (CurrentDeparturePickModel.Count >= 1) BindCloestTerminal(viewBody, CurrentDeparturePickModel);
 
                 };
@@ -399,11 +399,11 @@ namespace PELVETEC.OnlineBooking.Android
                     Gps.Minutes = 3;
                     Gps.Start(DateTime.Now);
                 }
-                Ft.Interval = DialogSetting.Constant; Ft.Stop();
-                Secondt = new Timer();
-                Secondt.Interval = DialogSetting.Constant;
-                Secondt.Elapsed += Dispatcher_Tick;
-                Secondt.Start();
+                TerminalSearchTimer.Interval = DialogSetting.Constant; TerminalSearchTimer.Stop();
+                RouteTimer = new Timer();
+                RouteTimer.Interval = DialogSetting.Constant;
+                RouteTimer.Elapsed += Dispatcher_Tick;
+                RouteTimer.Start();
 
                 return true;
             }

@@ -146,7 +146,7 @@ namespace PELVETEC.OnlineBooking.Android
             // The ping-host check runs only after the first connection check has failed.
             if (!await new Connections(this).IsConnectionSuccess() && !await new Connections(this).IsConnectionSuccessPingHost())
             {
-                this.Secondt.Stop();
+                this.RouteTimer.Stop();
                 this.Transport = false;
                 IsAllowPush = false;
                 if (this.InviteFriends != null)
@@ -160,7 +160,7 @@ namespace PELVETEC.OnlineBooking.Android
                 if (!Connection.GPS_Enabled && !Connection.Isnetwork_Enabled)
                 {
                     this.Transport = false;
-                    this.Secondt.Stop();
+                    this.RouteTimer.Stop();
                     IsAllowPush = false;
                     if (InviteFriends != null)
                         this.InviteFriends.Visibility = ViewStates.Invisible;
@@ -183,7 +183,7 @@ namespace PELVETEC.OnlineBooking.Android
                 && this.Gps.Geo.Geoposition != null && this.Gps.Geo.Geoposition1 != null && this.Gps.Geo.Geoposition2 != null)
             {
                 this.IsOnMath = true;
-                this.Secondt.Interval = 1000;
+                this.RouteTimer.Interval = 1000;
                 double Geo1Lat = 0, Geo1Long = 0;
                 if (this.Gps.Geo.Geoposition != null)
                 {
@@ -255,8 +255,8 @@ namespace PELVETEC.OnlineBooking.Android
                         this.IsOnMath = false;
                         this.IsCompleted = true;
                         this.IsFirstLoading = true;
-                        this.Secondt.Interval = 1000;
-                        this.Secondt.Stop();
+                        this.RouteTimer.Interval = 1000;
+                        this.RouteTimer.Stop();
                         this.TimerAction = DateTime.Now;
                     });
                 }

@@ -42,8 +42,8 @@ namespace PELVETEC.OnlineBooking.Android
         //Coordinate and Truning Location
         int AddMins;
         BusAvailableModel BusDetails;
-        System.Timers.Timer Ft;
-        System.Timers.Timer Secondt;
+        System.Timers.Timer TerminalSearchTimer;
+        System.Timers.Timer RouteTimer;
 
         //Controlles
         ClassicGPSServices Gps;
