@@ -459,7 +459,7 @@ namespace DialogPicker.Droid
                                     {
                                         if (((childView as Button).Text) == itm.SeatNumber.ToString())
                                         {
-                                            Button buttonInLinearLayout = (Button)childView as Button;
+                                            Button buttonInLinearLayout = childView as Button;
                                             AddProgress(buttonInLinearLayout);
                                             if (await OnLockSeatSelected(itm.SeatTripId, itm.SeatNumber, 0))
                                             {

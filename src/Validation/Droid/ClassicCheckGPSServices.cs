@@ -59,20 +59,17 @@ namespace Validation.Droid
 
         public Intent LunchSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
         }
 
         public Intent NetworkOperatorSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionNetworkOperatorSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionNetworkOperatorSettings);
         }
 
         public Intent DataRoamingSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionDataRoamingSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionDataRoamingSettings);
         }
         /// <summary>
         /// Targets the settings activity by explicit class name. On builds without that class,
@@ -104,28 +101,24 @@ namespace Validation.Droid
 
         public Intent WirelessSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionWirelessSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionWirelessSettings);
         }
 
 
 
         public Intent LocationSourceSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionLocationSourceSettings);
         }
 
         public Intent WirelessAndNetworkSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionWirelessSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionWirelessSettings);
         }
 
         public Intent WifiSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionWifiSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionWifiSettings);
         }
 
         /// <summary>
@@ -173,8 +166,7 @@ namespace Validation.Droid
 
         public Intent RoamingSettings()
         {
-            var t = new Intent(Android.Provider.Settings.ActionDataRoamingSettings);
-            return t;
+            return new Intent(Android.Provider.Settings.ActionDataRoamingSettings);
         }
         /// <summary>
         /// Rebuilds the state list from the booking service. Returns true only when at least one

@@ -48,13 +48,13 @@ namespace PELVETEC.OnlineBooking.Android
                 InitMasterLayout.SetGravity(GravityFlags.Left);
                 #region BookNow_MasterMenu_Header  
                 //--------------------------------60900---------------------Master Booking Header---------------------------
-                BodyLayout.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(InitMasterLayout, Orientation.Vertical, 60900, LinearLayout.LayoutParams.MatchParent
+                BodyLayout.AddView(new ViewCreator(this).CreateStandardLinearLayout(InitMasterLayout, Orientation.Vertical, 60900, LinearLayout.LayoutParams.MatchParent
                  , LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
                 var BookingHeader = new LinearLayout(this);
                 BookingHeader.BaselineAligned = false;
                 BookingHeader.SetGravity(GravityFlags.Left);
                 //--------------------------------9084---------------------Booking Header---------------------------
-                InitMasterLayout.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(BookingHeader, Orientation.Horizontal, 9084, LinearLayout.LayoutParams.MatchParent
+                InitMasterLayout.AddView(new ViewCreator(this).CreateStandardLinearLayout(BookingHeader, Orientation.Horizontal, 9084, LinearLayout.LayoutParams.MatchParent
                 , LinearLayout.LayoutParams.WrapContent, new int[4] { 20, 0, 20, 0 }, new int[4], Color.Transparent));
                 #endregion
                 #region Current_Location
@@ -63,14 +63,14 @@ namespace PELVETEC.OnlineBooking.Android
                 var Choice_ColumnFirst = new LinearLayout(this);
                 Choice_ColumnFirst.BaselineAligned = false;
                 Choice_ColumnFirst.SetGravity(GravityFlags.Left);
-                BookingHeader.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(Choice_ColumnFirst, Orientation.Vertical, 9084,
+                BookingHeader.AddView(new ViewCreator(this).CreateStandardLinearLayout(Choice_ColumnFirst, Orientation.Vertical, 9084,
                     LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent,
                     new int[4], new int[4], Color.Transparent));
                 var Choice_ColumnSecond = new LinearLayout(this);
                 Choice_ColumnSecond.BaselineAligned = false;
                 Choice_ColumnSecond.SetGravity(GravityFlags.Right);
-                BookingHeader.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(Choice_ColumnSecond, Orientation.Horizontal, 9084, LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
-                Choice_ColumnFirst.AddView((View)new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 906, LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent,
+                BookingHeader.AddView(new ViewCreator(this).CreateStandardLinearLayout(Choice_ColumnSecond, Orientation.Horizontal, 9084, LinearLayout.LayoutParams.MatchParent, LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
+                Choice_ColumnFirst.AddView(new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 906, LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent,
                    new int[] { 0, 10, 0,0 }, new int[4] { 0, 6,5, 6 }, Color.ParseColor("#f26522"),
                    18, Color.Transparent, 0, "Current Location : " + CurrentState, TextAlignment.Gravity, PaintFlags.LinearText,GravityFlags.Left));
                 #endregion
@@ -81,7 +81,7 @@ namespace PELVETEC.OnlineBooking.Android
                 SkipBackground_Trans.SetCornerRadius(40);
                 SkipBackground_Trans.SetShape(global::Android.Graphics.Drawables.ShapeType.Rectangle);
                 var SkipButton_Trans = new TextView(this);
-                Choice_ColumnSecond.AddView((View)new DisplayCreator(this).SetSubStandardTextView(SkipButton_Trans, 36, LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent,
+                Choice_ColumnSecond.AddView(new DisplayCreator(this).SetSubStandardTextView(SkipButton_Trans, 36, LinearLayout.LayoutParams.WrapContent, LinearLayout.LayoutParams.WrapContent,
                new int[] { 0, 13, 0, 0 }, new int[4] {20,8,20,8}, Color.White,
               12, Color.Gray, 0, "Skip", TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Center));
                 SkipButton_Trans.Background = SkipBackground_Trans;
@@ -123,7 +123,7 @@ namespace PELVETEC.OnlineBooking.Android
                     WrapSelection_Trans.SetShape(global::Android.Graphics.Drawables.ShapeType.Rectangle);
                     //--------------------------------9972JP5e--------------------------Wrapping whole menu and selection together----------------
                     var WrapSelectionMain = new LinearLayout(this);
-                    InitMasterLayout.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(WrapSelectionMain,
+                    InitMasterLayout.AddView(new ViewCreator(this).CreateStandardLinearLayout(WrapSelectionMain,
                   Orientation.Horizontal, TerminalID, LinearLayout.LayoutParams.MatchParent,
                   LinearLayout.LayoutParams.WrapContent, new int[] { 0, Topmargin, 0, 0 }, new int[4] { 10, 5, 10, 5 }, BackColor));
                     WrapSelectionMain.Background = WrapSelection_Trans;
@@ -132,37 +132,37 @@ namespace PELVETEC.OnlineBooking.Android
                     var SpliteMenuColumnFirst = new LinearLayout(this);
                     SpliteMenuColumnFirst.BaselineAligned = false;
                     SpliteMenuColumnFirst.SetGravity(GravityFlags.Left);
-                    WrapSelectionMain.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(SpliteMenuColumnFirst,
+                    WrapSelectionMain.AddView(new ViewCreator(this).CreateStandardLinearLayout(SpliteMenuColumnFirst,
                     Orientation.Vertical, 87 + TerminalID, LinearLayout.LayoutParams.WrapContent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
                     //--------------------------------9972JP5--------------------------Splite menu and selection into two column----------------
                     var SpliteMenuColumnSecond = new LinearLayout(this);
                     SpliteMenuColumnSecond.BaselineAligned = false;
                     SpliteMenuColumnSecond.SetGravity(GravityFlags.Left);
-                    WrapSelectionMain.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(SpliteMenuColumnSecond,
+                    WrapSelectionMain.AddView(new ViewCreator(this).CreateStandardLinearLayout(SpliteMenuColumnSecond,
                     Orientation.Vertical, 983 + TerminalID, LinearLayout.LayoutParams.MatchParent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
                     //--------------------------------12--------------------------Booking Menu----------------
                     var MenuInfoHeader = new LinearLayout(this);
                     MenuInfoHeader.BaselineAligned = false;
                     MenuInfoHeader.SetGravity(GravityFlags.Left);
-                    SpliteMenuColumnFirst.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(MenuInfoHeader,
+                    SpliteMenuColumnFirst.AddView(new ViewCreator(this).CreateStandardLinearLayout(MenuInfoHeader,
                     Orientation.Vertical, 12 + TerminalID, LinearLayout.LayoutParams.WrapContent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
 
                     // This first element is used below as the width of the terminal name text.
                     var GlobalLayoutValidationSettings = new ClassicGlobalLayout().GlobalLayout(this, 215, 0);
 
-                    MenuInfoHeader.AddView((View)new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 22 + TerminalID, GlobalLayoutValidationSettings[0],
+                    MenuInfoHeader.AddView(new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 22 + TerminalID, GlobalLayoutValidationSettings[0],
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4] { 10, 3, 10, 3 }, Color.ParseColor("#0c7dce"),
                     15, Color.Transparent, 0, "Loading Terminal : " + RowData.DepartingName, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Left));
                     MenuInfoHeader = new LinearLayout(this);
                     MenuInfoHeader.BaselineAligned = false;
                     MenuInfoHeader.SetGravity(GravityFlags.Left);
-                    SpliteMenuColumnFirst.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(MenuInfoHeader,
+                    SpliteMenuColumnFirst.AddView(new ViewCreator(this).CreateStandardLinearLayout(MenuInfoHeader,
                     Orientation.Vertical, 85512 + TerminalID, LinearLayout.LayoutParams.MatchParent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
-                    MenuInfoHeader.AddView((View)new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 85511 + TerminalID, LinearLayout.LayoutParams.WrapContent,
+                    MenuInfoHeader.AddView(new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 85511 + TerminalID, LinearLayout.LayoutParams.WrapContent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4] { 10, 3, 10, 3 }, Color.Gray,
                     12, Color.Transparent, 0, RowData.KilometerDisplay, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Left));
 
@@ -170,10 +170,10 @@ namespace PELVETEC.OnlineBooking.Android
                     MenuInfoHeader = new LinearLayout(this);
                     MenuInfoHeader.BaselineAligned = false;
                     MenuInfoHeader.SetGravity(GravityFlags.Left);
-                    SpliteMenuColumnFirst.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(MenuInfoHeader,
+                    SpliteMenuColumnFirst.AddView(new ViewCreator(this).CreateStandardLinearLayout(MenuInfoHeader,
                     Orientation.Horizontal, 511332 + TerminalID, LinearLayout.LayoutParams.MatchParent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4], Color.Transparent));
-                    MenuInfoHeader.AddView((View)new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 776511 + TerminalID, LinearLayout.LayoutParams.WrapContent,
+                    MenuInfoHeader.AddView(new DisplayCreator(this).SetSubStandardTextView(new TextView(this), 776511 + TerminalID, LinearLayout.LayoutParams.WrapContent,
                     LinearLayout.LayoutParams.WrapContent, new int[4], new int[4] { 10, 3, 10, 3 }, Color.Gray,
                     12, Color.Transparent, 0, RowData.Time, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Left));
                     #endregion
@@ -183,7 +183,7 @@ namespace PELVETEC.OnlineBooking.Android
                     var MenuInfoRoute = new LinearLayout(this);
                     MenuInfoRoute.BaselineAligned = false;
                     MenuInfoRoute.SetGravity(GravityFlags.Right);
-                    SpliteMenuColumnSecond.AddView((View)new ViewCreator(this).CreateStandardLinearLayout(MenuInfoRoute,
+                    SpliteMenuColumnSecond.AddView(new ViewCreator(this).CreateStandardLinearLayout(MenuInfoRoute,
                     Orientation.Vertical, 17772 + TerminalID, LinearLayout.LayoutParams.MatchParent,
                     LinearLayout.LayoutParams.WrapContent, new int[4] { 0, 0, 0, 0 }, new int[4], Color.Transparent));
                     GradientDrawable MoreBackground_Trans = new GradientDrawable();
@@ -192,7 +192,7 @@ namespace PELVETEC.OnlineBooking.Android
                     MoreBackground_Trans.SetCornerRadius(40);
                     MoreBackground_Trans.SetShape(global::Android.Graphics.Drawables.ShapeType.Rectangle);
                     var MoreButton_Trans = new TextView(this);
-                    MenuInfoRoute.AddView((View)new DisplayCreator(this).SetSubStandardTextView(MoreButton_Trans, 367883 + TerminalID, LinearLayout.LayoutParams.WrapContent,
+                    MenuInfoRoute.AddView(new DisplayCreator(this).SetSubStandardTextView(MoreButton_Trans, 367883 + TerminalID, LinearLayout.LayoutParams.WrapContent,
                     LinearLayout.LayoutParams.WrapContent, new int[] { 0, 25, 10, 0 }, new int[4] { 10, 8, 10, 8 }, Color.White,
                     10, Color.Gray, 0, "View Routes", TextAlignment.Gravity,PaintFlags.LinearText , GravityFlags.Center));
                     MoreButton_Trans.Background = MoreBackground_Trans;

@@ -307,14 +307,12 @@ namespace PELVETEC.OnlineBooking.Android
         {
             try
             {
-                GetGoogleMapState t;
                 GetGoogleMapState GoogleMapState = await new ApiServices.Droid.ProvideMainBookingDetails(this).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(CurrentFoundLatitude1, CurrentFoundLongitude1), HttpMethod.Get, 0);
 
                 if (GoogleMapState != null && GoogleMapState.status.Equals(StatusCode.GoogleMapOk))
                 {
                     address_components.Clear();
-                    t = GoogleMapState as GetGoogleMapState;
-                    address_components.AddRange(t.results[0].address_components);
+                    address_components.AddRange(GoogleMapState.results[0].address_components);
                     return true;
                 }
                 else
@@ -436,7 +434,6 @@ namespace PELVETEC.OnlineBooking.Android
                                 if (GpsStarter != null && FoundLatitude != 0 && FoundLongitude != 0 && !SeachingStates)
                                 {
                                     SeachingStates = true;
-                                    GetGoogleMapState t;
                                     GetGoogleMapState GoogleMapState = await new ApiServices.Droid.ProvideMainBookingDetails(this).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(FoundLatitude, FoundLongitude), HttpMethod.Get, 0);
 
                                     // Only the first result's address components are kept. If the
@@ -445,8 +442,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     if (GoogleMapState != null && GoogleMapState.status.Equals(StatusCode.GoogleMapOk) && !IsAllowPush)
                                     {
                                         address_components.Clear();
-                                        t = GoogleMapState as GetGoogleMapState;
-                                        address_components.AddRange(t.results[0].address_components);
+                                        address_components.AddRange(GoogleMapState.results[0].address_components);
                                         StateStatus = StatusCode.GoogleMapOk;
                                         SeachingStates = false;
                                     }

@@ -175,7 +175,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // departure, middle and destination parts; input[1] is ignored. For example, with
                 // a separator of '|', "ab|x|cd" searches departure "AB" and destination "CD". Any
                 // other count of separators skips the search.
-                string[] input = ((TextView)(s as EditText)).Text.ToString().Split(SearcherText).ToArray();
+                string[] input = (s as EditText).Text.Split(SearcherText);
                 if (input.Length == 3)
                 {
                     // String.Split never yields null elements, so only the empty-string test can

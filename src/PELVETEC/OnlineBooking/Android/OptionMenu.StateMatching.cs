@@ -220,7 +220,7 @@ namespace PELVETEC.OnlineBooking.Android
                     {
                         // Waits one second before each nearby terminal is shown.
                         await System.Threading.Tasks.Task.Delay(1000);
-                        RouteForCurrentBookingLocation DistanceTerminal = new ApiServiceModel.Shared.RouteForCurrentBookingLocation();
+                        RouteForCurrentBookingLocation DistanceTerminal;
                         // DistanceTerminal refers to the same object as item, so resetting the
                         // totals and time changes the entry in RoutesForLocationBooking too.
                         DistanceTerminal = item;
