@@ -59,7 +59,7 @@ namespace PELVETEC.OnlineBooking.Android
                         inforFrame = new LinearLayout(this);
                         inforFrame.BaselineAligned = false;
                         inforFrame.SetGravity(GravityFlags.Left);
-                        viewBody.AddView(new InterfaceCreator.Droid.ViewCreator(this).CreateStandardLinearLayout(inforFrame, Orientation.Vertical, 60900, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0));
+                        viewBody.AddView(new InterfaceCreator.Droid.ViewCreator(this).CreateStandardLinearLayout(inforFrame, Orientation.Vertical, AppointmentConstant.InforFrame, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0));
                         inforFrame.Click += OnHideKeyBoard;
                         viewBody.Click += OnHideKeyBoard;
                         // MainRoutesForLocationBooking is emptied here, so stale results are gone
@@ -73,13 +73,13 @@ namespace PELVETEC.OnlineBooking.Android
                         LinearLayout dataFrame = new LinearLayout(this);
                         dataFrame.BaselineAligned = false;
                         dataFrame.SetGravity(GravityFlags.Left);
-                        inforFrame.AddView(new InterfaceCreator.Droid.ViewCreator(this).CreateStandardLinearLayout(dataFrame, Orientation.Horizontal, 6230900, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0));
+                        inforFrame.AddView(new InterfaceCreator.Droid.ViewCreator(this).CreateStandardLinearLayout(dataFrame, Orientation.Horizontal, AppointmentConstant.DataFrame, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0));
                         dataFrame.Click += OnHideKeyBoard;
 
                         inforFrame1 = new LinearLayout(this);
                         inforFrame1.BaselineAligned = false;
                         inforFrame1.SetGravity(GravityFlags.Left);
-                        viewBody.AddView(new InterfaceCreator.Droid.ViewCreator(this).CreateStandardLinearLayout(inforFrame1, Orientation.Vertical, 6230900, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0));
+                        viewBody.AddView(new InterfaceCreator.Droid.ViewCreator(this).CreateStandardLinearLayout(inforFrame1, Orientation.Vertical, AppointmentConstant.DataFrame, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 0, 0, 0, 0 }, new int[] { 0, 0, 0, 0 }, Color.Transparent, 0));
 
                         inforFrame1.Click += OnHideKeyBoard;
 
@@ -90,13 +90,13 @@ namespace PELVETEC.OnlineBooking.Android
                         gw.SetShape(ShapeType.Rectangle);
 
                         RefrenceCode = new EditText(this);
-                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(RefrenceCode, 5, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, new int[] { 20, 4, 5, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, true, Color.Transparent, 13, "Filter Routes", Color.Gray, 1, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
+                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(RefrenceCode, AppointmentConstant.EntryforReferenceID, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, new int[] { 20, 4, 5, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, true, Color.Transparent, 13, AppointmentConstant.FilterforReference, Color.Gray, Select.Default, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
 
                         // The filter box is built and styled but hidden, so only the date field
                         // shows in the row.
                         RefrenceCode.Visibility = ViewStates.Gone; RefrenceCode.Gravity = GravityFlags.Center;
                         Datepicker = new EditText(this);
-                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(Datepicker, 5, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, new int[] { 5, 4, 20, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, false, Color.Transparent, 13, "Select Date", Color.Red, 1, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
+                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(Datepicker, AppointmentConstant.EntryforReferenceID, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, new int[] { 5, 4, 20, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, false, Color.Transparent, 13, AppointmentConstant.SelectDate, Color.Red, Select.Default, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
 
                         // The date field starts at tomorrow. PrivateImeOptions holds the same
                         // "MMMM dd, yyyy" text as Text, and the picker callback keeps the two
@@ -140,9 +140,9 @@ namespace PELVETEC.OnlineBooking.Android
                         gw.SetShape(ShapeType.Rectangle);
 
                         TextView textView;
-                        textMessage = "Back To Terminals";
+                        textMessage = DialogSetting.textMessage7;
                         textView = new TextView(this);
-                        inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, 99896, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, textMessage, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Center));
+                        inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, AppointmentConstant.BackTerminals, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, textMessage, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Center));
 
                         // Going back stops RouteTimer and resets id before the terminal list is
                         // rebuilt, so no timer tick can redraw routes over it. With no departure
@@ -170,11 +170,11 @@ namespace PELVETEC.OnlineBooking.Android
 
                         // TerminalSearchTimer is given a one-second interval but is stopped; only RouteTimer runs
                         // while routes are shown.
-                        TerminalSearchTimer.Interval = 1000; TerminalSearchTimer.Stop();
+                        TerminalSearchTimer.Interval = DialogSetting.Constant; TerminalSearchTimer.Stop();
                         // A new RouteTimer is created on every rebuild; the back button stops the
                         // current one.
                         RouteTimer = new Timer();
-                        RouteTimer.Interval = 1000;
+                        RouteTimer.Interval = DialogSetting.Constant;
                         // Elapsed fires on a thread-pool thread, not the UI thread, so
                         // Dispatcher_Tick must post any view work through RunOnUiThread.
                         RouteTimer.Elapsed += Dispatcher_Tick;
