@@ -350,7 +350,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                         // The route summary is stored only on an "OK" status, so a failed lookup
                         // leaves any earlier summary in place.
-                        if (_ClassicGoogleMapRespones != null && _ClassicGoogleMapRespones.Status.Equals("OK"))
+                        if (_ClassicGoogleMapRespones != null && _ClassicGoogleMapRespones.Status.Equals(StatusCode.GoogleMapOk))
                         {
                             UIValidation.RouteSummary = _ClassicGoogleMapRespones;
                         }

@@ -428,7 +428,7 @@ namespace PELVETEC.OnlineBooking.Android
 						var xresult1 = await new ProvideMainBookingDetails(this).
 							GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevelAdrress(origins, distination));
 						//
-						if(xresult1 != null && xresult1.Status.Equals("OK")){
+						if(xresult1 != null && xresult1.Status.Equals(DialogPicker.Droid.StatusCode.GoogleMapOk)){
 							UIValidation.RouteSummary = xresult1;
 						}
 						//
