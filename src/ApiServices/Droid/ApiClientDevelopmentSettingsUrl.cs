@@ -39,7 +39,7 @@ namespace ApiServices.Droid
 		public string GetUseLinkInUrl = @"https://www.linkedin.com/oauth/v2/accessToken";
 
 		//Google Api Map
-		public string GoogleApiMapApiUrlDirectionLevelInterState(string TerminalState, string DestinationState)
+		public string GoogleApiMapDirectionsUrlByPlace(string TerminalState, string DestinationState)
         {
 			// State names are added without URL encoding, so spaces or "&" inside them break the
 			// query.
@@ -85,7 +85,7 @@ namespace ApiServices.Droid
 			return GetOnLockSeatsUrl + "&TripID=" + TripId + "&SelectedSeats=" + SeatId + "&lockedby=" + refcode;
 		}
 		//Google Api Map
-		public string GoogleApiMapApiUrlLevel(double lat1, double lon1, double lat2, double lon2)
+		public string GoogleApiMapDistanceMatrixUrl(double lat1, double lon1, double lat2, double lon2)
 		{
 			// Doubles are turned into text with the current culture; where the decimal separator
 			// is a comma, 6.47 becomes "6,47" and splits the coordinate.
@@ -96,7 +96,7 @@ namespace ApiServices.Droid
 			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		
-		public string GoogleApiMapApiUrlDirectionLevel1(double lat1, double lon1, double lat2, double lon2)
+		public string GoogleApiMapDirectionsUrl(double lat1, double lon1, double lat2, double lon2)
 		{
 			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
@@ -119,17 +119,17 @@ namespace ApiServices.Droid
 			return urlDirections.ToString();
 		}
 		//Google Api Map
-		public string GoogleApiMapApiUrlDirectionLevelsLevel27(double lat, double lng)
+		public string GoogleApiMapGeocodeUrl(double lat, double lng)
 		{
 			// Reverse geocode: coordinates to address.
 			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/geocode/json?latlng=" + lat + "," + lng + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
-		public string GoogleApiMapApiUrlDirectionLevelsLevel27(string Origin)
+		public string GoogleApiMapGeocodeUrl(string Origin)
 		{
 			// Forward geocode: address to coordinates; the address is not encoded.
 			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/geocode/json?address=" + Origin + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
-		public string GoogleApiMapApiUrlLevelAdrress(string terminal, string destonation)
+		public string GoogleApiMapDistanceMatrixUrlByPlace(string terminal, string destonation)
 		{
 			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/distancematrix/json?origins=" + terminal + "&destinations=" + destonation + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}

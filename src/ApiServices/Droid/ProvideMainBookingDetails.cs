@@ -1826,7 +1826,7 @@ namespace ApiServices.Droid
                 }
             }
         }
-        public async Task<ClassictTicRootObject> GoogleApiMapApiUrlDirectionLevelsLevels(string Url, HttpMethod _HttpMethod, int TaskDuration)
+        public async Task<ClassictTicRootObject> GetGeocodeByAddress(string Url, HttpMethod _HttpMethod, int TaskDuration)
         {
 
             try
@@ -1868,7 +1868,7 @@ namespace ApiServices.Droid
             }
             return null;
         }
-        public async Task<GetGoogleMapState> GoogleApiMapApiUrlDirectionLevelsLevelsState(string Url, HttpMethod _HttpMethod, int TaskDuration = 0)
+        public async Task<GetGoogleMapState> GetReverseGeocode(string Url, HttpMethod _HttpMethod, int TaskDuration = 0)
         {
 
             try

@@ -242,7 +242,7 @@ namespace DialogPicker.Droid
                             // For example, destination "Abuja Terminal" becomes "Abuja+Nigeria".
                             DestinationPotision = xtripp[2].Trim().Replace(" Terminal", "") + "+" + "Nigeria";
                             DestinationPotision = DestinationPotision.Replace(" ", "");
-                            var Map = await (new ProvideMainBookingDetails(_Content)).GetCurrentPostionFromGoogleApi1((new ApiClientDevelopmentSettingsUrl()).GoogleApiMapApiUrlLevelAdrress(CurrentPotision, DestinationPotision));
+                            var Map = await (new ProvideMainBookingDetails(_Content)).GetCurrentPostionFromGoogleApi1((new ApiClientDevelopmentSettingsUrl()).GoogleApiMapDistanceMatrixUrlByPlace(CurrentPotision, DestinationPotision));
                             if (Map != null)
                             {
                                 if (Map.Status.Equals(StatusCode.GoogleMapOk))

@@ -169,7 +169,7 @@ namespace Validation.Droid
                     // Reverse-geocodes the current coordinates. Only results[0] is used below, so
                     // an empty results array throws and is caught by the outer catch, leaving the
                     // fields unchanged.
-                    object outPut = await new ProvideMainBookingDetails(this.Activity).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
+                    object outPut = await new ProvideMainBookingDetails(this.Activity).GetReverseGeocode(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
                     if (outPut != null && outPut is GetGoogleMapState && (outPut as GetGoogleMapState).results != null && (outPut as GetGoogleMapState).status.Equals(StatusCode.GoogleMapOk))
                     {
                         address_components.Clear();
@@ -220,7 +220,7 @@ namespace Validation.Droid
                 // fields are empty, both receive the same state.
                 if (string.IsNullOrEmpty(((TextView)this.StateFeild[1]).Text) || string.IsNullOrWhiteSpace(((TextView)this.StateFeild[1]).Text) || string.IsNullOrEmpty(((TextView)this.StateFeild[1]).PrivateImeOptions.ToString()) || string.IsNullOrWhiteSpace(((TextView)this.StateFeild[1]).PrivateImeOptions.ToString()))
                 {
-                    object outPut = await new ProvideMainBookingDetails(this.Activity).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
+                    object outPut = await new ProvideMainBookingDetails(this.Activity).GetReverseGeocode(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
                     if (outPut != null && outPut is GetGoogleMapState && (outPut as GetGoogleMapState).results != null && (outPut as GetGoogleMapState).status.Equals(StatusCode.GoogleMapOk))
                     {
                         address_components.Clear();
@@ -271,7 +271,7 @@ namespace Validation.Droid
 
                 if (string.IsNullOrEmpty(((TextView)this.StateFeild[0]).Text) || string.IsNullOrWhiteSpace(((TextView)this.StateFeild[0]).Text) || string.IsNullOrEmpty(((TextView)StateFeild[0]).PrivateImeOptions.ToString()) || string.IsNullOrWhiteSpace(((TextView)this.StateFeild[0]).PrivateImeOptions.ToString()))
                 {
-                    object outPut = await new ProvideMainBookingDetails(this.Activity).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
+                    object outPut = await new ProvideMainBookingDetails(this.Activity).GetReverseGeocode(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
                     // The currentLocation check is always true here because it was assigned above.
                     if(outPut != null && outPut is GetGoogleMapState && (outPut as GetGoogleMapState).results != null && (outPut as GetGoogleMapState).status.Equals(StatusCode.GoogleMapOk) && currentLocation != null)
                     {
@@ -309,7 +309,7 @@ namespace Validation.Droid
                 // for the same point.
                 if (string.IsNullOrEmpty(((TextView)this.StateFeild[1]).Text) || string.IsNullOrWhiteSpace(((TextView)this.StateFeild[1]).Text) || string.IsNullOrEmpty(((TextView)StateFeild[1]).PrivateImeOptions.ToString()) || string.IsNullOrWhiteSpace(((TextView)this.StateFeild[1]).PrivateImeOptions.ToString()))
                 {
-                    object outPut = await new ProvideMainBookingDetails(this.Activity).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
+                    object outPut = await new ProvideMainBookingDetails(this.Activity).GetReverseGeocode(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(currentLocation.Latitude, currentLocation.Longitude), HttpMethod.Get);
                     if (outPut != null && outPut is GetGoogleMapState && (outPut as GetGoogleMapState).results != null && (outPut as GetGoogleMapState).status.Equals(StatusCode.GoogleMapOk) && currentLocation != null)
                     {
                         address_components.Clear();

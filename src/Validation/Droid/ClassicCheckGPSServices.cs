@@ -369,7 +369,7 @@ namespace Validation.Droid
 
 
 
-                            ClassicGoogleMapRespones GetDuration =await new ProvideMainBookingDetails(this._content).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevel(FoundLatitude, FoundLongitude, locationroute.Latitude, locationroute.Longitude));
+                            ClassicGoogleMapRespones GetDuration =await new ProvideMainBookingDetails(this._content).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrl(FoundLatitude, FoundLongitude, locationroute.Latitude, locationroute.Longitude));
                             // Counts come back in the order: luxury, sprinter, all vehicles,
                             // sienna, haice. The assignments below depend on this order.
                             double[] TotalBuses =await  this.GetAvaiableBuses(locationroute);

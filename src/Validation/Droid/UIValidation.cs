@@ -2769,7 +2769,7 @@ namespace Validation.Droid
         /// </summary>
         public async Task<ClassictTicRootObject> SetGoogleApi(string Uri)
         {
-            var destrespond = await new ProvideMainBookingDetails(null).GoogleApiMapApiUrlDirectionLevelsLevels(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(Uri), HttpMethod.Post, 0);
+            var destrespond = await new ProvideMainBookingDetails(null).GetGeocodeByAddress(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(Uri), HttpMethod.Post, 0);
             return destrespond;
         }
         public string RemoveWhitespace(string line)

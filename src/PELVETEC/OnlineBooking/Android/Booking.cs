@@ -2337,7 +2337,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     }
 
 
-                                    var Response0 = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevelAdrress(uri, uria));
+                                    var Response0 = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(uri, uria));
 
                                     // The upcoming-trip values are recorded before the
                                     // availability result is checked, so they are set even when no
@@ -2615,7 +2615,7 @@ namespace PELVETEC.OnlineBooking.Android
                                             }
 
 
-                                            var Response0 = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevelAdrress(uri, uria));
+                                            var Response0 = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(uri, uria));
 
 
                                             if (Response0 != null)

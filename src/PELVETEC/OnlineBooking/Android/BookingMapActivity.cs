@@ -627,7 +627,7 @@ namespace PELVETEC.OnlineBooking.Android
                 double LocalDistance = Distance(DestinationR.TerminalLatitude, DestinationR.TerminalLongitude, location.Latitude, location.Longitude, new ClassicGEOLocationMeasure().Kilometers);
 
 
-                var ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevel(
+                var ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrl(
                location.Latitude, location.Longitude, DestinationR.TerminalLatitude, DestinationR.TerminalLongitude));
                 txtView.Text = "Distance : Not yet available";
                 txtView.Text = FormatDistance1(LocalDistance,
@@ -660,7 +660,7 @@ namespace PELVETEC.OnlineBooking.Android
                              || t.TerminalAddress.StartsWith(Destination) || t.TerminalAddress.Contains(Destination)
                 ).FirstOrDefault();
 
-                var ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevel(
+                var ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrl(
                location.Latitude, location.Longitude, DestinationR.TerminalLatitude, DestinationR.TerminalLongitude));
 
                 duration1.Text = "Minimum Duration: Not yet available";
@@ -947,7 +947,7 @@ namespace PELVETEC.OnlineBooking.Android
                                                 if (IsConnected)
                                                 {
                                                     IsAllow = true;
-                                                    var ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApiDirection(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevel1(
+                                                    var ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApiDirection(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDirectionsUrl(
                                                     e.Location.Latitude, e.Location.Longitude, location.Latitude, location.Longitude));
                                                     if (ClassicGoogleMapRespones != null)
                                                     {

@@ -458,7 +458,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                 // The request's origin is the route coordinates and its destination is the stored
                 // geoposition, the reverse of the Distance call above.
-                ClassicGoogleMapRespones classicGooglePaymentResponse = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevel(bookings.Latitude, bookings.Longitude, bookings.GeoPostionPoint.Geoposition.Latitude, bookings.GeoPostionPoint.Geoposition.Longitude));
+                ClassicGoogleMapRespones classicGooglePaymentResponse = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrl(bookings.Latitude, bookings.Longitude, bookings.GeoPostionPoint.Geoposition.Latitude, bookings.GeoPostionPoint.Geoposition.Longitude));
 
                 // Placeholders are set after the await, so they show only if the assignments below
                 // throw.
@@ -757,7 +757,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     
                                     // The route is requested from the fix that triggered this
                                     // event to the terminal.
-                                    ClassicDirectionModel Result = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApiDirection(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevel1(e.Location.Latitude, e.Location.Longitude, location.Latitude, location.Longitude));
+                                    ClassicDirectionModel Result = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApiDirection(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDirectionsUrl(e.Location.Latitude, e.Location.Longitude, location.Latitude, location.Longitude));
                                     if (Result != null)
                                     {
 

@@ -808,7 +808,7 @@ namespace PELVETEC.OnlineBooking.Android
                             {
                                 // "+Nigeria" is added to both the loading office and the
                                 // destination before they go into the directions query text.
-                                ClassicDirectionModel Direction = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApiDirection(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelInterState(Itms[col].Loading_Office + "+Nigeria", Itms[col].Destination + "+Nigeria"));
+                                ClassicDirectionModel Direction = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApiDirection(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDirectionsUrlByPlace(Itms[col].Loading_Office + "+Nigeria", Itms[col].Destination + "+Nigeria"));
                                 // The map is drawn only when the status equals GoogleMapOk and at
                                 // least one route exists. Only routes[0] is used.
                                 if (Direction != null && Direction.status.Equals(DialogPicker.Droid.StatusCode.GoogleMapOk) && Direction.routes != null && Direction.routes.Count >= 1 && Direction.routes[0] != null)

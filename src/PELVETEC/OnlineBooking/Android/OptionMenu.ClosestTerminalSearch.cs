@@ -307,7 +307,7 @@ namespace PELVETEC.OnlineBooking.Android
         {
             try
             {
-                GetGoogleMapState GoogleMapState = await new ApiServices.Droid.ProvideMainBookingDetails(this).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(CurrentFoundLatitude1, CurrentFoundLongitude1), HttpMethod.Get, 0);
+                GetGoogleMapState GoogleMapState = await new ApiServices.Droid.ProvideMainBookingDetails(this).GetReverseGeocode(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(CurrentFoundLatitude1, CurrentFoundLongitude1), HttpMethod.Get, 0);
 
                 if (GoogleMapState != null && GoogleMapState.status.Equals(StatusCode.GoogleMapOk))
                 {
@@ -434,7 +434,7 @@ namespace PELVETEC.OnlineBooking.Android
                                 if (GpsStarter != null && FoundLatitude != 0 && FoundLongitude != 0 && !SeachingStates)
                                 {
                                     SeachingStates = true;
-                                    GetGoogleMapState GoogleMapState = await new ApiServices.Droid.ProvideMainBookingDetails(this).GoogleApiMapApiUrlDirectionLevelsLevelsState(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlDirectionLevelsLevel27(FoundLatitude, FoundLongitude), HttpMethod.Get, 0);
+                                    GetGoogleMapState GoogleMapState = await new ApiServices.Droid.ProvideMainBookingDetails(this).GetReverseGeocode(new ApiClientDevelopmentSettingsUrl().GoogleApiMapGeocodeUrl(FoundLatitude, FoundLongitude), HttpMethod.Get, 0);
 
                                     // Only the first result's address components are kept. If the
                                     // request fails, SeachingStates is reset, so the next tick

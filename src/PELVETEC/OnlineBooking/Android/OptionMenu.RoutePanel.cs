@@ -453,7 +453,7 @@ namespace PELVETEC.OnlineBooking.Android
                     }
                     catch (Exception) { }
 
-                    Data = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevelAdrress(Urspf, Hgyi));
+                    Data = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(Urspf, Hgyi));
                     // The route summary is replaced only when the maps response is OK, so a failed
                     // lookup leaves the previous summary in place.
                     if (Data != null && Data.Status.Equals(StatusCode.GoogleMapOk)) UIValidation.RouteSummary = Data;

@@ -369,7 +369,7 @@ namespace PELVETEC.OnlineBooking.Android
                             double Distance = this.Distance(Terminal.TerminalLatitude, Terminal.TerminalLongitude, Point[0], Point[1], new ClassicGEOLocationMeasure().Kilometers);
                             ApiServiceModel.Shared.ClassicGoogleMapRespones Res1 = await new ProvideMainBookingDetails(this)
                                .GetCurrentPostionFromGoogleApi(new ApiClientDevelopmentSettingsUrl()
-                               .GoogleApiMapApiUrlLevel(Terminal.TerminalLatitude, Terminal.TerminalLongitude, Point[0], Point[1]));
+                               .GoogleApiMapDistanceMatrixUrl(Terminal.TerminalLatitude, Terminal.TerminalLongitude, Point[0], Point[1]));
                             // Example: a terminal 4.8 km away passes, one at 5.3 km is dropped
                             // even with a valid maps reply.
                             double KilometerNeed = 5.2;

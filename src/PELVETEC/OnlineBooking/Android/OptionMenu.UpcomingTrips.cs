@@ -345,7 +345,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                         var _ClassicGoogleMapRespones = await new ProvideMainBookingDetails(this)
                         .GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl()
-                        .GoogleApiMapApiUrlLevelAdrress(xdepartureSearch,
+                        .GoogleApiMapDistanceMatrixUrlByPlace(xdepartureSearch,
                         xdestinationSearch));
 
                         // The route summary is stored only on an "OK" status, so a failed lookup

@@ -426,7 +426,7 @@ namespace PELVETEC.OnlineBooking.Android
 
 						//Get Google Map data 
 						var xresult1 = await new ProvideMainBookingDetails(this).
-							GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapApiUrlLevelAdrress(origins, distination));
+							GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(origins, distination));
 						//
 						if(xresult1 != null && xresult1.Status.Equals(DialogPicker.Droid.StatusCode.GoogleMapOk)){
 							UIValidation.RouteSummary = xresult1;
