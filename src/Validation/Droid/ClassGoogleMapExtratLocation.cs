@@ -76,12 +76,12 @@ namespace Validation.Droid
         /// Joins the decoded step polylines of every route, leg and step, in that order. An
         /// exception stops the walk and returns what was gathered so far.
         /// </summary>
-        public List<LatLng> SaltPoly(ClassicDirectionModel SaltPoly)
+        public List<LatLng> RoutePoints(ClassicDirectionModel directions)
         {
             var polylineList = new List<LatLng>();
             try
             {
-                foreach (Route route in SaltPoly.routes)
+                foreach (Route route in directions.routes)
                 {
                     foreach (Leg Leg in route.legs)
                     {
@@ -108,14 +108,14 @@ namespace Validation.Droid
 
         /// <summary>
         /// Uses only each step's start and end locations, two points per step, giving a coarser
-        /// line than SaltPoly.
+        /// line than RoutePoints.
         /// </summary>
-        public List<LatLng> SaltPoly1(ClassicDirectionModel SaltPoly)
+        public List<LatLng> StepEndpoints(ClassicDirectionModel directions)
         {
             var polylineList = new List<LatLng>();
             try
             {
-                foreach (Route route in SaltPoly.routes)
+                foreach (Route route in directions.routes)
                 {
                     foreach (Leg Leg in route.legs)
                     {

@@ -12,14 +12,14 @@ using Android.Content;
 namespace Validation.Droid
 {
 	/// <summary>
-	/// Builds a complete HTML page into MappingAskers1 that draws the route as a polyline with
+	/// Builds a complete HTML page into RouteMapHtml that draws the route as a polyline with
 	/// circle markers at both ends. Check CanRespondHtml before using the page.
 	/// </summary>
 	public class ClassicHtmlMappingAskers
 	{
 		List<LatLng> Points;
 		public Context content;
-		public string MappingAskers1 = "", MappingAskers2 = "";
+		public string RouteMapHtml = "", MappingAskers2 = "";
 		public bool CanRespondHtml;
 		string Title;
 		LatLng MapCenter;
@@ -30,106 +30,106 @@ namespace Validation.Droid
 			this.Title = Title;
 			this.MapCenter = MapCenter;
 			// The page is built once here, so later changes to the fields do not rebuild it.
-			GetAllGippers ();
+			BuildRouteMapHtml ();
 		}
 
-		void GetAllGippers()
+		void BuildRouteMapHtml()
 		{
 			try
 			{
 				int stepreduce = 19;
-				var Mappers = new List<string>();
+				var HtmlLines = new List<string>();
 				// An empty Points list throws at this line, leaving CanRespondHtml false and
-				// MappingAskers1 empty. A single point gives the same start and end marker.
+				// RouteMapHtml empty. A single point gives the same start and end marker.
 				LatLng Start = Points[0];
 				LatLng End = Points[Points.Count - 1];
-				Mappers.Add("<!DOCTYPE html>");
-				Mappers.Add("<html>");
-				Mappers.Add("<head>");
-				Mappers.Add("<meta charset='UTF - 8' />");
-				Mappers.Add("<meta name='viewport' content='initial - scale = 1.0, user - scalable = no'>");
+				HtmlLines.Add("<!DOCTYPE html>");
+				HtmlLines.Add("<html>");
+				HtmlLines.Add("<head>");
+				HtmlLines.Add("<meta charset='UTF - 8' />");
+				HtmlLines.Add("<meta name='viewport' content='initial - scale = 1.0, user - scalable = no'>");
 				// Title is inserted into the page without HTML escaping.
-				Mappers.Add("<title>" + Title + "</title>");
-				Mappers.Add("<style>");
-				Mappers.Add("#map {height:100%;position:static;width:100%;}html, body { height:100%;margin:0; padding:0; }");
-				Mappers.Add(" </style>");
-				Mappers.Add("</head>");
-				Mappers.Add("<body>");
-				Mappers.Add("<div id='map' style='color:#ffffff;width:100%;height:100%;position:static;'></div>");
-				Mappers.Add("<script>");
-				Mappers.Add("function initMap() {");
-				Mappers.Add("var map = new google.maps.Map(document.getElementById('map'), {");
-				Mappers.Add("mapTypeControl:false,");
-				Mappers.Add("disableDefaultUI:false,");
-				Mappers.Add("zoom: 5,");
+				HtmlLines.Add("<title>" + Title + "</title>");
+				HtmlLines.Add("<style>");
+				HtmlLines.Add("#map {height:100%;position:static;width:100%;}html, body { height:100%;margin:0; padding:0; }");
+				HtmlLines.Add(" </style>");
+				HtmlLines.Add("</head>");
+				HtmlLines.Add("<body>");
+				HtmlLines.Add("<div id='map' style='color:#ffffff;width:100%;height:100%;position:static;'></div>");
+				HtmlLines.Add("<script>");
+				HtmlLines.Add("function initMap() {");
+				HtmlLines.Add("var map = new google.maps.Map(document.getElementById('map'), {");
+				HtmlLines.Add("mapTypeControl:false,");
+				HtmlLines.Add("disableDefaultUI:false,");
+				HtmlLines.Add("zoom: 5,");
 				// Invariant culture keeps the decimal point as '.' so the JavaScript numbers stay
 				// valid under locales that write ','.
-				Mappers.Add("center: {lat: "+ MapCenter.Latitude.ToString(CultureInfo.InvariantCulture)+ ", lng:"+ MapCenter.Longitude.ToString(CultureInfo.InvariantCulture) + "},");
-				Mappers.Add("mapTypeId: 'terrain'");
-				Mappers.Add("});");
-				Mappers.Add("var flightPlanCoordinates = [");
+				HtmlLines.Add("center: {lat: "+ MapCenter.Latitude.ToString(CultureInfo.InvariantCulture)+ ", lng:"+ MapCenter.Longitude.ToString(CultureInfo.InvariantCulture) + "},");
+				HtmlLines.Add("mapTypeId: 'terrain'");
+				HtmlLines.Add("});");
+				HtmlLines.Add("var flightPlanCoordinates = [");
 				foreach (var item in Points)
 				{
 					stepreduce++;
-					Mappers.Add("{lat:"+ item.Latitude.ToString(CultureInfo.InvariantCulture) + ",lng:" + item.Longitude.ToString(CultureInfo.InvariantCulture)+"},");
+					HtmlLines.Add("{lat:"+ item.Latitude.ToString(CultureInfo.InvariantCulture) + ",lng:" + item.Longitude.ToString(CultureInfo.InvariantCulture)+"},");
 				}
 				stepreduce++;
-				Mappers.Add("];");
+				HtmlLines.Add("];");
 				stepreduce++;
-				Mappers.Add("var flightPath = new google.maps.Polyline({");
+				HtmlLines.Add("var flightPath = new google.maps.Polyline({");
 				stepreduce++;
-				Mappers.Add("path: flightPlanCoordinates,");
+				HtmlLines.Add("path: flightPlanCoordinates,");
 				stepreduce++;
-				Mappers.Add("geodesic: true,");
+				HtmlLines.Add("geodesic: true,");
 				stepreduce++;
-				Mappers.Add("strokeColor: '#000000',");
+				HtmlLines.Add("strokeColor: '#000000',");
 				stepreduce++;
-				Mappers.Add("strokeOpacity: 1.0,");
+				HtmlLines.Add("strokeOpacity: 1.0,");
 				stepreduce++;
-				Mappers.Add("strokeWeight:1");
+				HtmlLines.Add("strokeWeight:1");
 				stepreduce++;
-				Mappers.Add("});");
+				HtmlLines.Add("});");
 				stepreduce++;
-				Mappers.Add("flightPath.setMap(map);");
+				HtmlLines.Add("flightPath.setMap(map);");
 				stepreduce++;
-				Mappers.Add("var path1 = new google.maps.LatLng(" + Start.Latitude.ToString(CultureInfo.InvariantCulture) + "," + Start.Longitude.ToString(CultureInfo.InvariantCulture) + ");");
+				HtmlLines.Add("var path1 = new google.maps.LatLng(" + Start.Latitude.ToString(CultureInfo.InvariantCulture) + "," + Start.Longitude.ToString(CultureInfo.InvariantCulture) + ");");
 				stepreduce++;
-				Mappers.Add("var path2 = new google.maps.LatLng(" + End.Latitude.ToString(CultureInfo.InvariantCulture) + "," + End.Longitude.ToString(CultureInfo.InvariantCulture) + ");");
+				HtmlLines.Add("var path2 = new google.maps.LatLng(" + End.Latitude.ToString(CultureInfo.InvariantCulture) + "," + End.Longitude.ToString(CultureInfo.InvariantCulture) + ");");
 				stepreduce++;
-				Mappers.Add("map.setOptions({ draggable: false, zoomControl: false, scrollwheel: false, disableDoubleClickZoom: false});");
+				HtmlLines.Add("map.setOptions({ draggable: false, zoomControl: false, scrollwheel: false, disableDoubleClickZoom: false});");
 				stepreduce++;
-				Mappers.Add("new google.maps.Marker({");
+				HtmlLines.Add("new google.maps.Marker({");
 				stepreduce++;
-				Mappers.Add("map:map,");
+				HtmlLines.Add("map:map,");
 				stepreduce++;
-				Mappers.Add("position:path1,");
+				HtmlLines.Add("position:path1,");
 				stepreduce++;
-				Mappers.Add("icon:{path: google.maps.SymbolPath.CIRCLE, scale: 5},");
+				HtmlLines.Add("icon:{path: google.maps.SymbolPath.CIRCLE, scale: 5},");
 				stepreduce++;
-				Mappers.Add("});");
+				HtmlLines.Add("});");
 				stepreduce++;
-				Mappers.Add("new google.maps.Marker({");
+				HtmlLines.Add("new google.maps.Marker({");
 				stepreduce++;
-				Mappers.Add("map: map,");
+				HtmlLines.Add("map: map,");
 				stepreduce++;
-				Mappers.Add("position: path2,");
+				HtmlLines.Add("position: path2,");
 				stepreduce++;
-				Mappers.Add("icon:{path: google.maps.SymbolPath.CIRCLE, scale: 5},");
+				HtmlLines.Add("icon:{path: google.maps.SymbolPath.CIRCLE, scale: 5},");
 				stepreduce++;
-				Mappers.Add("});");
+				HtmlLines.Add("});");
 				stepreduce++;
-				Mappers.Add("}</script>");
+				HtmlLines.Add("}</script>");
 				stepreduce++;
 				// The async script calls initMap once the API loads, so initMap must already be
 				// defined above this line.
-				Mappers.Add("<script async defer src='https://maps.googleapis.com/maps/api/js?key=YOUR_GOOGLE_MAPS_API_KEY&callback=initMap'></script>");
+				HtmlLines.Add("<script async defer src='https://maps.googleapis.com/maps/api/js?key=YOUR_GOOGLE_MAPS_API_KEY&callback=initMap'></script>");
 				stepreduce++;
-				Mappers.Add("</body>");
+				HtmlLines.Add("</body>");
 				stepreduce++;
-				Mappers.Add("</html>");
-				foreach (var item in Mappers)
+				HtmlLines.Add("</html>");
+				foreach (var item in HtmlLines)
 				{
-				    MappingAskers1 += item;
+				    RouteMapHtml += item;
 			    }
 				CanRespondHtml = true;
 			}

@@ -953,7 +953,7 @@ namespace PELVETEC.OnlineBooking.Android
                                                     {
 
 
-                                                        var RouteSalt = new ClassGoogleMapExtratLocation(this).SaltPoly(ClassicGoogleMapRespones); if (RouteSalt != null)
+                                                        var RoutePoints = new ClassGoogleMapExtratLocation(this).RoutePoints(ClassicGoogleMapRespones); if (RoutePoints != null)
                                                         {
                                                             RunOnUiThread(() =>
                                                             {
@@ -961,11 +961,11 @@ namespace PELVETEC.OnlineBooking.Android
                                                                 // Draws one two-point polyline per pair of adjacent
                                                                 // points, for example 10 points give 9 segments.
                                                                 // Only the last one is kept in pl.
-                                                                for (int cd = 0; cd < RouteSalt.Count; cd++)
+                                                                for (int cd = 0; cd < RoutePoints.Count; cd++)
                                                                 {
-                                                                    if (cd + 1 < RouteSalt.Count)
+                                                                    if (cd + 1 < RoutePoints.Count)
                                                                     {
-                                                                        var LatlngA = RouteSalt[cd]; var LatlngB = RouteSalt[cd + 1];
+                                                                        var LatlngA = RoutePoints[cd]; var LatlngB = RoutePoints[cd + 1];
 
                                                                         Line = new PolylineOptions();
                                                                         Line.InvokeColor((int)Color.Blue);

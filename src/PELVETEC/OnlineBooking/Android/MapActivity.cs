@@ -761,10 +761,10 @@ namespace PELVETEC.OnlineBooking.Android
                                     if (Result != null)
                                     {
 
-                                        var RouteSalt = new ClassGoogleMapExtratLocation(this).SaltPoly(Result);
+                                        var RoutePoints = new ClassGoogleMapExtratLocation(this).RoutePoints(Result);
                                         // A null point list draws nothing, and the placeholder
                                         // line has already been removed.
-                                        if (RouteSalt != null)
+                                        if (RoutePoints != null)
                                         {
                                             // Polylines are added through RunOnUiThread because
                                             // the map may only be changed on the UI thread.
@@ -774,12 +774,12 @@ namespace PELVETEC.OnlineBooking.Android
                                                 // two-point polyline. For example, 5 points give 4
                                                 // segments, and only the last one stays referenced
                                                 // by pl.
-                                                for (int i = 0; i < RouteSalt.Count; i++)
+                                                for (int i = 0; i < RoutePoints.Count; i++)
                                                 {
-                                                    if (i + 1 < RouteSalt.Count)
+                                                    if (i + 1 < RoutePoints.Count)
                                                     {
-                                                        var position1 = RouteSalt[i];
-                                                        var position2 = RouteSalt[i + 1];
+                                                        var position1 = RoutePoints[i];
+                                                        var position2 = RoutePoints[i + 1];
                                                         Line = new PolylineOptions();
                                                         Line.InvokeColor((int)global::Android.Graphics.Color.Blue);
                                                         Line.InvokeWidth(3.2f);

@@ -816,13 +816,13 @@ namespace PELVETEC.OnlineBooking.Android
                                     // The map centre is taken from the route's bounding box, its
                                     // north-east and south-west corners, not from the path points.
                                     LatLng MidPoint = new UIValidation().FindMidPoint(Direction.routes[0].bounds.northeast.lat, Direction.routes[0].bounds.northeast.lng, Direction.routes[0].bounds.southwest.lat, Direction.routes[0].bounds.southwest.lng);
-                                    List<LatLng> RoutePoints = new ClassGoogleMapExtratLocation(this).SaltPoly(Direction);
+                                    List<LatLng> RoutePoints = new ClassGoogleMapExtratLocation(this).RoutePoints(Direction);
                                     ClassicHtmlMappingAskers MapHtml = new ClassicHtmlMappingAskers(this, "My Trips", RoutePoints, MidPoint);
                                     if (MapHtml.CanRespondHtml)
                                     {
                                         // A null encoding in LoadData means the HTML is not
                                         // treated as base64.
-                                        localWebView.LoadData(MapHtml.MappingAskers1, "text/html", null);
+                                        localWebView.LoadData(MapHtml.RouteMapHtml, "text/html", null);
                                     }
                                 }
                             }
