@@ -439,9 +439,9 @@ namespace PELVETEC.OnlineBooking.Android
 
 
                 Date.Click += DateTouch_Event;
-                Date1.Click += DateTouch_Event34;
-                ReturnDate1.Click += DateTouch_Event12;
-                ReturnDestination1.Click += DestinationTouch34_Event1;
+                Date1.Click += RoundTripDateTouch_Event;
+                ReturnDate1.Click += ReturnDateTouch_Event1;
+                ReturnDestination1.Click += ReturnDestinationTouch_Event1;
 
                 // The default travel date is tomorrow, in the "MMMM dd, yyyy" format that
                 // DateTime.Parse reads back in Search_Event. Text and PrivateImeOptions must both
@@ -2936,7 +2936,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// DateTouch_Event. It does not check the return date against the travel date; Search_Event
         /// enforces that order.
         /// </summary>
-        private void DateTouch_Event12(object sender, EventArgs e)
+        private void ReturnDateTouch_Event1(object sender, EventArgs e)
         {
             try
             {
@@ -3161,7 +3161,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// Search_Event uses it as the origin of the return leg. The else branch of the pick
         /// handler clears Destination1, not ReturnDestination1.
         /// </summary>
-        private void DestinationTouch34_Event1(object sender, EventArgs e)
+        private void ReturnDestinationTouch_Event1(object sender, EventArgs e)
         {
             try
             {
@@ -3242,7 +3242,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// <summary>
         /// Round-trip travel-date picker. It uses the same bounds and fallback as DateTouch_Event.
         /// </summary>
-        private void DateTouch_Event34(object sender, EventArgs e)
+        private void RoundTripDateTouch_Event(object sender, EventArgs e)
         {
             try
             {
