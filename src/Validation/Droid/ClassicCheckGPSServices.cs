@@ -32,7 +32,7 @@ namespace Validation.Droid
         private List<DepartingLocationModel> _DeparturePickModel = new List<DepartingLocationModel>();
         private List<AllDestinationLocationModel> _DestinationPickModel = new List<AllDestinationLocationModel>();
         private bool IsFirstLoading;
-        private bool IsOnMath;
+        private bool IsMeasuringDistances;
         private bool IsCompareRoutes;
         static LinearLayout BodyBooking;
         private ClassicHeadTerminalModel TerminalLocation = new ClassicHeadTerminalModel();
@@ -324,7 +324,7 @@ namespace Validation.Droid
         /// <summary>
         /// Keeps the routes whose terminal is within 5.2 km of the device. For each one it fetches
         /// the travel time and tomorrow's vehicle counts, and renders them once the refresh
-        /// interval has passed. IsOnMath blocks overlapping runs from one-second ticks while awaits
+        /// interval has passed. IsMeasuringDistances blocks overlapping runs from one-second ticks while awaits
         /// are pending. It is cleared in SetView, or here when nothing is in range.
         /// </summary>
         private async Task<bool> IsRoundMap(List<RouteForCurrentBookingLocation> RoutesForLocationBooking)
@@ -334,9 +334,9 @@ namespace Validation.Droid
             {
                 // All three positions must be present before any work starts. Geoposition is then
                 // always the one used.
-                if (Gps.Geo != null && Gps.Geo.CanGetPosition && !IsOnMath && Gps.Geo.Geoposition != null && Gps.Geo.Geoposition1 != null && Gps.Geo.Geoposition2 != null)
+                if (Gps.Geo != null && Gps.Geo.CanGetPosition && !IsMeasuringDistances && Gps.Geo.Geoposition != null && Gps.Geo.Geoposition1 != null && Gps.Geo.Geoposition2 != null)
                 {
-                    IsOnMath = true;
+                    IsMeasuringDistances = true;
                     RouteTimer.Interval = 1000;
                     double FoundLatitude = 0;
                     double FoundLongitude = 0;
@@ -434,7 +434,7 @@ namespace Validation.Droid
                         }
                         else
                         {
-                            this.IsOnMath = false;
+                            this.IsMeasuringDistances = false;
                         }
                     }
                     else
@@ -442,13 +442,13 @@ namespace Validation.Droid
                         IsCompleted = false;
                         MainRoutesForLocationBooking.Clear();
                         this.RouteTimer.Interval = 1000;
-                        this.IsOnMath = false;
+                        this.IsMeasuringDistances = false;
                     }
                 }
             }
             catch (Exception ex)
             {
-                this.IsOnMath = false;
+                this.IsMeasuringDistances = false;
             }
             return IsCompleted;
 
@@ -456,7 +456,7 @@ namespace Validation.Droid
         /// <summary>
         /// Replaces the previously rendered header and route boxes in the shared layout with a new
         /// header and one box per route. It does nothing unless the
-        /// layout already has children. It finishes by releasing IsOnMath and restarting the
+        /// layout already has children. It finishes by releasing IsMeasuringDistances and restarting the
         /// refresh clock.
         /// </summary>
         public void SetView(List<RouteForCurrentBookingLocation> MainRoutesForLocationBooking)
@@ -611,7 +611,7 @@ namespace Validation.Droid
                         BookText.Tag = 1;
                     }
                 }
-                IsOnMath = false;
+                IsMeasuringDistances = false;
                 TimerAction = DateTime.Now;
             }
         }

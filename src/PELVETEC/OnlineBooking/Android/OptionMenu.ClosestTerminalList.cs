@@ -220,7 +220,7 @@ namespace PELVETEC.OnlineBooking.Android
                                 // This sets the loop's captured TerminalID variable back to 0. The
                                 // rows are already built by then, so their view ids are not
                                 // affected.
-                                IsOnMath = false; TerminalID = 0;
+                                IsMeasuringDistances = false; TerminalID = 0;
                                 await PullAllRoutes(DepartingName, int.Parse(DepartingId));
                             }
                         }

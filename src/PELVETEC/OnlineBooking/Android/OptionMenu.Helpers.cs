@@ -39,7 +39,7 @@ namespace PELVETEC.OnlineBooking.Android
             if (Route != null && !MainRoutesForLocationBooking.Contains(Route))
             {
                 MainRoutesForLocationBooking.Add(Route);
-                storeable = Route;
+                LastListedRoute = Route;
                 await ProcessDisplayTripLocationDetailsAsync(MainRoutesForLocationBooking);
             }
         }

@@ -412,15 +412,15 @@ namespace PELVETEC.OnlineBooking.Android
                         slideTimer.Dispose();
                         return;
                     }
-                    if (imageValue >= imageCount)
+                    if (AdvertPageIndex >= imageCount)
                     {
                         imageViewer.RefreshDrawableState();
-                        imageValue = 0;
+                        AdvertPageIndex = 0;
                     }
-                    imageValue++;
+                    AdvertPageIndex++;
                     RunOnUiThread(() =>
                     {
-                        imageViewer.SetCurrentItem(imageValue, true);
+                        imageViewer.SetCurrentItem(AdvertPageIndex, true);
                     });
                 };
                 _MainBodyLayout.AddView(imageViewer);

@@ -441,19 +441,19 @@ namespace PELVETEC.OnlineBooking.Android
                     var Result2 = await new ProvideMainBookingDetails(this).GPSAdvanceRetriveTerminals(new ApiClientDevelopmentSettingsUrl().TerminalsUrl, HttpMethod.Get, 1);
 
 
-                    ClassicGoogleMapRespones Data = null; string Urspf = ""; string Hgyi = "";
+                    ClassicGoogleMapRespones Data = null; string DepartureQuery = ""; string DestinationQuery = "";
                     try
                     {
                         // Place strings for the map lookup: " Terminal" is removed from the names
                         // and the parts are joined with '+'. All spaces are removed from the
                         // destination string; the departing string keeps its spaces.
-                        Urspf = getRoute.DepartingName.Trim().Replace(" Terminal", "") + "+" + getRoute.StateName + "+Nigeria";
-                        Hgyi = getRoute.DestinationName.Trim().Replace(" Terminal", "") + "+Nigeria";
-                        Hgyi = Hgyi.Replace(" ", "");
+                        DepartureQuery = getRoute.DepartingName.Trim().Replace(" Terminal", "") + "+" + getRoute.StateName + "+Nigeria";
+                        DestinationQuery = getRoute.DestinationName.Trim().Replace(" Terminal", "") + "+Nigeria";
+                        DestinationQuery = DestinationQuery.Replace(" ", "");
                     }
                     catch (Exception) { }
 
-                    Data = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(Urspf, Hgyi));
+                    Data = await new ProvideMainBookingDetails(this).GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(DepartureQuery, DestinationQuery));
                     // The route summary is replaced only when the maps response is OK, so a failed
                     // lookup leaves the previous summary in place.
                     if (Data != null && Data.Status.Equals(StatusCode.GoogleMapOk)) UIValidation.RouteSummary = Data;

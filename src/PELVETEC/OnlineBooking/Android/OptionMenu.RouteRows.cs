@@ -21,7 +21,7 @@ namespace PELVETEC.OnlineBooking.Android
     public partial class OptionMenu : AppCompatActivity
     {
        /// <summary>
-       /// Returns true only when viewBody and storeable are both set and rows were built without an
+       /// Returns true only when viewBody and LastListedRoute are both set and rows were built without an
        /// exception. Any exception during building returns false and leaves the rows already added
        /// in place.
        /// </summary>
@@ -29,7 +29,7 @@ namespace PELVETEC.OnlineBooking.Android
         {
             try
             {
-                if (viewBody != null && storeable != null)
+                if (viewBody != null && LastListedRoute != null)
                 {
                     string DistinationLocationMessage = "";
                     // An empty list shows "No Terminal Found", one route shows the singular form,
@@ -52,10 +52,10 @@ namespace PELVETEC.OnlineBooking.Android
                     }
 
                     int MainID = 0; ;
-                    // Reference equality against storeable: only routes that are the very same
-                    // object as storeable pass, so at most one distinct route ever survives this
+                    // Reference equality against LastListedRoute: only routes that are the very same
+                    // object as LastListedRoute pass, so at most one distinct route ever survives this
                     // filter and Distinct below cannot shrink it further.
-                    var GetSelectedRoutes = MainRoutesForLocationBooking.Where(s => s == storeable).ToList();
+                    var GetSelectedRoutes = MainRoutesForLocationBooking.Where(s => s == LastListedRoute).ToList();
                     GetSelectedRoutes = GetSelectedRoutes.Distinct().ToList();
                     if (GetSelectedRoutes.Count > 0)
                     {
@@ -317,9 +317,9 @@ namespace PELVETEC.OnlineBooking.Android
                                         BookNowButton.ContentDescription = JsonConvert.SerializeObject(item);
                                     }
                                     IsLooping = false;
-                                    IsOnMath = false;
+                                    IsMeasuringDistances = false;
                                     // TimerAction records when the last successful rebuild
-                                    // finished, and IsOnMath is cleared at the same point.
+                                    // finished, and IsMeasuringDistances is cleared at the same point.
                                     TimerAction = DateTime.Now;
                                 }
 

@@ -171,7 +171,7 @@ namespace PELVETEC.OnlineBooking.Android
         }
 
         /// <summary>
-        /// Timer tick handler. IsOnMath guards against overlapping runs, because the method awaits
+        /// Timer tick handler. IsMeasuringDistances guards against overlapping runs, because the method awaits
         /// and the timer keeps firing.
         /// </summary>
         private async void OnTestTimerActionTick()
@@ -179,10 +179,10 @@ namespace PELVETEC.OnlineBooking.Android
             await this.RunOnOffAppService();
             // All three positions must be non-null to enter, so the fallback branches below never
             // run and Geoposition is always used.
-            if (this.Gps.Geo != null && this.Gps.Geo.CanGetPosition && !this.IsOnMath
+            if (this.Gps.Geo != null && this.Gps.Geo.CanGetPosition && !this.IsMeasuringDistances
                 && this.Gps.Geo.Geoposition != null && this.Gps.Geo.Geoposition1 != null && this.Gps.Geo.Geoposition2 != null)
             {
-                this.IsOnMath = true;
+                this.IsMeasuringDistances = true;
                 this.RouteTimer.Interval = 1000;
                 double Geo1Lat = 0, Geo1Long = 0;
                 if (this.Gps.Geo.Geoposition != null)
@@ -215,8 +215,8 @@ namespace PELVETEC.OnlineBooking.Android
 
                     // Terminals at or below 20.2 km count as nearby; a terminal 20.1 km away is
                     // shown and one 20.3 km away is not.
-                    double CheckLimitFiteen = 20.2;
-                    if (mKm <= CheckLimitFiteen)
+                    double NearbyLimitKm = 20.2;
+                    if (mKm <= NearbyLimitKm)
                     {
                         // Waits one second before each nearby terminal is shown.
                         await System.Threading.Tasks.Task.Delay(1000);
@@ -240,19 +240,19 @@ namespace PELVETEC.OnlineBooking.Android
                         // references here, removing only repeated objects.
                         this.RunOnUiThread(async () =>
                         {
-                            this.storeable = DistanceTerminal;
+                            this.LastListedRoute = DistanceTerminal;
                             this.MainRoutesForLocationBooking = this.MainRoutesForLocationBooking.Distinct().ToList();
                             await this.SetView(this.MainRoutesForLocationBooking);
                         });
                     }
                 }
-                // The timer stops only when at least one terminal was found. With none, IsOnMath
+                // The timer stops only when at least one terminal was found. With none, IsMeasuringDistances
                 // is cleared, so later ticks run the distance pass again.
                 if (this.MainRoutesForLocationBooking != null && this.MainRoutesForLocationBooking.Count > 0)
                 {
                     this.RunOnUiThread(() =>
                     {
-                        this.IsOnMath = false;
+                        this.IsMeasuringDistances = false;
                         this.IsCompleted = true;
                         this.IsFirstLoading = true;
                         this.RouteTimer.Interval = 1000;
@@ -261,7 +261,7 @@ namespace PELVETEC.OnlineBooking.Android
                     });
                 }
                 else
-                    this.IsOnMath = false;
+                    this.IsMeasuringDistances = false;
             }
         }
     }

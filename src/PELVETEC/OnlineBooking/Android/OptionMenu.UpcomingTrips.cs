@@ -682,7 +682,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// </summary>
         private bool IsStoredRoute(RouteForCurrentBookingLocation s)
         {
-            return s == this.storeable;
+            return s == this.LastListedRoute;
         }
         #endregion
     }

@@ -49,7 +49,7 @@ namespace PELVETEC.OnlineBooking.Android
         ClassicGPSServices Gps;
         ClassicGPSServices GpsStarter;
         bool IsFirstLoading;
-        bool IsOnMath;
+        bool IsMeasuringDistances;
         bool IsCompareRoutes;
         bool IsLoadDestinationTerminalFinish;
         ClassicGPSServices gps;
@@ -72,11 +72,11 @@ namespace PELVETEC.OnlineBooking.Android
         EditText RefrenceCode;
         EditText Datepicker;
         Button pbuttonSkip;
-        int imageValue;
+        int AdvertPageIndex;
         bool SeachingStates;
         bool IsLooping;
         int id;
-        RouteForCurrentBookingLocation storeable;
+        RouteForCurrentBookingLocation LastListedRoute;
         bool IsLoadTerminalFinish;
 
         LinearLayout xLinearLayout;
