@@ -1,8 +1,7 @@
 namespace LocalSession.Droid
 {
     /// <summary>
-    /// View ids and placeholders of the route screen that OptionMenu builds (the same values
-    /// PullAllRoutes writes as literals).
+    /// View ids and placeholders of the route screen that OptionMenu builds.
     /// </summary>
     public static class AppointmentConstant
     {

@@ -1,12 +1,12 @@
 namespace LocalSession.Droid
 {
     /// <summary>
-    /// Label and timer interval of the route screen (the same values PullAllRoutes writes as
-    /// literals). Constant is the route timer's interval in milliseconds.
+    /// Label and timer interval of the route screen. RouteTimerInterval is the route timer's
+    /// interval in milliseconds.
     /// </summary>
     public static class DialogSetting
     {
-        public const string textMessage7 = "Back To Terminals";
-        public const double Constant = 1000;
+        public const string BackToTerminalsLabel = "Back To Terminals";
+        public const double RouteTimerInterval = 1000;
     }
 }

@@ -140,7 +140,7 @@ namespace PELVETEC.OnlineBooking.Android
                         gw.SetShape(ShapeType.Rectangle);
 
                         TextView textView;
-                        textMessage = DialogSetting.textMessage7;
+                        textMessage = DialogSetting.BackToTerminalsLabel;
                         textView = new TextView(this);
                         inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, AppointmentConstant.BackTerminals, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, textMessage, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Center));
 
@@ -170,11 +170,11 @@ namespace PELVETEC.OnlineBooking.Android
 
                         // TerminalSearchTimer is given a one-second interval but is stopped; only RouteTimer runs
                         // while routes are shown.
-                        TerminalSearchTimer.Interval = DialogSetting.Constant; TerminalSearchTimer.Stop();
+                        TerminalSearchTimer.Interval = DialogSetting.RouteTimerInterval; TerminalSearchTimer.Stop();
                         // A new RouteTimer is created on every rebuild; the back button stops the
                         // current one.
                         RouteTimer = new Timer();
-                        RouteTimer.Interval = DialogSetting.Constant;
+                        RouteTimer.Interval = DialogSetting.RouteTimerInterval;
                         // Elapsed fires on a thread-pool thread, not the UI thread, so
                         // Dispatcher_Tick must post any view work through RunOnUiThread.
                         RouteTimer.Elapsed += Dispatcher_Tick;
@@ -381,7 +381,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                 TextView textView;
                 textView = new TextView(this);
-                inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, AppointmentConstant.BackTerminals, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, DialogSetting.textMessage7, TextAlignment.Center, PaintFlags.UnderlineText, GravityFlags.CenterHorizontal));
+                inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, AppointmentConstant.BackTerminals, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, DialogSetting.BackToTerminalsLabel, TextAlignment.Center, PaintFlags.UnderlineText, GravityFlags.CenterHorizontal));
 
                 textView.Click += (bk, eb) =>
                 {
@@ -399,9 +399,9 @@ namespace PELVETEC.OnlineBooking.Android
                     Gps.Minutes = 3;
                     Gps.Start(DateTime.Now);
                 }
-                TerminalSearchTimer.Interval = DialogSetting.Constant; TerminalSearchTimer.Stop();
+                TerminalSearchTimer.Interval = DialogSetting.RouteTimerInterval; TerminalSearchTimer.Stop();
                 RouteTimer = new Timer();
-                RouteTimer.Interval = DialogSetting.Constant;
+                RouteTimer.Interval = DialogSetting.RouteTimerInterval;
                 RouteTimer.Elapsed += Dispatcher_Tick;
                 RouteTimer.Start();
 
@@ -587,13 +587,13 @@ namespace PELVETEC.OnlineBooking.Android
         /// </summary>
         private double CountVechicleByType(BusAvailableModel BusDetails, double VechicleByType)
         {
-            double One = 0.0;
+            double Count = 0.0;
             try
             {
-                foreach (BusAvailableDetails Cline in BusDetails.BookingReturn.BusAvailableDetails) { if ((double)Cline.BusVehicleGroupTagID == VechicleByType) { One = One + 1.0; }; };
+                foreach (BusAvailableDetails Bus in BusDetails.BookingReturn.BusAvailableDetails) { if ((double)Bus.BusVehicleGroupTagID == VechicleByType) { Count = Count + 1.0; }; };
             }
             catch (Exception) { }
-            return One;
+            return Count;
         }
         /// <summary>
         /// Great-circle distance by the spherical law of cosines. Each degree of arc is 60 nautical
