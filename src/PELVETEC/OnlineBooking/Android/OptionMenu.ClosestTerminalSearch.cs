@@ -97,9 +97,9 @@ namespace PELVETEC.OnlineBooking.Android
                     OpenStore.Background = gd;
                     OpenStore.Click += delegate
                     {
-                        // Refresh rebuilds the layout through BalanceLocation on the same
+                        // Refresh rebuilds the layout through ShowLocationStatus on the same
                         // container that this panel occupies.
-                        BalanceLocation(_LinearLayout);
+                        ShowLocationStatus(_LinearLayout);
                     };
 
                     //Skip
@@ -384,7 +384,7 @@ namespace PELVETEC.OnlineBooking.Android
                         }
                         #endregion
 
-                        BalanceLocation(ChildLayoutBody);
+                        ShowLocationStatus(ChildLayoutBody);
                         return;
                     }
                     try

@@ -31,7 +31,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// panel, once: a route already listed is left alone, so the one-second route timer can
         /// call this for every route on each tick.
         /// </summary>
-        private async Task StartNavigating(string SourceAddress, string DestinationRoute)
+        private async Task ListRouteOnce(string SourceAddress, string DestinationRoute)
         {
             RouteForCurrentBookingLocation Route = RoutesForLocationBooking.FirstOrDefault(r =>
                 (r.DepartingCountry + " " + r.DepartingName).Trim() == SourceAddress &&
@@ -46,11 +46,11 @@ namespace PELVETEC.OnlineBooking.Android
 
         /// <summary>
         /// Called off the UI thread once the connection is confirmed: refreshes the look of the
-        /// menu list's header for the current connection (BackChildLayoutClick).
+        /// menu list's header for the current connection (StyleBackChildLayout).
         /// </summary>
-        private void LoadListItemHiServiceOptions()
+        private void RefreshBackChildLayoutOnUiThread()
         {
-            RunOnUiThread(() => BackChildLayoutClick(this, EventArgs.Empty));
+            RunOnUiThread(() => StyleBackChildLayout(this, EventArgs.Empty));
         }
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// </summary>
         private void DisplayAlltrips(LinearLayout _LinearLayout, object AllTrips)
         {
-            PastTransacChildLayoutClick(_LinearLayout, AllTrips);
+            ShowPastTransactions(_LinearLayout, AllTrips);
         }
     }
 }

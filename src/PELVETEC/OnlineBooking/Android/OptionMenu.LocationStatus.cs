@@ -21,7 +21,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// choice, no internet, no location permission, device location off, or searching. Each
         /// retry button calls back into this method, so the checks always run again from the top.
         /// </summary>
-        void BalanceLocation(LinearLayout _LinearLayout)
+        void ShowLocationStatus(LinearLayout _LinearLayout)
         {
             try
             {
@@ -62,13 +62,13 @@ namespace PELVETEC.OnlineBooking.Android
                     // next line.
                     if (bool.TryParse(result[0], out Bool))
                     {
-                        // A "true" entry means a saved choice is handled by UsedLocation.
-                        // UsedLocation stores "false" and then calls back into this method, so the
+                        // A "true" entry means a saved choice is handled by ClearSavedLocationChoice.
+                        // ClearSavedLocationChoice stores "false" and then calls back into this method, so the
                         // second pass goes on to the live checks.
                         if (bool.Parse(result[0]))
                         {
                             viewBody.RemoveAllViews();
-                            UsedLocation(null, null);
+                            ClearSavedLocationChoice(null, null);
                         }
                         else
                         {
@@ -142,7 +142,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     }
                                     else
                                     {
-                                        BalanceLocation(_LinearLayout);
+                                        ShowLocationStatus(_LinearLayout);
                                     }
                                 };
                             }
@@ -197,7 +197,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     }
                                     else
                                     {
-                                        BalanceLocation(_LinearLayout);
+                                        ShowLocationStatus(_LinearLayout);
                                     }
                                 };
 
@@ -255,7 +255,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     }
                                     else
                                     {
-                                        BalanceLocation(_LinearLayout);
+                                        ShowLocationStatus(_LinearLayout);
                                     }
                                 };
                             }
@@ -270,7 +270,7 @@ namespace PELVETEC.OnlineBooking.Android
                     else
                     {
                         viewBody.RemoveAllViews();
-                        UsedLocation(null, null);
+                        ClearSavedLocationChoice(null, null);
                     }
                     }
                     catch (Exception ex) { this.OnBackPressed(); }
@@ -283,17 +283,17 @@ namespace PELVETEC.OnlineBooking.Android
         /// <summary>
         /// The signature matches an EventHandler, so this can also be attached as a click handler.
         /// </summary>
-        void UsedLocation(object sender, EventArgs e)
+        void ClearSavedLocationChoice(object sender, EventArgs e)
         {
             try
             {
-                // Stores "false" first, so the next BalanceLocation pass does not take the
+                // Stores "false" first, so the next ShowLocationStatus pass does not take the
                 // saved-choice branch again. Without this the two methods would call each other
                 // forever.
                 new UIValidation().SaveLoactionNotifying(this, new string[] { "false", "" });
                 // This always rebuilds into ChildLayoutBody, whatever layout the caller passed.
                 ChildLayoutBody.RemoveAllViews();
-                BalanceLocation(ChildLayoutBody);
+                ShowLocationStatus(ChildLayoutBody);
             }
             catch (Exception e1) { }
         }
@@ -311,7 +311,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // viewBody.
                 _LinearLayout.RemoveAllViews();
                 // Connectivity is checked again, because it may drop between the check in
-                // BalanceLocation and this call.
+                // ShowLocationStatus and this call.
                 bool valid = await new Connections(this).IsConnectionSuccess();
                 if (!valid) valid = await new Connections(this).IsConnectionSuccessPingHost();
                 if (valid)
@@ -354,7 +354,7 @@ namespace PELVETEC.OnlineBooking.Android
                     ImageWifiSignal.SetBackgroundColor(Color.White);
                     ImageWifiSignal.SetPadding(ImageWifiSignalPadding[0], ImageWifiSignalPadding[1], ImageWifiSignalPadding[2], ImageWifiSignalPadding[3]);
                     // This uses the NoWifiSignal drawable, not the _blue one used in
-                    // BalanceLocation. The icon is hidden with Gone either way.
+                    // ShowLocationStatus. The icon is hidden with Gone either way.
                     ImageWifiSignal.SetImageResource(Resource.Drawable.NoWifiSignal);
                     ImageWifiSignal.Visibility = ViewStates.Gone;
                     viewBody.AddView(ImageWifiSignal);
@@ -390,7 +390,7 @@ namespace PELVETEC.OnlineBooking.Android
                         {
                             // Back online, the full check sequence runs again from the top,
                             // starting from ChildLayoutBody.
-                            BalanceLocation(ChildLayoutBody);
+                            ShowLocationStatus(ChildLayoutBody);
                         }
                     };
 

@@ -39,7 +39,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// Sets the back button's look: a flat colour on devices whose maker starts with "Samsung"
         /// (case ignored), otherwise an arrow image that depends on connectivity.
         /// </summary>
-        private async void BackChildLayoutClick(object sender, EventArgs eventArgs)
+        private async void StyleBackChildLayout(object sender, EventArgs eventArgs)
         {
             try
             {
@@ -88,7 +88,7 @@ namespace PELVETEC.OnlineBooking.Android
         /// empty list or on any error it falls back to LoadMainPage, so the caller's layout is
         /// never left half built in those cases.
         /// </summary>
-        private async void PastTransacChildLayoutClick(LinearLayout _LinearLayout, object AllTrips)
+        private async void ShowPastTransactions(LinearLayout _LinearLayout, object AllTrips)
         {
             try
             {

@@ -299,7 +299,7 @@ namespace PELVETEC.OnlineBooking.Android
                         // country leaves just the name.
                         string SourceAddress = Location.DepartingCountry + " " + Location.DepartingName;
                         string DestinationRoute = Location.DestinationCountry + " " + Location.DestinationName;
-                        await StartNavigating(SourceAddress.Trim(), DestinationRoute.Trim()); IsCompleted = true;
+                        await ListRouteOnce(SourceAddress.Trim(), DestinationRoute.Trim()); IsCompleted = true;
                     }
                 });
             }

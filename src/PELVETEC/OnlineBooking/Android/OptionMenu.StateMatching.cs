@@ -164,7 +164,7 @@ namespace PELVETEC.OnlineBooking.Android
                     IsAllowPush = false;
                     if (InviteFriends != null)
                         this.InviteFriends.Visibility = ViewStates.Invisible;
-                    this.BalanceLocation(this.ChildLayoutBody);
+                    this.ShowLocationStatus(this.ChildLayoutBody);
                     this.IsCompleted = false;
                 }
             }

@@ -252,7 +252,7 @@ namespace PELVETEC.OnlineBooking.Android
                         // The fallback always clears and fills ChildLayoutBody, not the layout
                         // passed in, which may be a different view.
                         this.ChildLayoutBody.RemoveAllViews();
-                        this.BalanceLocation(ChildLayoutBody);
+                        this.ShowLocationStatus(ChildLayoutBody);
                     }
                 }
                 else
@@ -262,7 +262,7 @@ namespace PELVETEC.OnlineBooking.Android
                         this.HeaderLocation.Text = "Closest Terminals";
                     }
                     this.ChildLayoutBody.RemoveAllViews();
-                    this.BalanceLocation(ChildLayoutBody);
+                    this.ShowLocationStatus(ChildLayoutBody);
                 }
             }
             catch (System.Exception)

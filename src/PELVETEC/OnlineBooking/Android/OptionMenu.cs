@@ -288,7 +288,7 @@ namespace PELVETEC.OnlineBooking.Android
                     // already finished the task, so Wait returns at once.
                     var task = Task.Run(() =>
                     {
-                        LoadListItemHiServiceOptions();
+                        RefreshBackChildLayoutOnUiThread();
                         CloseLoader();
                     });
                     await task;
