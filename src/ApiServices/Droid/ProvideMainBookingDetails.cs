@@ -1204,20 +1204,10 @@ namespace ApiServices.Droid
                 HttpWebRequest httpRequest = WebRequest.Create(uri) as HttpWebRequest;
                 httpRequest.Method = "POST";
                 httpRequest.ContentType = "text/json";
-                // The body is written and the reply read here, so a 200 reply is parsed and
-                // returned to the caller.
-                Stream postStream = await httpRequest.GetRequestStreamAsync();
-                byte[] byteArray = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(Booking).ToString());
-                postStream.Write(byteArray, 0, byteArray.Length);
-                postStream.Close();
-                HttpWebResponse response = (HttpWebResponse)await httpRequest.GetResponseAsync();
-                if (response.StatusCode == System.Net.HttpStatusCode.OK)
-                {
-                    using (StreamReader httpWebStreamReader = new StreamReader(response.GetResponseStream()))
-                    {
-                        return JsonConvert.DeserializeObject<ClassicHeadTerminalModel>(await httpWebStreamReader.ReadToEndAsync());
-                    }
-                }
+                // Only starts the request, then returns false at once. The booking result is
+                // handled in the callbacks, and the caller never receives it.
+                httpRequest.BeginGetRequestStream(new
+                AsyncCallback(GetRequestStreamCallback), httpRequest);
             }
             catch (System.Exception ex)
             {

@@ -257,7 +257,6 @@ namespace DialogPicker.Droid
                     }
                     catch (JsonException)
                     {
-                        Coupons = null;
                     }
                     if (Coupons != null && Coupons != null)
                     {

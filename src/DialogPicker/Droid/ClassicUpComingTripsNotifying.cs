@@ -245,7 +245,7 @@ namespace DialogPicker.Droid
                             var Map = await (new ProvideMainBookingDetails(_Content)).GetCurrentPostionFromGoogleApi1((new ApiClientDevelopmentSettingsUrl()).GoogleApiMapDistanceMatrixUrlByPlace(CurrentPotision, DestinationPotision));
                             if (Map != null)
                             {
-                                if (Map.Status.Equals(StatusCode.GoogleMapOk))
+                                if (Map.Status.Equals("OK"))
                                 {
                                     // RouteSummary is replaced only on an "OK" status. In every
                                     // other case it keeps whatever value it held before.

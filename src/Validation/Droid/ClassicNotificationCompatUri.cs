@@ -44,7 +44,6 @@ namespace Validation.Droid
 				// Request code 1 with UpdateCurrent is shared with ClassicNotificationCompat, so
 				// the two classes overwrite each other's pending intent.
 				PendingIntent resultPendingIntent = PendingIntent.GetActivity(_content, 1, intentAlarm, PendingIntentFlags.OneShot | PendingIntentFlags.UpdateCurrent);
-				mBuilder.SetContentIntent(resultPendingIntent1);
 				// Gets a NotificationManager which is used to notify the user of the generated
 				// notification.
 				mNotificationManager =

@@ -2830,7 +2830,7 @@ namespace Validation.Droid
                     // The query first includes the operator's name. It falls back to the plain
                     // place name when the result is ZERO_RESULTS or null; other statuses are not
                     // retried.
-                    if (DestinationRout != null && DestinationRout.status.Equals(StatusCode.GoogleMApBadResult))
+                    if (DestinationRout != null && DestinationRout.status.Equals("ZERO_RESULTS"))
                     {
                         routedestination = RemoveWhitespace1(Da.Destination) + "+nigeria";
                         DestinationRout = await SetGoogleApi(routedestination);
@@ -2842,7 +2842,7 @@ namespace Validation.Droid
                     }
                     var routeDeparture = "pelvetec+transport+" + RemoveWhitespace1(Da.Loading_Office) + "+nigeria";
                     routeSumary = await SetGoogleApi(routeDeparture);
-                    if (routeSumary != null && routeSumary.status.Equals(StatusCode.GoogleMApBadResult))
+                    if (routeSumary != null && routeSumary.status.Equals("ZERO_RESULTS"))
                     {
                         routeDeparture = RemoveWhitespace1(Da.Loading_Office) + "+nigeria";
                         routeSumary = await SetGoogleApi(routeDeparture);
@@ -2854,7 +2854,7 @@ namespace Validation.Droid
                     }
                     // Coordinates come from the first geocoding result and are used only when both
                     // lookups returned OK.
-                    if (routeSumary != null && routeSumary.status.Equals(StatusCode.GoogleMapOk) && DestinationRout != null && DestinationRout.status.Equals(StatusCode.GoogleMapOk))
+                    if (routeSumary != null && routeSumary.status.Equals("OK") && DestinationRout != null && DestinationRout.status.Equals("OK"))
                     {
                         var bookTrip = new BookingTrips
                         {

@@ -2353,7 +2353,7 @@ namespace PELVETEC.OnlineBooking.Android
                                         // The route summary is stored only when the lookup reports
                                         // OK. Otherwise the earlier value in
                                         // UIValidation.RouteSummary stays.
-                                        if (Response0.Status.Equals(StatusCode.GoogleMapOk))
+                                        if (Response0.Status.Equals("OK"))
                                         {
                                             UIValidation.RouteSummary = Response0;
                                         }
@@ -2620,7 +2620,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                                             if (Response0 != null)
                                             {
-                                                if (Response0.Status.Equals(StatusCode.GoogleMapOk))
+                                                if (Response0.Status.Equals("OK"))
                                                 {
                                                     UIValidation.RouteSummary = Response0;
                                                 }

@@ -679,7 +679,7 @@ namespace PELVETEC.OnlineBooking.Android
                                         // On ZERO_RESULTS or a null response, the lookup is
                                         // retried once without the "pelvetec+transport+" prefix. A
                                         // non-null reply with any other status is kept as it is.
-                                        if (_ClassictTicRootObject != null && _ClassictTicRootObject.status.Equals(StatusCode.GoogleMApBadResult))
+                                        if (_ClassictTicRootObject != null && _ClassictTicRootObject.status.Equals("ZERO_RESULTS"))
                                         {
                                             Link = new UIValidation().RemoveWhitespace1(RootClassicPaymentStatusModelResult.data.Details[0].Destination) + "+nigeria";
                                             _ClassictTicRootObject = await new UIValidation().SetGoogleApi(Link);
@@ -692,7 +692,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                                         // Any status other than ZERO_RESULTS with at least one result
                                         // is accepted here, and the first result's coordinates become Destination.
-                                        if (_ClassictTicRootObject != null && !_ClassictTicRootObject.status.Equals(StatusCode.GoogleMApBadResult) && _ClassictTicRootObject.results != null && _ClassictTicRootObject.results.Any())
+                                        if (_ClassictTicRootObject != null && !_ClassictTicRootObject.status.Equals("ZERO_RESULTS") && _ClassictTicRootObject.results != null && _ClassictTicRootObject.results.Any())
                                         {
                                             Destination = new global::Android.Gms.Maps.Model.LatLng(_ClassictTicRootObject.results[0].geometry.location.lat, _ClassictTicRootObject.results[0].geometry.location.lng);
                                             SetTracking1(_LinearLayout);

@@ -90,13 +90,13 @@ namespace PELVETEC.OnlineBooking.Android
                         gw.SetShape(ShapeType.Rectangle);
 
                         RefrenceCode = new EditText(this);
-                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(RefrenceCode, AppointmentConstant.EntryforReferenceID, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, new int[] { 20, 4, 5, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, true, Color.Transparent, 13, AppointmentConstant.FilterforReference, Color.Gray, Select.Default, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
+                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(RefrenceCode, AppointmentConstant.EntryforReferenceID, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, new int[] { 20, 4, 5, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { 380, ViewGroup.LayoutParams.WrapContent }, true, Color.Transparent, 13, "Filter Routes", Color.Gray, Select.Default, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
 
                         // The filter box is built and styled but hidden, so only the date field
                         // shows in the row.
                         RefrenceCode.Visibility = ViewStates.Gone; RefrenceCode.Gravity = GravityFlags.Center;
                         Datepicker = new EditText(this);
-                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(Datepicker, AppointmentConstant.EntryforReferenceID, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, new int[] { 5, 4, 20, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, false, Color.Transparent, 13, AppointmentConstant.SelectDate, Color.Red, Select.Default, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
+                        dataFrame.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(Datepicker, AppointmentConstant.EntryforReferenceID, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, new int[] { 5, 4, 20, 5 }, "", global::Android.Views.TextAlignment.TextStart, Color.Gray, 13, new int[] { 10, 10, 10, 10 }, new int[] { ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent }, false, Color.Transparent, 13, "Select Date", Color.Red, Select.Default, 13, Color.Transparent, TypefaceStyle.Normal, Color.Transparent, Color.Transparent));
 
                         // The date field starts at tomorrow. PrivateImeOptions holds the same
                         // "MMMM dd, yyyy" text as Text, and the picker callback keeps the two
@@ -140,7 +140,7 @@ namespace PELVETEC.OnlineBooking.Android
                         gw.SetShape(ShapeType.Rectangle);
 
                         TextView textView;
-                        textMessage = DialogSetting.BackToTerminalsLabel;
+                        textMessage = "Back To Terminals";
                         textView = new TextView(this);
                         inforFrame.AddView(new InterfaceCreator.Droid.DisplayCreator(this).SetSubStandardTextView(textView, AppointmentConstant.BackTerminals, ViewGroup.LayoutParams.MatchParent, ViewGroup.LayoutParams.WrapContent, new int[] { 20, 10, 20, 0 }, new int[] { 20, 3, 20, 3 }, Color.White, 13, Color.White, 0, textMessage, TextAlignment.Gravity, PaintFlags.LinearText, GravityFlags.Center));
 

@@ -350,7 +350,7 @@ namespace PELVETEC.OnlineBooking.Android
 
                         // The route summary is stored only on an "OK" status, so a failed lookup
                         // leaves any earlier summary in place.
-                        if (_ClassicGoogleMapRespones != null && _ClassicGoogleMapRespones.Status.Equals(StatusCode.GoogleMapOk))
+                        if (_ClassicGoogleMapRespones != null && _ClassicGoogleMapRespones.Status.Equals("OK"))
                         {
                             UIValidation.RouteSummary = _ClassicGoogleMapRespones;
                         }

@@ -347,7 +347,7 @@ namespace PELVETEC.OnlineBooking.Android
                 // Distance is shown only when the first row's first element reports status "OK".
                 // Otherwise the distance row is hidden.
                 if (UIValidation.RouteSummary != null && UIValidation.RouteSummary.Rows != null && UIValidation.RouteSummary.Rows.Count > 0 &&
-                     UIValidation.RouteSummary.Rows[0].Elements[0].Status.Equals(DialogPicker.Droid.StatusCode.GoogleMapOk))
+                     UIValidation.RouteSummary.Rows[0].Elements[0].Status.Equals("OK"))
                 {
                     BusDistance = UIValidation.RouteSummary.Rows[0].Elements[0].Distance.MasuredDistance;
                     OutboundView.FindViewById<TextView>(Resource.Id.TripSummary_Distance_Value).Text = BusDistance;
@@ -583,7 +583,7 @@ namespace PELVETEC.OnlineBooking.Android
                     // Uses the same RouteSummary as the outbound leg, so both legs show the same
                     // distance.
                     if (UIValidation.RouteSummary != null && UIValidation.RouteSummary.Rows != null && UIValidation.RouteSummary.Rows.Count > 0 &&
-                         UIValidation.RouteSummary.Rows[0].Elements[0].Status.Equals(DialogPicker.Droid.StatusCode.GoogleMapOk))
+                         UIValidation.RouteSummary.Rows[0].Elements[0].Status.Equals("OK"))
                     {
                         BusDistance = UIValidation.RouteSummary.Rows[0].Elements[0].Distance.MasuredDistance;
                         OutboundView.FindViewById<TextView>(Resource.Id.ReturnTripSummary_Distance_Value).Text = BusDistance;

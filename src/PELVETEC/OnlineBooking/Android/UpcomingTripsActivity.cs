@@ -428,7 +428,7 @@ namespace PELVETEC.OnlineBooking.Android
 						var xresult1 = await new ProvideMainBookingDetails(this).
 							GetCurrentPostionFromGoogleApi1(new ApiClientDevelopmentSettingsUrl().GoogleApiMapDistanceMatrixUrlByPlace(origins, distination));
 						//
-						if(xresult1 != null && xresult1.Status.Equals(DialogPicker.Droid.StatusCode.GoogleMapOk)){
+						if(xresult1 != null && xresult1.Status.Equals("OK")){
 							UIValidation.RouteSummary = xresult1;
 						}
 						//
