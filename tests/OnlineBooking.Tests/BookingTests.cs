@@ -56,6 +56,19 @@ namespace OnlineBooking.Tests
         }
 
         [Fact]
+        public void TheCoachMapShowsEachSeatOnceAndSeat44CanBeChosen()
+        {
+            using var server = new Server();
+            var steps = Phone.Steps(server.Run(Guest + Route(0) + "tap Book Now\ntap head_expand\nmenu Filter By Luxury\ntap CCGoButton\nscreen\ntap 44\nscreen"));
+
+            var seats = Step(steps, 0);
+            Assert.Single(seats, l => l == "Button \"32\"");
+            Assert.Single(seats, l => l == "Button \"44\"");
+            Assert.Contains("TextView \"Total to pay: ₦ 4,200\"", Step(steps, 1));
+            NoCrash(steps);
+        }
+
+        [Fact]
         public void OneWayPaidThroughPaystackShowsSuccessAndSavesTheUpcomingTrip()
         {
             using var server = new Server();

@@ -1081,9 +1081,9 @@ namespace DialogPicker.Droid
                 SeatRapper.AddView(new ViewCreator(page).CreateStandardLinearLayout(SeatRow9, Orientation.Horizontal, 12, -1, -2, new int[]
                 { 5,10,5,5 }, new int[] { 0,0,0,0 }, Color.Transparent, 0));
 
-                Button Seat33 = new Button(page) { Tag = "Seat32" };
+                Button Seat33 = new Button(page) { Tag = "Seat33" };
                 SeatRow9.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat33, (int)ViewIds.SeatDriverSeat, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                   new int[] { 0, 0, 0, 0 }, "32", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
+                   new int[] { 0, 0, 0, 0 }, "33", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
                 Seat33.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1094,9 +1094,9 @@ namespace DialogPicker.Droid
                     else Seat33.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat34 = new Button(page) { Tag = "Seat33" };
+                Button Seat34 = new Button(page) { Tag = "Seat34" };
                 SeatRow9.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat34, (int)ViewIds.SeatEmptySeat, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "33", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
+                    new int[] { 0, 0, 0, 0 }, "34", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
                 Seat34.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1107,9 +1107,9 @@ namespace DialogPicker.Droid
                     else Seat34.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat35 = new Button(page) { Tag = "Seat34" };
+                Button Seat35 = new Button(page) { Tag = "Seat35" };
                 SeatRow9.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat35, (int)ViewIds.Seat2, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "34", 13, Color.Navy, Color.Transparent, Resource.Mipmap.BusSeatAvailable));
+                    new int[] { 0, 0, 0, 0 }, "35", 13, Color.Navy, Color.Transparent, Resource.Mipmap.BusSeatAvailable));
                 Seat35.Visibility = ViewStates.Visible;
                 // To Event
                 if (SeatBlockedIsSucceeded(BlockedSeats, int.Parse(Seat35.Text)) == true) Seat35.SetBackgroundResource(Resource.Mipmap.BusSeatBlocked);
@@ -1119,9 +1119,9 @@ namespace DialogPicker.Droid
                     else Seat35.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat35Row9 = new Button(page) { Tag = "Seat35" };
+                Button Seat35Row9 = new Button(page) { Tag = "Seat36" };
                 SeatRow9.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat35Row9, (int)ViewIds.Seat1, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "35", 13, Color.Navy, Color.Transparent, Resource.Mipmap.ConductorPhoto));
+                    new int[] { 0, 0, 0, 0 }, "36", 13, Color.Navy, Color.Transparent, Resource.Mipmap.ConductorPhoto));
                 Seat35Row9.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1138,9 +1138,9 @@ namespace DialogPicker.Droid
                 SeatRapper.AddView(new ViewCreator(page).CreateStandardLinearLayout(SeatRow10, Orientation.Horizontal, 12, -1, -2, new int[]
                 { 5,10,5,5 }, new int[] { 0,0,0,0 }, Color.Transparent, 0));
 
-                Button Seat36 = new Button(page) { Tag = "Seat36" };
+                Button Seat36 = new Button(page) { Tag = "Seat37" };
                 SeatRow10.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat36, (int)ViewIds.SeatDriverSeat, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "36", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
+                    new int[] { 0, 0, 0, 0 }, "37", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
                 Seat36.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1151,9 +1151,9 @@ namespace DialogPicker.Droid
                     else Seat36.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat37 = new Button(page) { Tag = "Seat37" };
+                Button Seat37 = new Button(page) { Tag = "Seat38" };
                 SeatRow10.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat37, (int)ViewIds.SeatEmptySeat, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "37", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
+                    new int[] { 0, 0, 0, 0 }, "38", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
                 Seat37.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1165,9 +1165,9 @@ namespace DialogPicker.Droid
                 }
 
 
-                Button Seat38 = new Button(page) { Tag = "Seat38" };
+                Button Seat38 = new Button(page) { Tag = "Seat39" };
                 SeatRow10.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat38, (int)ViewIds.Seat2, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "38", 13, Color.Navy, Color.Transparent, Resource.Mipmap.BusSeatAvailable));
+                    new int[] { 0, 0, 0, 0 }, "39", 13, Color.Navy, Color.Transparent, Resource.Mipmap.BusSeatAvailable));
                 Seat38.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1178,9 +1178,9 @@ namespace DialogPicker.Droid
                     else Seat38.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat39 = new Button(page) { Tag = "Seat39" };
+                Button Seat39 = new Button(page) { Tag = "Seat40" };
                 SeatRow10.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat39, (int)ViewIds.Seat1, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "39", 13, Color.Navy, Color.Transparent, Resource.Mipmap.ConductorPhoto));
+                    new int[] { 0, 0, 0, 0 }, "40", 13, Color.Navy, Color.Transparent, Resource.Mipmap.ConductorPhoto));
                 Seat39.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1198,9 +1198,9 @@ namespace DialogPicker.Droid
                 SeatRapper.AddView(new ViewCreator(page).CreateStandardLinearLayout(SeatRow11, Orientation.Horizontal, 12, -1, -2, new int[]
                 { 5,10,5,5 }, new int[] { 0,0,0,0 }, Color.Transparent, 0));
 
-                Button Seat40 = new Button(page) { Tag = "Seat40" };
+                Button Seat40 = new Button(page) { Tag = "Seat41" };
                 SeatRow11.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat40, (int)ViewIds.SeatDriverSeat, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "40", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
+                    new int[] { 0, 0, 0, 0 }, "41", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
                 Seat40.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1211,9 +1211,9 @@ namespace DialogPicker.Droid
                     else Seat40.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat41 = new Button(page) { Tag = "Seat41" };
+                Button Seat41 = new Button(page) { Tag = "Seat42" };
                 SeatRow11.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat41, (int)ViewIds.SeatEmptySeat, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "41", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
+                    new int[] { 0, 0, 0, 0 }, "42", 13, Color.Navy, Color.Transparent, Resource.Mipmap.DriveSeat));
                 Seat41.Visibility = ViewStates.Visible;
 
 
@@ -1225,9 +1225,9 @@ namespace DialogPicker.Droid
                     else Seat41.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat42 = new Button(page) { Tag = "Seat42" };
+                Button Seat42 = new Button(page) { Tag = "Seat43" };
                 SeatRow11.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat42, (int)ViewIds.Seat2, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "42", 13, Color.Navy, Color.Transparent, Resource.Mipmap.BusSeatAvailable));
+                    new int[] { 0, 0, 0, 0 }, "43", 13, Color.Navy, Color.Transparent, Resource.Mipmap.BusSeatAvailable));
                 Seat42.Visibility = ViewStates.Visible;
 
                 // To Event
@@ -1238,9 +1238,9 @@ namespace DialogPicker.Droid
                     else Seat42.SetBackgroundResource(Resource.Mipmap.BusSeatSoild);
                 }
 
-                Button Seat43 = new Button(page) { Tag = "Seat43" };
+                Button Seat43 = new Button(page) { Tag = "Seat44" };
                 SeatRow11.AddView(new ButtonCreator(page).CreateSubStandardButton(Seat43, (int)ViewIds.Seat1, SeatSize, SeatSize, new int[] { 20, 10, 20, 10 },
-                    new int[] { 0, 0, 0, 0 }, "43", 13, Color.Navy, Color.Transparent, Resource.Mipmap.ConductorPhoto));
+                    new int[] { 0, 0, 0, 0 }, "44", 13, Color.Navy, Color.Transparent, Resource.Mipmap.ConductorPhoto));
                 Seat43.Visibility = ViewStates.Visible;
 
                 // To Event
