@@ -224,6 +224,28 @@ namespace OnlineBooking.Tests
         }
 
         [Fact]
+        public void EditingAProfileWithoutAnEMailShowsEveryFieldAndKeepsTheBirthDate()
+        {
+            // A customer with no e-mail and a one-word next of kin signs in; Edit Profile then opens the form straight
+            // from the stored profile, where the next of kin's last name is still to be filled.
+            using var server = new CodeServer();
+            server.Store.NewCustomer(new Params(new Dictionary<string, string> { ["Name"] = "Musa Bello", ["Sex"] = "Male", ["Phone"] = "08061234567",
+                ["vpassword"] = "secret34", ["Next_Of_Kin_Name"] = "Aisha", ["Next_Of_Kin_Addy"] = "08053334444", ["dob"] = "3,7" }));
+            var steps = Phone.Steps(Phone.Run("tap SIGN IN\ntype \"Phone number\" 08061234567\ntype Password secret34\ntap SIGN IN\ntap Ok\n"
+                + "tap @appmenu\ntap @male_user\ntap Edit Profile\nscreen\ntype \"Last name\" Bello\ntype \"Email Address\" musa@example.com\n"
+                + "type \"Next-of-kin lastname\" Bello\ntap Save Change\nscreen", "--no-server", "--port", server.Port));
+
+            var form = Phone.Step(steps, "screen", 0);
+            Assert.Equal("EditProfileActivity", form[1]);
+            Assert.Contains("EditText \"08061234567\"", form);
+            Assert.Contains("EditText \"3,7\"", form);
+            Assert.Contains(form, l => l.StartsWith("EditText \"•"));
+            Assert.Contains("TextView \"Your profile has been updated successfully\"", Phone.Step(steps, "screen", 1));
+            Assert.Contains("\"dob\":\"3,7\"", Newtonsoft.Json.JsonConvert.SerializeObject(server.Store.ValidePhone("08061234567")));
+            Phone.NoCrash(steps);
+        }
+
+        [Fact]
         public void SignOutAsksFirstThenWipesTheDataAndRestartsAtTheChoice()
         {
             string data = Path.Combine(Path.GetTempPath(), "onlinebooking-test-" + Guid.NewGuid().ToString("N"));

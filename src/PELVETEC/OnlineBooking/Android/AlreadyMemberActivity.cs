@@ -197,7 +197,7 @@ namespace PELVETEC.OnlineBooking.Android
                                         UserDetails = "";
                                     }
 
-                                    bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email,  profile.Profile_Next_Of_Kin_Name, "", profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password , profile.Profile_DateCreated ,  profile.Username, profile.Profile_CustomerID  });
+                                    bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email,  profile.Profile_Next_Of_Kin_Name, "", profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password , profile.dob ,  profile.Username, profile.Profile_CustomerID  });
 
                                     if (UpSertProfile)
                                     {
@@ -337,7 +337,7 @@ namespace PELVETEC.OnlineBooking.Android
                                     UserDetails = "";
                                 }
 
-                                bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email, profile.Profile_Next_Of_Kin_Name, "", profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password, profile.Profile_DateCreated, profile.Username, profile.Profile_CustomerID });
+                                bool UpSertProfile = new UIValidation().SaveProfile(this, new string[] { UserDetails, profile.Profile_Name, "", profile.Profile_Sex, profile.Profile_Phone, profile.Profile_Email, profile.Profile_Next_Of_Kin_Name, "", profile.Profile_Next_Of_Kin_Addy, DateTime.Now.ToString(), profile.Password, profile.dob, profile.Username, profile.Profile_CustomerID });
 
                                 if (UpSertProfile)
                                 {

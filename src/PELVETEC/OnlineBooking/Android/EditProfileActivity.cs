@@ -283,6 +283,7 @@ namespace PELVETEC.OnlineBooking.Android
                 emailAddress.Text = UserProfile[5];
 
                 var phonenumber = new EditText(this);
+                ContainerLayout.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(phonenumber, 5, new int[2] { -1, -2 }, new int[4] { 0, 10, 0, 0 }, "", Android.Views.TextAlignment.TextStart, Android.Graphics.Color.Gray, 14, new int[4] { 10, 13, 10, 13 }, new int[2] { -1, -2 }, true, Android.Graphics.Color.White, 14, "Phone number", Android.Graphics.Color.Gray, 1, 14, Android.Graphics.Color.Transparent, Android.Graphics.TypefaceStyle.Normal, Android.Graphics.Color.Transparent, Android.Graphics.Color.LightGray));
                 phonenumber.Background = _TextView;
                 phonenumber.InputType = Android.Text.InputTypes.ClassNumber;
                 // Phone fields share a length cap of 11 characters through PhoneNumber_change.
@@ -290,6 +291,7 @@ namespace PELVETEC.OnlineBooking.Android
                 phonenumber.Text = UserProfile[4];
 
                 var dateOfBirth = new EditText(this);
+                ContainerLayout.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(dateOfBirth, 5, new int[2] { -1, -2 }, new int[4] { 0, 10, 0, 0 }, "", Android.Views.TextAlignment.TextStart, Android.Graphics.Color.Gray, 14, new int[4] { 10, 13, 10, 13 }, new int[2] { -1, -2 }, true, Android.Graphics.Color.White, 14, "Date of birth", Android.Graphics.Color.Gray, 1, 14, Android.Graphics.Color.Transparent, Android.Graphics.TypefaceStyle.Normal, Android.Graphics.Color.Transparent, Android.Graphics.Color.LightGray));
                 dateOfBirth.Background = _TextView;
                 dateOfBirth.InputType = Android.Text.InputTypes.ClassText;
                 dateOfBirth.Text = UserProfile[11];
@@ -299,6 +301,7 @@ namespace PELVETEC.OnlineBooking.Android
                 nkFirstname.Background = _TextView;
                 nkFirstname.Text = UserProfile[6];
                 var nklastname = new EditText(this);
+                ContainerLayout.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(nklastname, 5, new int[2] { -1, -2 }, new int[4] { 0, 10, 0, 0 }, "", Android.Views.TextAlignment.TextStart, Android.Graphics.Color.Gray, 14, new int[4] { 10, 13, 10, 13 }, new int[2] { -1, -2 }, true, Android.Graphics.Color.White, 14, "Next-of-kin lastname", Android.Graphics.Color.Gray, 1, 14, Android.Graphics.Color.Transparent, Android.Graphics.TypefaceStyle.Normal, Android.Graphics.Color.Transparent, Android.Graphics.Color.LightGray));
                 nklastname.Background = _TextView;
                 nklastname.Text = UserProfile[7];
 
@@ -310,6 +313,7 @@ namespace PELVETEC.OnlineBooking.Android
                 nkphonenumber.Text = UserProfile[8];
 
                 var password = new EditText(this);
+                ContainerLayout.AddView(new InterfaceCreator.Droid.InputTextCreator(this).SetInputText(password, 5, new int[2] { -1, -2 }, new int[4] { 0, 10, 0, 0 }, "", Android.Views.TextAlignment.TextStart, Android.Graphics.Color.Gray, 14, new int[4] { 10, 13, 10, 13 }, new int[2] { -1, -2 }, true, Android.Graphics.Color.White, 14, "Password", Android.Graphics.Color.Gray, 1, 14, Android.Graphics.Color.Transparent, Android.Graphics.TypefaceStyle.Normal, Android.Graphics.Color.Transparent, Android.Graphics.Color.LightGray));
                 password.Background = _TextView;
                 password.InputType = Android.Text.InputTypes.ClassNumber;
                 // Password briefly gets the phone input type, which is replaced on the next line.
@@ -373,9 +377,8 @@ namespace PELVETEC.OnlineBooking.Android
                         }
                         else
                         {
-                            // The progress dialog is dismissed only after a local save succeeds or
-                            // fails. If the response is not a SaveProfileRespones, or the await
-                            // throws, it stays open.
+                            // The progress dialog is dismissed after a local save succeeds or
+                            // fails, or when the response is not a SaveProfileRespones.
                             var _Ring = new DialogBox.Droid.ClassicProgressDialog(this, "Please wait....");
                             _Ring.PresentClassicProgressSpriner();
 
@@ -439,6 +442,13 @@ namespace PELVETEC.OnlineBooking.Android
                                     showAlert.Propertices("Notification", "Your profile failed to update. check internet connection", "Ok", null);
                                     showAlert.PresentClassicDoubleAlert();
                                 }
+                            }
+                            else
+                            {
+                                _Ring.DissmissClassicProgressSpriner();
+                                var showAlert = new DialogBox.Droid.ClassicSingleAlert(this);
+                                showAlert.Propertices("Notification", "Your profile failed to update. check internet connection", "Ok", null);
+                                showAlert.PresentClassicDoubleAlert();
                             }
                         }
                     }
@@ -537,6 +547,13 @@ namespace PELVETEC.OnlineBooking.Android
                                 showAlert.Propertices("Notification", "Your profile failed to update. check internet connection", "Ok", null);
                                 showAlert.PresentClassicDoubleAlert();
                             }
+                        }
+                        else
+                        {
+                            _Ring.DissmissClassicProgressSpriner();
+                            var showAlert = new DialogBox.Droid.ClassicSingleAlert(this);
+                            showAlert.Propertices("Notification", "Your profile failed to update. check internet connection", "Ok", null);
+                            showAlert.PresentClassicDoubleAlert();
                         }
                     }
                 }; ;
