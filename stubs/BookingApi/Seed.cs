@@ -168,11 +168,10 @@ public class Seed
 
     static string Letters(string s) => new string(s.ToUpperInvariant().Where(char.IsLetterOrDigit).ToArray());
 
-    /// <summary>"lat,lng", also as written on comma-decimal cultures ("6,5,3,37").</summary>
+    /// <summary>"lat,lng".</summary>
     static (double lat, double lng)? Coordinates(string text)
     {
         var p = text.Trim().Split(',');
-        if (p.Length == 4) p = new[] { p[0] + "." + p[1], p[2] + "." + p[3] };
         if (p.Length == 2 && double.TryParse(p[0], NumberStyles.Float, CultureInfo.InvariantCulture, out var lat)
             && double.TryParse(p[1], NumberStyles.Float, CultureInfo.InvariantCulture, out var lng)) return (lat, lng);
         return null;

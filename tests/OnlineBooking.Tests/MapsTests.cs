@@ -47,6 +47,26 @@ namespace OnlineBooking.Tests
         }
 
         [Fact]
+        public void ClosestTerminalsAreFoundOnAPhoneThatWritesDecimalsWithAComma()
+        {
+            string language = Environment.GetEnvironmentVariable("LC_ALL");
+            Environment.SetEnvironmentVariable("LC_ALL", "de_DE.UTF-8");
+            try
+            {
+                var steps = Phone.Steps(Phone.Run(NearTwoTerminals + SignIn + "wait 5\nscreen"));
+
+                var home = Step(steps, 1);
+                Assert.Contains("TextView \"Current Location : LAGOS\"", home);
+                Assert.Contains("TextView \"Loading Terminal : JIBOWU\"", home);
+                NoCrash(steps);
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("LC_ALL", language);
+            }
+        }
+
+        [Fact]
         public void ClosestTerminalsAsksForTheDeviceLocationAndSaysWhenNoneIsNear()
         {
             // Location off: its notice; its button opens the location settings and becomes Retry. Location on, in Lagos

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 
@@ -87,18 +88,18 @@ namespace ApiServices.Droid
 		//Google Api Map
 		public string GoogleApiMapDistanceMatrixUrl(double lat1, double lon1, double lat2, double lon2)
 		{
-			// Doubles are turned into text with the current culture; where the decimal separator
-			// is a comma, 6.47 becomes "6,47" and splits the coordinate.
-			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/distancematrix/json?origins=" + lat1 + "," + lon1 + "&destinations=" + lat2 + "," + lon2 + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			// Coordinates are written with the invariant culture, so 6.47 stays "6.47" where the
+			// decimal separator is a comma.
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/distancematrix/json?origins=" + lat1.ToString(CultureInfo.InvariantCulture) + "," + lon1.ToString(CultureInfo.InvariantCulture) + "&destinations=" + lat2.ToString(CultureInfo.InvariantCulture) + "," + lon2.ToString(CultureInfo.InvariantCulture) + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		public string GoogleApiMapApiUrlDirectionLevel(double lat1, double lon1, double lat2, double lon2)
 		{
-			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1.ToString(CultureInfo.InvariantCulture) + "," + lon1.ToString(CultureInfo.InvariantCulture) + "&destination=" + lat2.ToString(CultureInfo.InvariantCulture) + "," + lon2.ToString(CultureInfo.InvariantCulture) + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		
 		public string GoogleApiMapDirectionsUrl(double lat1, double lon1, double lat2, double lon2)
 		{
-			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1 + "," + lon1 + "&destination=" + lat2 + "," + lon2 + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/directions/json?origin=" + lat1.ToString(CultureInfo.InvariantCulture) + "," + lon1.ToString(CultureInfo.InvariantCulture) + "&destination=" + lat2.ToString(CultureInfo.InvariantCulture) + "," + lon2.ToString(CultureInfo.InvariantCulture) + "&units=metric&mode=driving&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		/// <summary>
 		/// Unlike the other map URLs this one has no key and asks for alternative routes.
@@ -108,13 +109,13 @@ namespace ApiServices.Droid
 			var urlDirections = new StringBuilder();
 			urlDirections.Append(ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.googleapis.com/") + @"maps/api/directions/json");
 			urlDirections.Append(@"?origin=");// from
-			urlDirections.Append(sourcelat);
+			urlDirections.Append(sourcelat.ToString(CultureInfo.InvariantCulture));
 			urlDirections.Append(",");
-			urlDirections.Append(sourcelog);
+			urlDirections.Append(sourcelog.ToString(CultureInfo.InvariantCulture));
 			urlDirections.Append(@"&destination=");// to
-			urlDirections.Append(destlat);
+			urlDirections.Append(destlat.ToString(CultureInfo.InvariantCulture));
 			urlDirections.Append(@",");
-			urlDirections.Append(destlog.ToString());
+			urlDirections.Append(destlog.ToString(CultureInfo.InvariantCulture));
 			urlDirections.Append(@"&sensor=false&mode=driving&alternatives=true");
 			return urlDirections.ToString();
 		}
@@ -122,7 +123,7 @@ namespace ApiServices.Droid
 		public string GoogleApiMapGeocodeUrl(double lat, double lng)
 		{
 			// Reverse geocode: coordinates to address.
-			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/geocode/json?latlng=" + lat + "," + lng + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
+			return $"{ServiceAddresses.Get("ONLINEBOOKING_MAPS_URL", "https://maps.google.com/")}maps/api/geocode/json?latlng=" + lat.ToString(CultureInfo.InvariantCulture) + "," + lng.ToString(CultureInfo.InvariantCulture) + "&key=" + ApiDevelopmentSettings.MapApiKey + "";
 		}
 		public string GoogleApiMapGeocodeUrl(string Origin)
 		{
