@@ -182,11 +182,12 @@ namespace Validation.Droid
                     {
                         foreach (var state in this._StateItemPickModel)
                         {
-                            // Contains already covers Equals and StartsWith, so a component
+                            // Only the state component (administrative_area_level_1) is
+                            // matched. Contains already covers Equals and StartsWith, so it
                             // matches when its upper-cased long_name contains the upper-cased
                             // state name. The loop does not stop at a hit, so the last matching
                             // state in list order wins.
-                            if (address_components.Where(i => i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper())).FirstOrDefault() != null)
+                            if (address_components.Where(i => i.types.Contains("administrative_area_level_1") && (i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper()))).FirstOrDefault() != null)
                             {
                                 // ToUpper applies only to the literal, so a state named "Lagos" is
                                 // shown as "Lagos STATE", with the Id kept in PrivateImeOptions.
@@ -230,7 +231,7 @@ namespace Validation.Droid
                     {
                         foreach (var state in this._StateItemPickModel)
                         {
-                            if (address_components.Where(i => i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper())).FirstOrDefault() != null)
+                            if (address_components.Where(i => i.types.Contains("administrative_area_level_1") && (i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper()))).FirstOrDefault() != null)
                             {
                                 this.CurrentStatePicker = state;
                                 if (this.StateFeild != null)
@@ -282,7 +283,7 @@ namespace Validation.Droid
                     {
                         foreach (var state in this._StateItemPickModel)
                         {
-                            if (address_components.Where(i => i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper())).FirstOrDefault() != null)
+                            if (address_components.Where(i => i.types.Contains("administrative_area_level_1") && (i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper()))).FirstOrDefault() != null)
                             {
                                 this.CurrentStatePicker = state;
                                 if (this.StateFeild != null)
@@ -319,7 +320,7 @@ namespace Validation.Droid
                     {
                         foreach (var state in this._StateItemPickModel)
                         {
-                            if (address_components.Where(i => i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper())).FirstOrDefault() != null)
+                            if (address_components.Where(i => i.types.Contains("administrative_area_level_1") && (i.long_name.ToUpper().Equals(state.Name.ToUpper()) || i.long_name.ToUpper().Contains(state.Name.ToUpper()) || i.long_name.ToUpper().StartsWith(state.Name.ToUpper()))).FirstOrDefault() != null)
                             {
                                 this.CurrentStatePicker = state;
                                 if (this.StateFeild != null)

@@ -57,13 +57,13 @@ namespace PELVETEC.OnlineBooking.Android
                         {
                             foreach (var state in this._StateItemPickModel)
                             {
-                                // A state matches when any address component's long name contains
+                                // A state matches when the state component's long name contains
                                 // its name, case-insensitively; Equals and StartsWith are already
                                 // covered by Contains. For example, a component "LAGOS STATE"
                                 // matches a state named "Lagos".
-                                if (this.address_components.Where(i => i.long_name.ToUpper().Equals(state.Name.ToUpper())
+                                if (this.address_components.Where(i => i.types.Contains("administrative_area_level_1") && (i.long_name.ToUpper().Equals(state.Name.ToUpper())
                                 || i.long_name.ToUpper().Contains(state.Name.ToUpper())
-                                || i.long_name.ToUpper().StartsWith(state.Name.ToUpper())).FirstOrDefault() != null)
+                                || i.long_name.ToUpper().StartsWith(state.Name.ToUpper()))).FirstOrDefault() != null)
                                 {
                                     // CurrentState ends up as the last matching state in list
                                     // order, not the first.
@@ -104,9 +104,9 @@ namespace PELVETEC.OnlineBooking.Android
                             {
                                 foreach (var state in this._StateItemPickModel)
                                 {
-                                    if (this.address_components.Where(i => i.long_name.ToUpper().Equals(state.Name.ToUpper())
+                                    if (this.address_components.Where(i => i.types.Contains("administrative_area_level_1") && (i.long_name.ToUpper().Equals(state.Name.ToUpper())
                                     || i.long_name.ToUpper().Contains(state.Name.ToUpper())
-                                    || i.long_name.ToUpper().StartsWith(state.Name.ToUpper())).FirstOrDefault() != null)
+                                    || i.long_name.ToUpper().StartsWith(state.Name.ToUpper()))).FirstOrDefault() != null)
                                     {
                                         this.CurrentState = state.Name.ToUpper();
                                         string name = state.Name.ToUpper();
