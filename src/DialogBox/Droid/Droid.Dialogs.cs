@@ -111,9 +111,9 @@ namespace DialogBox.Droid
                 btnRegNew.Gravity = GravityFlags.Center;
                 btnRegNew.Focusable = false;
                 btnRegNew.Background = st2;
-                // A click on this button runs DissmissExitingRegistraion, so it raises the
-                // ExitingRegistraion event.
-                btnRegNew.Click += DissmissExitingRegistraion;
+                // A click on this button runs DissmissNewRegistraion, so it raises the
+                // NewRegistraion event.
+                btnRegNew.Click += DissmissNewRegistraion;
 
 
                 GradientDrawable st3 = new GradientDrawable();
@@ -128,9 +128,9 @@ namespace DialogBox.Droid
                 btnExRegister.Gravity = GravityFlags.Center;
                 btnExRegister.Background = st3;
                 btnExRegister.Focusable = false;
-                // A click on this button runs DissmissNewRegistraion, so it raises the
-                // NewRegistraion event.
-                btnExRegister.Click += DissmissNewRegistraion;
+                // A click on this button runs DissmissExitingRegistraion, so it raises the
+                // ExitingRegistraion event.
+                btnExRegister.Click += DissmissExitingRegistraion;
 
 
 
