@@ -95,8 +95,7 @@ namespace DialogPicker.Droid
         #region ContentView
         public void Propertices(string Title, string Message, string ButtonRight, string ButtonLeft, Drawable Icon)
         {
-            // Stored for reuse elsewhere in the class. The second header TextView here is created
-            // with empty text and does not show it.
+            // Stored for reuse elsewhere in the class. The second header TextView shows it.
             this.Message = Message;
             try
             {
@@ -116,7 +115,7 @@ namespace DialogPicker.Droid
                 // main layout's background size; the earlier SetSize(-1, -1) is replaced.
                 shape0.SetSize(-1, 230);
                 HeaderView.AddView(new InterfaceCreator.Droid.DisplayCreator(_Content).SetSubStandardTextView(new TextView(_Content), 3, -1, -2, new int[] { 0, 0, 0, 0 }, new int[] { 15, 15, 15, 10 }, Android.Graphics.Color.Black, 21, Android.Graphics.Color.Transparent, 0, Title, TextAlignment.Center, PaintFlags.LinearText, Android.Views.GravityFlags.Start));
-                HeaderView.AddView(new InterfaceCreator.Droid.DisplayCreator(_Content).SetSubStandardTextView(new TextView(_Content), 3, -1, -2, new int[] { 0, 5, 0, 0 }, new int[] { 15, 5, 10, 5 }, Android.Graphics.Color.Black, 12, Android.Graphics.Color.Transparent, 0, "", TextAlignment.Center, PaintFlags.LinearText, Android.Views.GravityFlags.Start));
+                HeaderView.AddView(new InterfaceCreator.Droid.DisplayCreator(_Content).SetSubStandardTextView(new TextView(_Content), 3, -1, -2, new int[] { 0, 5, 0, 0 }, new int[] { 15, 5, 10, 5 }, Android.Graphics.Color.Black, 12, Android.Graphics.Color.Transparent, 0, Message, TextAlignment.Center, PaintFlags.LinearText, Android.Views.GravityFlags.Start));
                 HeaderView.Click += OnHideKeyBoard; HeaderView.Touch += OnHideKeyBoard;
                 GradientDrawable shape_del = new GradientDrawable();
                 shape_del.SetColor(Android.Graphics.Color.White); shape_del.SetStroke(2, Android.Graphics.Color.LightGray); shape_del.SetCornerRadius(4);
