@@ -109,9 +109,9 @@ namespace Validation.Droid
 		public bool IsTabletDevice()
 		{
 			// Judges by the radio network type, not by screen size. A device with an operator that
-			// is on any network type other than the listed 2G/3G types counts as true.
+			// is on any network type other than the listed 2G/3G/4G/5G types counts as true.
 			TelephonyManager tel = (TelephonyManager)ActivityContext.GetSystemService(Context.TelephonyService);
-			if (tel.NetworkOperator != null && tel.NetworkType != NetworkType.Umts && tel.NetworkType != NetworkType.Edge && tel.NetworkType != NetworkType.Gprs && tel.NetworkType != NetworkType.Hspa && tel.NetworkType != NetworkType.Hsdpa && tel.NetworkType != NetworkType.Hsupa)
+			if (tel.NetworkOperator != null && tel.NetworkType != NetworkType.Umts && tel.NetworkType != NetworkType.Edge && tel.NetworkType != NetworkType.Gprs && tel.NetworkType != NetworkType.Hspa && tel.NetworkType != NetworkType.Hsdpa && tel.NetworkType != NetworkType.Hsupa && tel.NetworkType != NetworkType.Lte && tel.NetworkType != NetworkType.Nr)
 			{
 				return true;
 			}
